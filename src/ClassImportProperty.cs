@@ -1,0 +1,25 @@
+namespace Comp
+{
+    /// <summary>
+    /// Name must equal the header text in the file; Request marks a required column; SN is the
+    /// column number from 1 that CheckReady sets, with 0 meaning absent.
+    /// </summary>
+    public class ClassImportProperty
+    {
+        public string Text { get; set; }
+        public string Name { get; set; }
+        public bool Request { get; set; }
+        public int SN { get; set; }
+
+        public ClassImportProperty()
+        {
+        }
+
+        public ClassImportProperty(string newText, string newName, bool newRequest)
+        {
+            Text = newText;
+            Name = newName;
+            Request = newRequest;
+        }
+    }
+}

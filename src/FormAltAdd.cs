@@ -1,0 +1,344 @@
+namespace Comp
+{
+    using TalleLia;
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Dialog that edits the ClassAlt passed to the constructor in place. Picked components,
+    /// product and position go into that object at once, so cancelling still leaves those picks in
+    /// it.
+    /// </summary>
+    public class FormAltAdd : Form
+    {
+        internal Button btnSave;
+        private CheckBox cbAllQty;
+        private IContainer components = null;
+        private GroupBox groupBox1;
+        private Label lblCode;
+        private Label lblComp;
+        private Label lblPosition;
+        private Label lblPriority;
+        private Label lblSupplier;
+        private NumericUpDown numPriority;
+        private ControlRef objRefAltComp;
+        private ControlRef objRefBaseComp;
+        private ControlRef objRefPosition;
+        private ControlRef objRefProduct;
+        private ClassAlt _Alt;
+
+        public FormAltAdd(ClassAlt objAlt)
+        {
+            this.InitializeComponent();
+            this.Text = ClassLoc.St("Аналог компонента|Alternative Item");
+            this.lblComp.Text = ClassLoc.St("Компонент|Base Component") + ":";
+            this.lblCode.Text = ClassLoc.St("Аналог компонента|Alternative Item") + ":";
+            this.lblSupplier.Text = ClassLoc.St("Изделие|Product") + ":";
+            this.lblPosition.Text = ClassLoc.St("Позиция|RefDes") + ":";
+            this.cbAllQty.Text = ClassLoc.St("Все кол-во|All Qty");
+            this.lblPriority.Text = ClassLoc.St("Приоритет|Priority") + ":";
+            this.btnSave.Text = ClassLoc.Str("Save");
+            this._Alt = objAlt;
+        }
+
+        /// <summary>
+        /// AllQty and Priority are only copied here. Closing any other way discards those two edits
+        /// but keeps the picks already stored.
+        /// </summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            this._Alt.AllQty = this.cbAllQty.Checked;
+            this._Alt.Priority = (int) this.numPriority.Value;
+            base.DialogResult = DialogResult.OK;
+            base.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void FormAltAdd_Load(object sender, EventArgs e)
+        {
+            // An ID of 0 means no component is chosen. Save stays disabled until both base and
+            // alternative have a nonzero ID.
+            if (this._Alt.BaseComp.ID != 0)
+            {
+                this.objRefBaseComp.ObjText = this._Alt.BaseComp.Name;
+            }
+            else
+            {
+                this.btnSave.Enabled = false;
+            }
+            // Base and alternative are both required, so their delete buttons are always off.
+            this.objRefBaseComp.EnabledDel = false;
+            if (this._Alt.AltComp.ID != 0)
+            {
+                this.objRefAltComp.ObjText = this._Alt.AltComp.Name;
+            }
+            else
+            {
+                this.btnSave.Enabled = false;
+            }
+            this.objRefAltComp.EnabledDel = false;
+            // For product and position, ID 0 means no restriction. It is shown as "<All>", with
+            // nothing to delete.
+            this.objRefProduct.EmptyText = ClassLoc.St("<Все>|<All>");
+            if (this._Alt.Product.ID != 0)
+            {
+                this.objRefProduct.ObjText = this._Alt.ProductName;
+            }
+            else
+            {
+                this.objRefProduct.ObjText = this.objRefProduct.EmptyText;
+                this.objRefProduct.EnabledDel = false;
+            }
+            this.objRefPosition.EmptyText = ClassLoc.St("<Все>|<All>");
+            if (this._Alt.PosBOM.ID != 0)
+            {
+                this.objRefPosition.ObjText = this._Alt.PosName;
+            }
+            else
+            {
+                this.objRefPosition.ObjText = this.objRefPosition.EmptyText;
+                this.objRefPosition.EnabledDel = false;
+            }
+            this.cbAllQty.Checked = this._Alt.AllQty;
+            // NumericUpDown throws if Value is outside Minimum..Maximum. The designer sets Minimum
+            // to 1 and leaves Maximum at its default of 100, so a stored Priority of 0 or 101
+            // fails here.
+            this.numPriority.Value = (decimal) this._Alt.Priority;
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormAltAdd));
+            this.groupBox1 = new GroupBox();
+            this.lblPriority = new Label();
+            this.numPriority = new NumericUpDown();
+            this.objRefBaseComp = new ControlRef();
+            this.objRefAltComp = new ControlRef();
+            this.objRefProduct = new ControlRef();
+            this.lblSupplier = new Label();
+            this.lblCode = new Label();
+            this.lblComp = new Label();
+            this.btnSave = new Button();
+            this.objRefPosition = new ControlRef();
+            this.lblPosition = new Label();
+            this.cbAllQty = new CheckBox();
+            this.groupBox1.SuspendLayout();
+            this.numPriority.BeginInit();
+            base.SuspendLayout();
+            this.groupBox1.Controls.Add(this.cbAllQty);
+            this.groupBox1.Controls.Add(this.objRefPosition);
+            this.groupBox1.Controls.Add(this.lblPosition);
+            this.groupBox1.Controls.Add(this.lblPriority);
+            this.groupBox1.Controls.Add(this.numPriority);
+            this.groupBox1.Controls.Add(this.objRefBaseComp);
+            this.groupBox1.Controls.Add(this.objRefAltComp);
+            this.groupBox1.Controls.Add(this.objRefProduct);
+            this.groupBox1.Controls.Add(this.lblSupplier);
+            this.groupBox1.Controls.Add(this.lblCode);
+            this.groupBox1.Controls.Add(this.lblComp);
+            this.groupBox1.Location = new Point(7, 5);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(0x18a, 160);
+            this.groupBox1.TabIndex = 0;
+            this.groupBox1.TabStop = false;
+            this.lblPriority.AutoSize = true;
+            this.lblPriority.Location = new Point(13, 0x80);
+            this.lblPriority.Name = "lblPriority";
+            this.lblPriority.Size = new Size(0x40, 13);
+            this.lblPriority.TabIndex = 0x20;
+            this.lblPriority.Text = "Приоритет:";
+            this.numPriority.Location = new Point(0x81, 0x7e);
+            int[] bits = new int[4];
+            bits[0] = 1;
+            this.numPriority.Minimum = new decimal(bits);
+            this.numPriority.Name = "numPriority";
+            this.numPriority.Size = new Size(0x34, 20);
+            this.numPriority.TabIndex = 0x1f;
+            this.numPriority.TextAlign = HorizontalAlignment.Right;
+            int[] numArray2 = new int[4];
+            numArray2[0] = 1;
+            this.numPriority.Value = new decimal(numArray2);
+            this.objRefBaseComp.EmptyText = "...";
+            this.objRefBaseComp.Location = new Point(0x81, 0x11);
+            this.objRefBaseComp.MaximumSize = new Size(320, 0x16);
+            this.objRefBaseComp.MinimumSize = new Size(100, 0x16);
+            this.objRefBaseComp.Name = "objRefBaseComp";
+            this.objRefBaseComp.Obj = null;
+            this.objRefBaseComp.ObjText = "...";
+            this.objRefBaseComp.Size = new Size(250, 0x16);
+            this.objRefBaseComp.TabIndex = 0x15;
+            this.objRefBaseComp.EventRefClick += new ControlRef.DelegateRefClick(this.objRefBaseComp_EventRefClick);
+            this.objRefAltComp.EmptyText = "...";
+            this.objRefAltComp.Location = new Point(0x81, 0x2c);
+            this.objRefAltComp.MaximumSize = new Size(320, 0x16);
+            this.objRefAltComp.MinimumSize = new Size(100, 0x16);
+            this.objRefAltComp.Name = "objRefAltComp";
+            this.objRefAltComp.Obj = null;
+            this.objRefAltComp.ObjText = "...";
+            this.objRefAltComp.Size = new Size(250, 0x16);
+            this.objRefAltComp.TabIndex = 20;
+            this.objRefAltComp.EventRefClick += new ControlRef.DelegateRefClick(this.objRefAltComp_EventRefClick);
+            this.objRefProduct.EmptyText = "...";
+            this.objRefProduct.Location = new Point(0x81, 70);
+            this.objRefProduct.MaximumSize = new Size(320, 0x16);
+            this.objRefProduct.MinimumSize = new Size(100, 0x16);
+            this.objRefProduct.Name = "objRefProduct";
+            this.objRefProduct.Obj = null;
+            this.objRefProduct.ObjText = "...";
+            this.objRefProduct.Size = new Size(250, 0x16);
+            this.objRefProduct.TabIndex = 1;
+            this.objRefProduct.EventRefClick += new ControlRef.DelegateRefClick(this.objRefProduct_EventRefClick);
+            this.objRefProduct.EventDelClick += new ControlRef.DelegateDelClick(this.objRefProduct_EventDelClick);
+            this.lblSupplier.AutoSize = true;
+            this.lblSupplier.Location = new Point(13, 0x4a);
+            this.lblSupplier.Name = "lblSupplier";
+            this.lblSupplier.Size = new Size(0x36, 13);
+            this.lblSupplier.TabIndex = 8;
+            this.lblSupplier.Text = "Изделие:";
+            this.lblCode.AutoSize = true;
+            this.lblCode.Location = new Point(13, 0x2f);
+            this.lblCode.Name = "lblCode";
+            this.lblCode.Size = new Size(110, 13);
+            this.lblCode.TabIndex = 7;
+            this.lblCode.Text = "Аналог компонента:";
+            this.lblComp.AutoSize = true;
+            this.lblComp.Location = new Point(13, 0x15);
+            this.lblComp.Name = "lblComp";
+            this.lblComp.Size = new Size(0x42, 13);
+            this.lblComp.TabIndex = 6;
+            this.lblComp.Text = "Компонент:";
+            this.btnSave.Image = (Image) resources.GetObject("btnSave.Image");
+            this.btnSave.Location = new Point(0x12f, 0xab);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new Size(0x62, 30);
+            this.btnSave.TabIndex = 2;
+            this.btnSave.Text = "Save";
+            this.btnSave.TextAlign = ContentAlignment.MiddleRight;
+            this.btnSave.TextImageRelation = TextImageRelation.ImageBeforeText;
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new EventHandler(this.btnSave_Click);
+            this.objRefPosition.EmptyText = "...";
+            this.objRefPosition.Location = new Point(0x81, 0x62);
+            this.objRefPosition.MaximumSize = new Size(320, 0x16);
+            this.objRefPosition.MinimumSize = new Size(100, 0x16);
+            this.objRefPosition.Name = "objRefPosition";
+            this.objRefPosition.Obj = null;
+            this.objRefPosition.ObjText = "...";
+            this.objRefPosition.Size = new Size(250, 0x16);
+            this.objRefPosition.TabIndex = 0x21;
+            this.objRefPosition.EventRefClick += new ControlRef.DelegateRefClick(this.objRefPosition_EventRefClick);
+            this.objRefPosition.EventDelClick += new ControlRef.DelegateDelClick(this.objRefPosition_EventDelClick);
+            this.lblPosition.AutoSize = true;
+            this.lblPosition.Location = new Point(13, 0x66);
+            this.lblPosition.Name = "lblPosition";
+            this.lblPosition.Size = new Size(0x36, 13);
+            this.lblPosition.TabIndex = 0x22;
+            this.lblPosition.Text = "Позиция:";
+            this.cbAllQty.AutoSize = true;
+            this.cbAllQty.Location = new Point(240, 0x7f);
+            this.cbAllQty.Name = "cbAllQty";
+            this.cbAllQty.Size = new Size(0x51, 0x11);
+            this.cbAllQty.TabIndex = 0x23;
+            this.cbAllQty.Text = "Все кол-во";
+            this.cbAllQty.UseVisualStyleBackColor = true;
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(410, 0xd0);
+            base.Controls.Add(this.btnSave);
+            base.Controls.Add(this.groupBox1);
+            base.FormBorderStyle = FormBorderStyle.FixedSingle;
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "FormAltAdd";
+            base.ShowIcon = false;
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Добавить аналог компонента";
+            base.Load += new EventHandler(this.FormAltAdd_Load);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.numPriority.EndInit();
+            base.ResumeLayout(false);
+        }
+
+        private void objRefAltComp_EventRefClick()
+        {
+            FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf);
+            if (components.ShowDialog(this) == DialogResult.OK)
+            {
+                this._Alt.AltComp = components.SelectedComponent;
+                this.objRefAltComp.ObjText = this._Alt.AltComp.Name;
+                // Save is enabled only once the other side is chosen too. Picking in either order
+                // ends with Save on.
+                if (this._Alt.BaseComp.ID != 0)
+                {
+                    this.btnSave.Enabled = true;
+                }
+            }
+        }
+
+        private void objRefBaseComp_EventRefClick()
+        {
+            FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf);
+            if (components.ShowDialog(this) == DialogResult.OK)
+            {
+                this._Alt.BaseComp = components.SelectedComponent;
+                this.objRefBaseComp.ObjText = this._Alt.BaseComp.Name;
+                if (this._Alt.AltComp.ID != 0)
+                {
+                    this.btnSave.Enabled = true;
+                }
+            }
+        }
+
+        private void objRefPosition_EventDelClick()
+        {
+            // Setting the ID back to 0 means "all positions", matching how Load shows an empty
+            // position.
+            this._Alt.PosBOM.ID = 0;
+            this.objRefPosition.EnabledDel = false;
+        }
+
+        private void objRefPosition_EventRefClick()
+        {
+            FormBOM fbom = new FormBOM(FormMain.DBase, FormMain.Conf);
+            if (fbom.ShowDialog(this) == DialogResult.OK)
+            {
+                // The label is read back through _Alt.PosName, not from the BOM dialog, so it
+                // matches what Load displays.
+                this._Alt.PosBOM = fbom.SelectedComplect;
+                this.objRefPosition.ObjText = this._Alt.PosName;
+                this.objRefPosition.EnabledDel = true;
+            }
+        }
+
+        private void objRefProduct_EventDelClick()
+        {
+            // Setting the ID back to 0 means "all products", matching how Load shows an empty
+            // product.
+            this._Alt.Product.ID = 0;
+            this.objRefProduct.EnabledDel = false;
+        }
+
+        private void objRefProduct_EventRefClick()
+        {
+            FormProducts products = new FormProducts(FormMain.DBase);
+            if (products.ShowDialog(this) == DialogResult.OK)
+            {
+                this._Alt.Product = products.SelectedProduct;
+                this.objRefProduct.ObjText = this._Alt.Product.Name;
+                this.objRefProduct.EnabledDel = true;
+            }
+        }
+    }
+}

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Security.Cryptography;
 
-using LorsaRix.Types;
 
 namespace Comp
 {

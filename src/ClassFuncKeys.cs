@@ -2,6 +2,9 @@ using System.Windows.Forms;
 
 namespace Comp
 {
+    // Функции, вызываемые клавишами; значения от eFuncOpenComp до eFuncMenuClose равны индексам в eFunctions
+    public enum enumFunction { eFuncOpenComp, eFuncOpenStock, eFuncOpenLog, eFuncMenuView, eFuncMenuAdd, eFuncMenuFind, eFuncMenuSelect, eFuncMenuClose, eFuncNone }
+
     /// <summary>
     /// Maps shortcut key values in ClassFKeys to application commands and back.
     /// </summary>

@@ -164,4 +164,22 @@ namespace Comp
             return list4;
         }
     }
+
+    /// <summary>
+    /// Партия изделий в заказе: изделие и количество.
+    /// </summary>
+    public class ClassParty
+    {
+        private ClassProduct _Product;
+        private int _Size;
+
+        public ClassProduct Product { get { return _Product; } }
+        public int Size { get { return _Size; } set { _Size = value; } }
+
+        public ClassParty(ClassProduct objProduct, int size)
+        {
+            _Product = objProduct;
+            _Size = size;
+        }
+    }
 }

@@ -1,6 +1,6 @@
 namespace Comp
 {
-    using TalleLia;
+    using AGComp;
     using System;
     using System.ComponentModel;
     using System.Drawing;

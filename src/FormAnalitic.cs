@@ -1,6 +1,6 @@
 namespace Comp
 {
-    using TalleLia;
+    using AGComp;
     using Lorsarix;
     using System;
     using System.Collections.Generic;

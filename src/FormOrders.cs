@@ -1,4 +1,4 @@
-using TalleLia;
+using TalleLia = AGComp;
 using System;
 using System.ComponentModel;
 using System.Drawing;

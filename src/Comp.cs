@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Security.Cryptography;
 using Microsoft.Win32;
-using LorsaRix.CommonGUI;
-using LorsaRix.Common;
-using ReportLib;
 
 namespace Comp {
     public class FormDelete : Form {

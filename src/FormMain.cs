@@ -85,6 +85,12 @@ namespace Comp
 		private void CreateMenu()
 		{
 			AddMenu(menuFile, ClassLoc.Str("Exit"), (s, e) => Close());
+			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
+			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));
+
+			// Администрирование доступно только администратору
+			menuAdministration.Enabled = DBase.Users.ActiveUser.GrantAdm;
+			menuUsers.Enabled = DBase.Users.ActiveUser.GrantAdm;
 		}
 
 		// Окно внутри главного

@@ -15,8 +15,10 @@ namespace Comp.Tests
 			{
 				ClassLoc.Lang = "ru";
 				Assert.Equal("Поставщик", ClassLoc.St("Поставщик|Vendor"));
+				Assert.Equal("Поставщики", ClassLoc.Str("Distributors"));
 				ClassLoc.Lang = "en";
 				Assert.Equal("Vendor", ClassLoc.St("Поставщик|Vendor"));
+				Assert.Equal("Vendors", ClassLoc.Str("Distributors"));
 			}
 			finally { ClassLoc.Lang = lang; }
 		}

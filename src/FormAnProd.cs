@@ -8,8 +8,6 @@ namespace Comp
   using System.Linq;
   using System.Windows.Forms;
   using Lorsarix;
-  using LorsaRix.Common.Gui;
-  using LorsaRix.Common;
 
   /// <summary>
   /// Report window for material consumption per product over the chosen date range, with export,

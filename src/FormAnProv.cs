@@ -1,8 +1,6 @@
 namespace Comp
 {
-  using FormDiagram;
-  using LorsaRix.Common;
-  using LorsaRix.Common.Gui;
+  using static FormDiagram;
   using Lorsarix;
   using System;
   using System.Collections.Generic;

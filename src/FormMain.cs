@@ -85,6 +85,10 @@ namespace Comp
 		private void CreateMenu()
 		{
 			AddMenu(menuFile, ClassLoc.Str("Exit"), (s, e) => Close());
+			AddMenu(menuCatalogs, ClassLoc.Str("ComponentsCatalog"), (s, e) => ShowChild(new FormComponents(DBase, Conf)));
+			AddMenu(menuCatalogs, ClassLoc.Str("Distributors"), (s, e) => ShowChild(new FormProvider(DBase)));
+			AddMenu(menuCatalogs, ClassLoc.Str("StoreSections"), (s, e) => ShowChild(new FormStore(DBase)));
+			menuUsers.Click += (s, e) => ShowChild(new FormUsers(DBase));
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));
 
@@ -105,6 +109,7 @@ namespace Comp
 		{
 			switch (ClassFuncKeys.CheckKey(Conf.FKeys, keyData))
 			{
+				case enumFunction.eFuncOpenComp: ShowChild(new FormComponents(DBase, Conf)); return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);
 		}

@@ -135,7 +135,7 @@ namespace Comp
             fs.WriteLine();
             fs.WriteLine(Z + ClassLoc.Str("OutgoingInvoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Doc.DocN);
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Doc.ProviderName + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
+            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Doc.ProductName + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
             fs.WriteLine();
             fs.WriteLine(ClassLoc.Str("NoP") + Z + ClassLoc.Str("ComponentName") + Z + ClassLoc.Str("Manufacturer") + Z + ClassLoc.Str("Store") + Z + ClassLoc.Str("Qty") + Z + ClassLoc.Str("Price") + Z + ClassLoc.Str("Total"));
             float S = 0;
@@ -195,7 +195,7 @@ namespace Comp
             fs.WriteLine();
             fs.WriteLine(Z + ClassLoc.St("Накладная на возврат|Restocking Invoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Doc.DocN);
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Doc.ProviderName + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
+            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Doc.ProductName + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
             fs.WriteLine();
             fs.WriteLine(ClassLoc.Str("NoP") + Z + ClassLoc.Str("ComponentName") + Z + ClassLoc.Str("Manufacturer") + Z + ClassLoc.Str("Store") + Z + ClassLoc.Str("Qty") + Z + ClassLoc.Str("Price") + Z + ClassLoc.Str("Total"));
             float S = 0;

@@ -89,6 +89,12 @@ namespace Comp
 			AddMenu(menuCatalogs, ClassLoc.Str("Distributors"), (s, e) => ShowChild(new FormProvider(DBase)));
 			AddMenu(menuCatalogs, ClassLoc.Str("StoreSections"), (s, e) => ShowChild(new FormStore(DBase)));
 			menuUsers.Click += (s, e) => ShowChild(new FormUsers(DBase));
+			ToolStripMenuItem menuProducts = AddMenu(menuCatalogs, ClassLoc.Str("ProductsAndKits"), null);
+			AddMenu(menuProducts, ClassLoc.Str("Products"), (s, e) => ShowChild(new FormProducts(DBase)));
+			AddMenu(menuProducts, ClassLoc.St("Структура изделий|Product Structure"), (s, e) => ShowChild(new FormProductStruct(DBase, Conf)));
+			AddMenu(menuProducts, ClassLoc.St("Перечни элементов|All BOMs"), (s, e) => ShowChild(new FormBOM(DBase, Conf)));
+			AddMenu(menuProducts, ClassLoc.St("Производственные заказы|Production Orders"), (s, e) => ShowChild(new FormKits(DBase, Conf)));
+			AddMenu(menuProducts, ClassLoc.St("Партии изделий|Product Batches"), (s, e) => ShowChild(new FormBatches()));
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));
 

@@ -206,7 +206,7 @@ namespace Comp
             if (Filter.DocID != 0) c.Parameters.AddWithValue("@Doc", Filter.DocID);
             if (Filter.CompID != 0) c.Parameters.AddWithValue("@Comp", Filter.CompID);
             try { c.ExecuteNonQuery(); }
-            catch { Transaction.Rollback(); return false; }
+            catch { return false; }
             return true;
         }
         public bool RecLoadForPrice(int ComponentID, int ProviderID, ClassRec obj)
@@ -535,7 +535,7 @@ namespace Comp
             c.Parameters.AddWithValue("@Num", Num);
             c.Parameters.AddWithValue("@Price", Price);
             try { c.ExecuteNonQuery(); }
-            catch { Transaction.Rollback(); return false; }
+            catch { return false; }
             return true;
         }
     }

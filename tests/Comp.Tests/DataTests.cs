@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using Comp;
 using Xunit;
@@ -8,43 +7,8 @@ using Xunit;
 namespace Comp.Tests
 {
 	// ClassDB over the Jet stand-in, each test on a new database made from src/Comp.sql as the build makes it
-	public class DataTests : IDisposable
+	public class DataTests : TestDatabase
 	{
-		private string _Dir;
-		private ClassDB _DB = new ClassDB();
-
-		public DataTests()
-		{
-			_Dir = Path.Combine(Path.GetTempPath(), "CompData" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(_Dir);
-			Sql(".read '" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Comp.sql") + "'");
-			if (FormMain.Conf == null)
-				FormMain.Conf = new ClassConfig();
-		}
-
-		// Выполнить текст sqlite3 над базой теста
-		private void Sql(string Text)
-		{
-			Process p = Process.Start(new ProcessStartInfo("sqlite3", "\"" + Path.Combine(_Dir, "Comp.mdb") + "\" \"" + Text + "\"") { UseShellExecute = false });
-			p.WaitForExit();
-			Assert.Equal(0, p.ExitCode);
-		}
-
-		public void Dispose()
-		{
-			if (_DB.Conn != null)
-				_DB.Close();
-			Directory.Delete(_Dir, true);
-		}
-
-		// Открыть по пути, как его строит программа (с \), загрузить, выбрать администратора
-		private void Open()
-		{
-			Assert.True(_DB.Open(_Dir + @"\Comp.mdb", ""), _DB.LastError);
-			_DB.LoadData();
-			_DB.Users.SetDefault();
-		}
-
 		private int AddStore()
 		{
 			ClassStore store = new ClassStore();

@@ -96,6 +96,7 @@ namespace Comp
 			AddMenu(menuProducts, ClassLoc.St("Производственные заказы|Production Orders"), (s, e) => ShowChild(new FormKits(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Партии изделий|Product Batches"), (s, e) => ShowChild(new FormBatches()));
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
+			AddMenu(menuSettings, ClassLoc.St("Шаблоны отчетов|Report Templates"), (s, e) => new FormBlanks().ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));
 
 			// Администрирование доступно только администратору

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Comp;
+using Lorsarix;
+using Xunit;
+
+namespace Comp.Tests
+{
+	// Needs the default printer (stubs/printer.sh): previews are drawn for it.
+	public class ReportTests
+	{
+		static string Template(string name)
+		{
+			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", name);
+		}
+
+		// The engine document a report class prints through.
+		static ClassDocument Doc(ClassPrint print)
+		{
+			return (ClassDocument)print.GetType().GetField("_Doc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
+		}
+
+		// Runs a report's Print, which opens a preview, and closes the preview once it is drawn.
+		static bool Preview(ClassDocument doc, Func<bool> print)
+		{
+			bool drawn = false;
+			PrintEventHandler end = (s, e) => drawn = true;
+			doc.Document.EndPrint += end;
+			DateTime until = DateTime.Now.AddSeconds(30);
+			Timer t = new Timer();
+			t.Interval = 100;
+			t.Tick += (s, e) =>
+			{
+				if (!drawn && DateTime.Now < until) return;
+				foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+					if (f is PrintPreviewDialog) f.Close();
+			};
+			t.Start();
+			try { return print(); }
+			finally { t.Dispose(); doc.Document.EndPrint -= end; }
+		}
+
+		// Draws the document again without a dialog; returns the number of pages.
+		static int Render(ClassDocument doc)
+		{
+			PreviewPrintController pc = new PreviewPrintController();
+			doc.Document.PrintController = pc;
+			doc.Document.Print();
+			return pc.GetPreviewPageInfo().Length;
+		}
+
+		// Records the values the document prints: handlers added last see the final Value.
+		static Dictionary<string, string> Record(ClassDocument doc)
+		{
+			Dictionary<string, string> printed = new Dictionary<string, string>();
+			doc.EventFieldReport += (string field, ref string value) => printed[field] = value;
+			doc.EventFieldTable += (string field, int row, ref string value) => printed[field + row] = value;
+			return printed;
+		}
+
+		[Fact]
+		public void InvoicePreviewAsksForEveryRowAndPrintsItsValues()
+		{
+			ClassPrintNa print = new ClassPrintNa(new ClassConfig());
+			ClassDocument doc = Doc(print);
+			Dictionary<string, string> printed = Record(doc);
+			ClassDoc nacl = new ClassDoc();
+			nacl.DocN = "PN-7";
+			List<ClassRec> recs = new List<ClassRec>();
+			for (int i = 0; i < 3; i++)
+			{
+				ClassRec rec = new ClassRec();
+				rec.SN = i + 1;
+				rec.Num = i + 2;
+				rec.Price = 1.5f;
+				rec.Comp.Name = "Part" + i;
+				recs.Add(rec);
+			}
+
+			// The preview opens under Mono too, whose preview window has no ToolStrip.
+			Assert.True(Preview(doc, () => print.Print(ClassPrint.LoadReport(Template("ReportIncomingInvoice.xml")), nacl, recs)));
+			printed.Clear();
+			Assert.Equal(1, Render(doc));
+
+			for (int i = 0; i < 3; i++)
+			{
+				Assert.Equal("Part" + i, printed["Name" + i]);
+				Assert.Equal(((i + 2) * 1.5f).ToString("0.00"), printed["Amount" + i]);
+			}
+			Assert.False(printed.ContainsKey("Name3"));
+			Assert.Equal("PN-7", printed["Num"]);
+			Assert.Equal(13.5f.ToString("0.00"), printed["Total"]);
+		}
+
+		[Fact]
+		public void StockSheetBreaksPagesAndHeadsEachGroup()
+		{
+			ClassPrintSt print = new ClassPrintSt(new ClassConfig());
+			ClassDocument doc = Doc(print);
+			Dictionary<string, string> printed = Record(doc);
+			BindingList<ClassComponentEx> comps = new BindingList<ClassComponentEx>();
+			for (int i = 0; i < 80; i++)
+			{
+				ClassComponentEx comp = new ClassComponentEx();
+				comp.Name = "C" + i;
+				comp.Num = 1;
+				comp.Group.ID = i < 40 ? 1 : 2;
+				comp.Group.Name = "Group" + comp.Group.ID;
+				if (i == 0) comp.MinQty = 5;
+				comps.Add(comp);
+			}
+
+			Assert.True(Preview(doc, () => print.Print(true, ClassPrint.LoadReport(Template("ReportStockSheet.xml")), "All", true, comps)));
+			printed.Clear();
+			Assert.True(Render(doc) > 1);
+
+			for (int i = 0; i < 80; i++) Assert.Equal("C" + i, printed["CompName" + i]);
+			// A group header is drawn only for the first row of each group.
+			Assert.Equal("Group1", printed["GroupName0"]);
+			Assert.Equal("Group2", printed["GroupName40"]);
+			Assert.False(printed.ContainsKey("GroupName1"));
+			// A minimum of 0 leaves the template's empty cell rather than "0".
+			Assert.Equal("5", printed["MinQty0"]);
+			Assert.Equal("", printed["MinQty1"]);
+			Assert.Equal("80", printed["TotalQty"]);
+		}
+
+		[Fact]
+		public void EveryConfiguredTemplateLoadsAndABadOneGivesNull()
+		{
+			ClassConfig conf = new ClassConfig();
+			int count = 0;
+			foreach (PropertyInfo p in typeof(ClassConfig).GetProperties())
+			{
+				if (!p.Name.StartsWith("Report") || p.PropertyType != typeof(string)) continue;
+				string file = ((string)p.GetValue(conf)).Replace('\\', '/');
+				Assert.NotNull(ClassPrint.LoadReport(Template(Path.GetFileName(file))));
+				count++;
+			}
+			Assert.Equal(18, count);
+			Assert.Equal(ClassPage.ePage.Landscape, ClassPrint.LoadReport(Template("ReportEventLog.xml")).Page.Orientation);
+
+			string bad = Path.GetTempFileName();
+			File.WriteAllText(bad, "<Report><Table>");
+			Assert.Null(ClassPrint.LoadReport(bad));
+			Assert.Null(ClassPrint.LoadReport(bad + ".missing"));
+			File.Delete(bad);
+		}
+	}
+}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Printing;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Comp;
@@ -18,32 +17,6 @@ namespace Comp.Tests
 		static string Template(string name)
 		{
 			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", name);
-		}
-
-		// The engine document a report class prints through.
-		static ClassDocument Doc(ClassPrint print)
-		{
-			return (ClassDocument)print.GetType().GetField("_Doc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
-		}
-
-		// Runs a report's Print, which opens a preview, and closes the preview once it is drawn.
-		static bool Preview(ClassDocument doc, Func<bool> print)
-		{
-			bool drawn = false;
-			PrintEventHandler end = (s, e) => drawn = true;
-			doc.Document.EndPrint += end;
-			DateTime until = DateTime.Now.AddSeconds(30);
-			Timer t = new Timer();
-			t.Interval = 100;
-			t.Tick += (s, e) =>
-			{
-				if (!drawn && DateTime.Now < until) return;
-				foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-					if (f is PrintPreviewDialog) f.Close();
-			};
-			t.Start();
-			try { return print(); }
-			finally { t.Dispose(); doc.Document.EndPrint -= end; }
 		}
 
 		// Draws the document again without a dialog; returns the number of pages.
@@ -68,7 +41,7 @@ namespace Comp.Tests
 		public void InvoicePreviewAsksForEveryRowAndPrintsItsValues()
 		{
 			ClassPrintNa print = new ClassPrintNa(new ClassConfig());
-			ClassDocument doc = Doc(print);
+			ClassDocument doc = Ui.Get<ClassDocument>(print, "_Doc");
 			Dictionary<string, string> printed = Record(doc);
 			ClassDoc nacl = new ClassDoc();
 			nacl.DocN = "PN-7";
@@ -84,7 +57,8 @@ namespace Comp.Tests
 			}
 
 			// The preview opens under Mono too, whose preview window has no ToolStrip.
-			Assert.True(Preview(doc, () => print.Print(ClassPrint.LoadReport(Template("ReportIncomingInvoice.xml")), nacl, recs)));
+			Ui.Answer(DialogResult.Cancel);
+			Assert.True(print.Print(ClassPrint.LoadReport(Template("ReportIncomingInvoice.xml")), nacl, recs));
 			printed.Clear();
 			Assert.Equal(1, Render(doc));
 
@@ -102,7 +76,7 @@ namespace Comp.Tests
 		public void StockSheetBreaksPagesAndHeadsEachGroup()
 		{
 			ClassPrintSt print = new ClassPrintSt(new ClassConfig());
-			ClassDocument doc = Doc(print);
+			ClassDocument doc = Ui.Get<ClassDocument>(print, "_Doc");
 			Dictionary<string, string> printed = Record(doc);
 			BindingList<ClassComponentEx> comps = new BindingList<ClassComponentEx>();
 			for (int i = 0; i < 80; i++)
@@ -116,7 +90,8 @@ namespace Comp.Tests
 				comps.Add(comp);
 			}
 
-			Assert.True(Preview(doc, () => print.Print(true, ClassPrint.LoadReport(Template("ReportStockSheet.xml")), "All", true, comps)));
+			Ui.Answer(DialogResult.Cancel);
+			Assert.True(print.Print(true, ClassPrint.LoadReport(Template("ReportStockSheet.xml")), "All", true, comps));
 			printed.Clear();
 			Assert.True(Render(doc) > 1);
 

@@ -162,6 +162,11 @@ namespace Comp
 		// Заказчик партии
 		private void toolCustomer_Click(object sender, EventArgs e)
 		{
+			FormProvider frm = new FormProvider(DB);
+			if (frm.ShowDialog(this) != DialogResult.OK || frm.SelectedProvider == null) return;
+			ClassBatch batch = Current;
+			batch.Customer = frm.SelectedProvider;
+			Save(batch);
 		}
 
 		private void Save(ClassBatch batch)

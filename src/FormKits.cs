@@ -112,10 +112,25 @@ namespace Comp
 
 		private void toolAdd_Click(object sender, EventArgs e)
 		{
+			FormKit frm = new FormKit(null);
+			if (frm.ShowDialog(this) != DialogResult.OK) return;
+			int ID = DB.KitAdd(frm.Kit);
+			if (ID == 0)
+			{
+				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			RefreshTable(ID);
 		}
 
 		private void toolEdit_Click(object sender, EventArgs e)
 		{
+			ClassKit kit = Current;
+			// FormKit меняет заказ сразу, поэтому после отмены список перечитывается
+			if (new FormKit(kit).ShowDialog(this) == DialogResult.OK && !DB.KitEdit(kit))
+			{
+				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Save"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			RefreshTable(kit.ID);
 		}
 
 		private void toolDel_Click(object sender, EventArgs e)
@@ -136,9 +151,16 @@ namespace Comp
 
 		private void toolView_Click(object sender, EventArgs e)
 		{
+			PrintCost(true);
 		}
 
 		private void toolPrint_Click(object sender, EventArgs e)
+		{
+			PrintCost(false);
+		}
+
+		// Калькуляция заказа по шаблону ReportKitCosting: партии заказа - его изделия с количеством
+		private void PrintCost(bool OnlyPreview)
 		{
 		}
 

@@ -220,6 +220,17 @@ namespace Comp
 		// Компонент в перечень элементов
 		private void toolBOMAdd_Click(object sender, EventArgs e)
 		{
+			FormComponents frm = new FormComponents(DB, Config);
+			if (frm.ShowDialog(this) != DialogResult.OK) return;
+			ClassBOM item = new ClassBOM();
+			item.Product = Current.ID;
+			item.Comp = frm.SelectedComponent;
+			item.Num = 1;
+			if (!DB.ComplectAdd(item))
+			{
+				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			RefreshBOM();
 		}
 
 		private void toolBOMDel_Click(object sender, EventArgs e)
@@ -283,17 +294,31 @@ namespace Comp
 
 		private void toolView_Click(object sender, EventArgs e)
 		{
+			PrintBOM(true);
 		}
 
 		private void toolPrint_Click(object sender, EventArgs e)
 		{
+			PrintBOM(false);
 		}
 
 		private void toolCost_Click(object sender, EventArgs e)
 		{
+			PrintCost(true);
 		}
 
 		private void toolCostPrint_Click(object sender, EventArgs e)
+		{
+			PrintCost(false);
+		}
+
+		// Перечень элементов текущего изделия: по ГОСТ (рамка) или по шаблону ReportBOM
+		private void PrintBOM(bool OnlyPreview)
+		{
+		}
+
+		// Калькуляция текущего изделия по шаблону ReportProductCosting
+		private void PrintCost(bool OnlyPreview)
 		{
 		}
 

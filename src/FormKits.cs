@@ -147,6 +147,9 @@ namespace Comp
 		// Изделия заказа
 		private void toolComposition_Click(object sender, EventArgs e)
 		{
+			ClassKit kit = Current;
+			new FormKS(DB, Config, kit).ShowDialog(this);
+			RefreshTable(kit.ID);
 		}
 
 		private void toolView_Click(object sender, EventArgs e)
@@ -162,6 +165,22 @@ namespace Comp
 		// Калькуляция заказа по шаблону ReportKitCosting: партии заказа - его изделия с количеством
 		private void PrintCost(bool OnlyPreview)
 		{
+			ClassKit kit = Current;
+			BindingList<ClassComplex> complex = new BindingList<ClassComplex>();
+			DB.ComplexLoad(kit.ID, complex);
+			kit.Parties.Clear();
+			foreach (ClassComplex item in complex)
+			{
+				ClassProduct product = new ClassProduct();
+				DB.ProductLoadByID(item.Product.ID, product);
+				product.CalcCost();
+				kit.Parties.Add(new ClassParty(product, item.Num));
+			}
+			Lorsarix.Report report = ClassPrint.LoadReport(Config.ReportKitCosting);
+			if (report == null || !new ClassPrintCaK(Config).Print(OnlyPreview, report, kit))
+			{
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(OnlyPreview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 		}
 
 		private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -315,11 +315,32 @@ namespace Comp
 		// Перечень элементов текущего изделия: по ГОСТ (рамка) или по шаблону ReportBOM
 		private void PrintBOM(bool OnlyPreview)
 		{
+			bool res;
+			if (Config.GOST)
+			{
+				ClassPrintElG printElG = new ClassPrintElG(Config);
+				res = OnlyPreview ? printElG.Preview(Current, BOM.ToList()) : printElG.Print(Current, BOM.ToList());
+			}
+			else
+			{
+				Lorsarix.Report report = ClassPrint.LoadReport(Config.ReportBOM);
+				res = report != null && new ClassPrintEl(Config).Print(OnlyPreview, report, Current, BOM.ToList());
+			}
+			if (!res)
+			{
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(OnlyPreview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 		}
 
 		// Калькуляция текущего изделия по шаблону ReportProductCosting
 		private void PrintCost(bool OnlyPreview)
 		{
+			Lorsarix.Report report = ClassPrint.LoadReport(Config.ReportProductCosting);
+			Current.CalcCost();
+			if (report == null || !new ClassPrintCa(Config).Print(OnlyPreview, report, Current))
+			{
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(OnlyPreview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 		}
 
 		private void tree_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)

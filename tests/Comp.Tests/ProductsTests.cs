@@ -36,6 +36,12 @@ namespace Comp.Tests
 			return bom;
 		}
 
+		// Шаблон отчета из папки Reports рядом с тестами
+		private static string Template(string Name)
+		{
+			return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", Name);
+		}
+
 		// Шаг модального окна: в открытом списке изделий выбрать изделие
 		private static Action<Form> PickProduct(int ID)
 		{
@@ -161,6 +167,64 @@ namespace Comp.Tests
 				Ui.Answer(DialogResult.Yes);
 				Ui.Get<ToolStripButton>(form, "toolDel").PerformClick();
 				Assert.Empty(_DB.Kits);
+			}
+		}
+
+		// Перечень элементов и калькуляция изделия открываются в просмотре печати
+		[Fact]
+		public void ProductBOMAndCostingArePreviewed()
+		{
+			Open();
+			FormMain.Conf.ReportBOM = Template("ReportBOM.xml");
+			FormMain.Conf.ReportProductCosting = Template("ReportProductCosting.xml");
+			ClassProduct product = AddProduct("Плата");
+			AddLine(product, "C1", 2);
+			AddLine(product, "R1", 5);
+			System.Collections.Generic.List<Form> shown = new System.Collections.Generic.List<Form>();
+			using (FormProducts form = new FormProducts(_DB))
+			{
+				form.Show();
+				TreeView tree = Ui.Get<TreeView>(form, "tree");
+				tree.SelectedNode = tree.Nodes.Find("z" + product.ID, true)[0];
+				Ui.Modal(f => { shown.Add(f); f.DialogResult = DialogResult.Cancel; }, f => { shown.Add(f); f.DialogResult = DialogResult.Cancel; });
+				Ui.Get<ToolStripButton>(form, "toolView").PerformClick();
+				Ui.Get<ToolStripButton>(form, "toolCost").PerformClick();
+				ClassProduct costed = (ClassProduct)tree.SelectedNode.Tag;
+				Assert.Equal(2, costed.ElementsTypes);
+				Assert.Equal(7, costed.ElementsQuantity);
+			}
+			Assert.Equal(2, shown.Count);
+			Assert.All(shown, f => Assert.IsType<PrintPreviewDialog>(f));
+		}
+
+		// Калькуляция заказа считает каждое изделие заказа с его количеством
+		[Fact]
+		public void ProductionOrderIsCostedByItsProducts()
+		{
+			Open();
+			FormMain.Conf.ReportKitCosting = Template("ReportKitCosting.xml");
+			ClassProduct product = new ClassProduct();
+			product.Name = "Плата";
+			product.PlateX = 100;
+			product.PlateY = 50;
+			product.ID = _DB.ProductAdd(product);
+			AddLine(product, "R1", 4);
+			ClassKit kit = new ClassKit();
+			_DB.KitAdd(kit);
+			ClassComplex item = new ClassComplex();
+			item.KitID = kit.ID;
+			item.Product.ID = product.ID;
+			item.Num = 3;
+			Assert.True(_DB.ComplexAdd(item));
+			using (FormKits form = new FormKits(_DB, FormMain.Conf))
+			{
+				form.Show();
+				Ui.Modal(f => { Assert.IsType<PrintPreviewDialog>(f); f.DialogResult = DialogResult.Cancel; });
+				Ui.Get<ToolStripButton>(form, "toolView").PerformClick();
+				ClassParty party = Assert.Single(_DB.Kits[0].Parties);
+				Assert.Equal(3, party.Size);
+				Assert.Equal(0.5f, party.Product.PlateSize);
+				Assert.Equal(4, party.Product.ElementsQuantity);
 			}
 		}
 

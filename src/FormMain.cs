@@ -95,6 +95,9 @@ namespace Comp
 			AddMenu(menuProducts, ClassLoc.St("Перечни элементов|All BOMs"), (s, e) => ShowChild(new FormBOM(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Производственные заказы|Production Orders"), (s, e) => ShowChild(new FormKits(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Партии изделий|Product Batches"), (s, e) => ShowChild(new FormBatches()));
+			AddMenu(menuDocuments, ClassLoc.Str("IncomingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Input, false, null).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.Str("OutgoingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Output, false, null).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.St("Накладные на возврат|Restocking Invoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Restock, false, null).ShowDialog(this));
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
 			AddMenu(menuSettings, ClassLoc.St("Шаблоны отчетов|Report Templates"), (s, e) => new FormBlanks().ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));

@@ -96,8 +96,8 @@ namespace Comp
                 ToolBarButton MonoBtn = new ToolBarButton();
                 MonoBtn.ImageIndex = 0;
                 MonoBtn.ToolTipText = Btn.ToolTipText;
-                MonoBar.Buttons.RemoveAt(0);
-                MonoBar.Buttons.Insert(0, MonoBtn);
+                // Set in place: Mono lays out no button put in by Insert
+                MonoBar.Buttons[0] = MonoBtn;
                 MonoBar.ButtonClick += delegate(object s, ToolBarButtonClickEventArgs ev) { if (ev.Button == MonoBtn) btnPrint_Click(s, ev); };
             }
 

@@ -98,5 +98,16 @@ namespace Comp.Tests
 			Assert.Contains("<PartNumber>RC-1K</PartNumber>", text);
 			Assert.Equal(2, text.Split(new[] { "<Row>" }, StringSplitOptions.None).Length - 1);
 		}
+
+		// В окне просмотра накладной (Mono) есть кнопка печати, открывающая выбор принтера
+		[Fact]
+		public void InvoicePreviewShowsItsPrintButton()
+		{
+			int width = 0;
+			Ui.Modal(f => { width = f.Controls.OfType<ToolBar>().First().Buttons[0].Rectangle.Width; f.DialogResult = DialogResult.Cancel; });
+			Lorsarix.Report rep = ClassPrint.LoadReport(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "ReportOutgoingInvoice.xml"));
+			Assert.True(new ClassPrintNaR(FormMain.Conf).Print(rep, new ClassDoc(), new List<ClassRec>()));
+			Assert.True(width > 0);
+		}
 	}
 }

@@ -101,6 +101,9 @@ namespace Comp
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
 			AddMenu(menuSettings, ClassLoc.St("Шаблоны отчетов|Report Templates"), (s, e) => new FormBlanks().ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));
+			AddMenu(menuHelp, ClassLoc.Str("LicenseInfo"), (s, e) => new FormLic().ShowDialog(this));
+			AddMenu(menuHelp, ClassLoc.Str("SystemInformation"), (s, e) => new FormSystem().ShowDialog(this));
+			AddMenu(menuHelp, ClassLoc.St("Проверить обновления|Check for Updates"), (s, e) => ClassUpdate.Check(false));
 
 			// Администрирование доступно только администратору
 			menuAdministration.Enabled = DBase.Users.ActiveUser.GrantAdm;

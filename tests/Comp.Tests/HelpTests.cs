@@ -13,11 +13,10 @@ using Xunit;
 
 namespace Comp.Tests
 {
-	/// <summary>
-	/// Help menu jobs: licence information and activation, system information, check for updates.
-	/// </summary>
+	// Справка: сведения о лицензии и активация, сведения о системе, проверка обновлений
 	public class HelpTests
 	{
+		// Без Lic.xml лицензия "не найдена"; выдуманный ключ не принимается ни из файла, ни при активации
 		[Fact]
 		public void LicenceIsNotFoundWithoutLicXmlAndAMadeUpKeyIsRefused()
 		{
@@ -27,10 +26,8 @@ namespace Comp.Tests
 			{
 				Assert.False(ClassLic.Activate("AAAA-BBBB-CCCC-DDDD"));
 				Assert.Equal(ClassLic.eState.LicFileNo, ClassLic.State);
-				string shown = FormText(new FormLic());
-				Assert.Contains(ClassLoc.St("Лицензионный файл|License file") + ": " + ClassLoc.St("не найден|not found"), shown);
+				Assert.Contains(ClassLoc.St("Лицензионный файл|License file") + ": " + ClassLoc.St("не найден|not found"), LicText());
 
-				// a licence file for this PC holding a made-up key: the key is refused both when read and when entered
 				string key = Convert.ToBase64String(new byte[256]);
 				string lic = "<License><Type>PRO</Type><Holder>Test</Holder><Email>test@example.org</Email><Date>2024-01-02</Date>" +
 							 "<PC>" + ClassLic.ActivationCode + "</PC><Key>" + key + "</Key></License>";
@@ -38,52 +35,49 @@ namespace Comp.Tests
 				Assert.False(ClassLic.Activate(key));
 				Assert.Equal(ClassLic.eState.FaultKey, ClassLic.State);
 				Assert.Equal(lic, File.ReadAllText(file));
-				Assert.Contains(ClassLoc.St("не действует|not applicable"), FormText(new FormLic()));
+				Assert.Contains(ClassLoc.St("Статус лицензии|License status") + ": " + ClassLoc.St("не действует|not applicable"), LicText());
 			}
-			finally
+			finally { File.Delete(file); }
+		}
+
+		private static string LicText()
+		{
+			using (FormLic form = new FormLic())
 			{
-				File.Delete(file);
+				Ui.Call(form, "FormLic_Load");
+				return Ui.Get<TextBox>(form, "txtInfo").Text;
 			}
 		}
 
+		// Сведения о системе берутся с этой машины; сохраняются зашифрованными в System.dat
 		[Fact]
 		public void SystemInformationListsThisMachineAndSavesSystemDat()
 		{
 			string dat = Path.Combine(Application.StartupPath, "System.dat");
 			string crypt = Path.Combine(Application.StartupPath, "Crypt.dat");
-			File.Delete(dat);
-			FormSystem form = new FormSystem();
-			ToolStripItem save = form.Controls.OfType<ToolStrip>().Single().Items["toolSave"];
-			string text = null;
-			bool saved = false;
-			Assert.True(Pump(() =>
-			{
-				if (!form.Visible) { form.Show(); return false; }
-				Form box = OpenMessageBox();
-				if (box != null) { saved = true; box.DialogResult = DialogResult.OK; return false; }
-				if (saved) { form.Close(); return true; }
-				// the timer of the form adds one line a tick and enables Save after the last
-				if (text == null && save.Enabled)
-				{
-					text = form.Controls["txtInfo"].Text;
-					form.BeginInvoke((Action)(() => save.PerformClick()));
-				}
-				return false;
-			}));
-
-			// facts read here straight from the machine, not through the program
-			string os = Regex.Match(File.ReadAllText("/etc/os-release"), "^PRETTY_NAME=\"?([^\"\\n]*)", RegexOptions.Multiline).Groups[1].Value;
-			string cpu = Regex.Match(File.ReadAllText("/proc/cpuinfo"), @"^model name\s*:\s*(.*)$", RegexOptions.Multiline).Groups[1].Value;
-			Assert.Contains("SystemName: " + os + Environment.NewLine, text);
-			Assert.Contains("ProcName: " + cpu + Environment.NewLine, text);
-			foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces().Where(n => n.NetworkInterfaceType == NetworkInterfaceType.Ethernet))
-				Assert.Contains(string.Join(":", nic.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2"))), text);
-			Assert.Matches(@"DiskSN: [0-9A-F]+" + Environment.NewLine, text);
-			Assert.EndsWith("ActivationCode: " + ClassLic.ActivationCode, text);
-
-			// System.dat holds the text shown, encrypted (ClassCrypt.Decrypt reads it back as Crypt.dat)
 			try
 			{
+				string text;
+				using (FormSystem form = new FormSystem())
+				{
+					// 17 шагов по таймеру, на 18-м таймер останавливается и сохранение разрешается
+					for (int i = 0; i < 18; i++) Ui.Call(form, "timer1_Tick");
+					text = Ui.Get<TextBox>(form, "txtInfo").Text;
+					Ui.Answer(DialogResult.OK);
+					Ui.Call(form, "toolSave_Click");
+				}
+
+				// сведения, прочитанные здесь напрямую, а не через программу
+				string os = Regex.Match(File.ReadAllText("/etc/os-release"), "^PRETTY_NAME=\"?([^\"\\n]*)", RegexOptions.Multiline).Groups[1].Value;
+				string cpu = Regex.Match(File.ReadAllText("/proc/cpuinfo"), @"^model name\s*:\s*(.*)$", RegexOptions.Multiline).Groups[1].Value;
+				Assert.Contains("SystemName: " + os + Environment.NewLine, text);
+				Assert.Contains("ProcName: " + cpu + Environment.NewLine, text);
+				foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces().Where(n => n.NetworkInterfaceType == NetworkInterfaceType.Ethernet))
+					Assert.Contains(string.Join(":", nic.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2"))), text);
+				Assert.Matches("DiskSN: [0-9A-F]+" + Environment.NewLine, text);
+				Assert.EndsWith("ActivationCode: " + ClassLic.ActivationCode, text);
+
+				// ClassCrypt.Decrypt читает Crypt.dat: копия System.dat даёт показанный текст
 				File.Copy(dat, crypt, true);
 				Assert.Equal(text + Environment.NewLine, ClassCrypt.Decrypt());
 			}
@@ -94,6 +88,7 @@ namespace Comp.Tests
 			}
 		}
 
+		// Проверка обновлений через http_proxy у заменителя сайта (stubs/update-server.py)
 		[Fact]
 		public void UpdateCheckSaysWhatTheStandInServerServes()
 		{
@@ -103,21 +98,19 @@ namespace Comp.Tests
 			probe.Stop();
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
 			Version v = typeof(ClassUpdate).Assembly.GetName().Version;
-
 			List<string> asked = new List<string>();
-			// a newer version: asks whether to open the download site (Yes/No; answered No)
+
+			// новее: вопрос об открытии сайта (Да/Нет; ответ Нет)
 			Assert.Equal(2, UpdateDialogButtons(port, new Version(v.Major, v.Minor, v.Build + 1).ToString(), asked));
-			// the same version: "update is not required" (OK)
+			// та же версия: "обновление не требуется" (OK)
 			Assert.Equal(1, UpdateDialogButtons(port, v.ToString(), asked));
 			Assert.Equal(2, asked.Count(l => l.Contains("version.txt HTTP")));
-			// nothing answers: the error is shown (OK)
+			// никто не отвечает: сообщение об ошибке (OK)
 			Assert.Equal(1, UpdateDialogButtons(port, null, asked));
 		}
 
-		/// <summary>
-		/// Runs ClassUpdate.Check(false) with the stand-in server serving the version (none when null),
-		/// closes the dialog it shows and gives that dialog's number of buttons.
-		/// </summary>
+		// ClassUpdate.Check(false), пока заменитель сайта отдаёт версию (null - сервера нет);
+		// число кнопок окна, которое показала проверка
 		private static int UpdateDialogButtons(int port, string served, List<string> asked)
 		{
 			Process server = null;
@@ -130,84 +123,36 @@ namespace Comp.Tests
 				{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
 				server.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (asked) asked.Add(e.Data); };
 				server.BeginErrorReadLine();
-				server.StandardOutput.ReadLine();	// "serving ..." once it listens
+				server.StandardOutput.ReadLine();	// "serving ..." - сервер слушает
 			}
 			try
 			{
 				int buttons = 0;
-				bool started = false;
-				Assert.True(Pump(() =>
+				string caption = null;
+				bool closed = false;
+				Ui.Modal(f =>
 				{
-					if (!started) { started = true; ClassUpdate.Check(false); return false; }
-					Form box = OpenMessageBox();
-					if (box != null && box.Text == ClassLoc.St("Проверка обновлений|Check for Updates"))
-					{
-						buttons = box.Controls.OfType<Button>().Count();
-						box.DialogResult = buttons == 2 ? DialogResult.No : DialogResult.OK;
-					}
-					return buttons > 0 && box == null;
-				}));
+					caption = f.Text;
+					buttons = f.Controls.OfType<Button>().Count();
+					f.FormClosed += (s, e) => closed = true;
+					f.DialogResult = buttons == 2 ? DialogResult.No : DialogResult.OK;
+				});
+				ClassUpdate.Check(false);
+				// окно показывается из обработчика окончания загрузки: ждём его закрытия
+				DateTime end = DateTime.Now.AddSeconds(30);
+				while (!closed && DateTime.Now < end)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(20);
+				}
+				Assert.True(closed);
+				Assert.Equal(ClassLoc.St("Проверка обновлений|Check for Updates"), caption);
 				return buttons;
 			}
 			finally
 			{
 				if (server != null) { server.Kill(); server.WaitForExit(); }
 			}
-		}
-
-		/// <summary>
-		/// Text the form shows in its txtInfo box once loaded.
-		/// </summary>
-		private static string FormText(Form form)
-		{
-			string text = null;
-			Assert.True(Pump(() =>
-			{
-				if (!form.Visible) { form.Show(); return false; }
-				text = form.Controls["txtInfo"].Text;
-				form.Close();
-				return true;
-			}));
-			return text;
-		}
-
-		private static Form OpenMessageBox()
-		{
-			return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(MessageBox));
-		}
-
-		/// <summary>
-		/// Runs a message loop and calls tick every 100 ms (also while a modal dialog is open) until it
-		/// returns true; false when 30 seconds pass first (open forms are closed then). An exception in
-		/// tick ends the loop and is thrown.
-		/// </summary>
-		private static bool Pump(Func<bool> tick)
-		{
-			DateTime end = DateTime.Now.AddSeconds(30);
-			bool done = false, busy = false;
-			Exception error = null;
-			Timer timer = new Timer { Interval = 100 };
-			timer.Tick += (s, e) =>
-			{
-				if (busy) return;
-				busy = true;
-				try { done = tick(); }
-				catch (Exception ex) { error = ex; }
-				busy = false;
-				if (done || error != null || DateTime.Now > end)
-				{
-					timer.Stop();
-					// a dialog still open would keep its own loop running
-					foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-						f.Close();
-					Application.ExitThread();
-				}
-			};
-			timer.Start();
-			Application.Run();
-			timer.Dispose();
-			if (error != null) throw error;
-			return done;
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
@@ -104,6 +105,45 @@ namespace Comp.Tests
 			Assert.Equal("5", printed["MinQty0"]);
 			Assert.Equal("", printed["MinQty1"]);
 			Assert.Equal("80", printed["TotalQty"]);
+		}
+
+		// A report drawn in millimetres shows its text, not only its lines (Mono drew the text off its cells)
+		[Fact]
+		public void PaymentScheduleDrawsTheTextInItsCells()
+		{
+			ClassPrintPay print = new ClassPrintPay(new ClassConfig());
+			BindingList<ClassPayment> pays = new BindingList<ClassPayment>();
+			ClassPayment pay = new ClassPayment();
+			pay.CostItem = "Rent";
+			pay.Name = "Office rent";
+			pays.Add(pay);
+			Ui.Answer(DialogResult.Cancel);
+			Assert.True(print.Preview(pays));
+
+			PrintDocument doc = Ui.Get<PrintDocument>(print, "doc");
+			PreviewPrintController pc = new PreviewPrintController();
+			doc.PrintController = pc;
+			doc.Print();
+			PreviewPageInfo info = pc.GetPreviewPageInfo()[0];
+			using (Bitmap page = new Bitmap(info.Image))
+			{
+				// The first payment's name cell, 40..85 mm across and 65..70 mm down, has lines of
+				// dark pixels as high as letters, not only a rule
+				float k = page.Width / (info.PhysicalSize.Width * 25.4f / 100f);
+				int rows = 0;
+				for (int y = (int)(65 * k); y < 70 * k; y++)
+				{
+					for (int x = (int)(40 * k); x < 85 * k; x++)
+					{
+						if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+						{
+							rows++;
+							break;
+						}
+					}
+				}
+				Assert.True(rows >= 5, "rows with ink: " + rows);
+			}
 		}
 
 		[Fact]

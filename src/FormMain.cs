@@ -120,6 +120,8 @@ namespace Comp
 		// Горячие клавиши главного окна
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
+			// Во время ввода текста клавиши (например, Shift+C) остаются тексту
+			if (FromHandle(msg.HWnd) is TextBoxBase) return base.ProcessCmdKey(ref msg, keyData);
 			switch (ClassFuncKeys.CheckKey(Conf.FKeys, keyData))
 			{
 				case enumFunction.eFuncOpenComp: ShowChild(new FormComponents(DBase, Conf)); return true;

@@ -54,5 +54,24 @@ namespace Comp.Tests
 			Assert.Equal(1, _DB.Stores.Count);
 			Assert.Equal(1, _DB.Providers.Count);
 		}
+
+		// Горячая клавиша главного окна открывает справочник, но не во время ввода текста
+		[Fact]
+		public void MainHotKeyOpensCatalogueButNotWhileTyping()
+		{
+			Open();
+			FormMain.Conf = new ClassConfig();
+			using (FormMain main = new FormMain())
+			{
+				main.Show();
+				var key = typeof(FormMain).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				TextBox box = new TextBox();
+				main.Controls.Add(box);
+				key.Invoke(main, new object[] { Message.Create(box.Handle, 0x100, System.IntPtr.Zero, System.IntPtr.Zero), Keys.Shift | Keys.C });
+				Assert.Empty(main.MdiChildren);
+				key.Invoke(main, new object[] { Message.Create(main.Handle, 0x100, System.IntPtr.Zero, System.IntPtr.Zero), Keys.Shift | Keys.C });
+				Assert.IsType<FormComponents>(Assert.Single(main.MdiChildren));
+			}
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Comp
@@ -11,6 +12,8 @@ namespace Comp
 		// Настройки программы и база данных, общие для всех форм
 		public static ClassConfig Conf;
 		public static ClassDB DBase;
+		// Блокировка файла Comp.lock, пока работает единственная копия программы
+		private static FileStream _Instance;
 
 		private System.Windows.Forms.MenuStrip menuMain;
 		private System.Windows.Forms.ToolStripMenuItem menuFile;
@@ -33,6 +36,11 @@ namespace Comp
 			string fileConf = Application.StartupPath + @"\Comp.xml";
 			Conf = new ClassConfig();
 			if (!Conf.Load(fileConf)) Conf.Save();
+			if (Conf.OnlyOneInstance)
+			{
+				try { _Instance = new FileStream(Application.StartupPath + @"\Comp.lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite); _Instance.Lock(0, 1); }
+				catch (IOException) { MessageBox.Show(ClassLoc.St("Программа уже запущена|The program is already running"), "Comp"); return false; }
+			}
 
 			// База данных
 			DBase = new ClassDB();
@@ -98,6 +106,7 @@ namespace Comp
 			AddMenu(menuDocuments, ClassLoc.Str("IncomingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Input, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.Str("OutgoingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Output, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.St("Накладные на возврат|Restocking Invoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Restock, false, null).ShowDialog(this));
+			AddMenu(menuSettings, ClassLoc.St("Параметры программы|Program Settings"), (s, e) => new FormParam(Conf).ShowDialog(this));
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
 			AddMenu(menuSettings, ClassLoc.St("Шаблоны отчетов|Report Templates"), (s, e) => new FormBlanks().ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));

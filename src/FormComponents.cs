@@ -52,6 +52,8 @@ namespace Comp
 			toolGroupEdit.Text = ClassLoc.St("Изменить категорию|Edit Category") + "...";
 			toolGroupDel.Text = ClassLoc.St("Удалить категорию|Delete Category");
 			toolSearch.ToolTipText = ClassLoc.Str("EnterNameComponentSearch");
+			// Mono даёт полю в панели ширину по тексту (пустое - нулевую): ширина держится минимумом
+			toolSearch.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
 			toolFind.Text = ClassLoc.Str("Find");
 			toolSelect.Text = ClassLoc.Str("Select");
 			statusInfo.Text = ClassLoc.Str("TotalComponents");

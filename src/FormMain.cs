@@ -96,6 +96,10 @@ namespace Comp
 			AddMenu(menuCatalogs, ClassLoc.Str("ComponentsCatalog"), (s, e) => ShowChild(new FormComponents(DBase, Conf)));
 			AddMenu(menuCatalogs, ClassLoc.Str("Distributors"), (s, e) => ShowChild(new FormProvider(DBase)));
 			AddMenu(menuCatalogs, ClassLoc.Str("StoreSections"), (s, e) => ShowChild(new FormStore(DBase)));
+			AddMenu(menuCatalogs, ClassLoc.Str("Packages"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Bodies)));
+			AddMenu(menuCatalogs, ClassLoc.Str("Manufacturers"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Manufacturers)));
+			AddMenu(menuCatalogs, ClassLoc.St("Единицы измерения|Units of Measure"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Units)));
+			AddMenu(menuCatalogs, ClassLoc.St("Валюты|Currencies"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Currencies)));
 			menuUsers.Click += (s, e) => ShowChild(new FormUsers(DBase));
 			ToolStripMenuItem menuProducts = AddMenu(menuCatalogs, ClassLoc.Str("ProductsAndKits"), null);
 			AddMenu(menuProducts, ClassLoc.Str("Products"), (s, e) => ShowChild(new FormProducts(DBase)));

@@ -107,6 +107,7 @@ namespace Comp
 			AddMenu(menuProducts, ClassLoc.St("Перечни элементов|All BOMs"), (s, e) => ShowChild(new FormBOM(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Производственные заказы|Production Orders"), (s, e) => ShowChild(new FormKits(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Партии изделий|Product Batches"), (s, e) => ShowChild(new FormBatches()));
+			AddMenu(menuDocuments, ClassLoc.Str("StocksOfComponents"), (s, e) => ShowChild(new FormStocks(DBase, Conf)));
 			AddMenu(menuDocuments, ClassLoc.Str("IncomingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Input, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.Str("OutgoingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Output, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.St("Накладные на возврат|Restocking Invoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Restock, false, null).ShowDialog(this));
@@ -138,6 +139,7 @@ namespace Comp
 			switch (ClassFuncKeys.CheckKey(Conf.FKeys, keyData))
 			{
 				case enumFunction.eFuncOpenComp: ShowChild(new FormComponents(DBase, Conf)); return true;
+				case enumFunction.eFuncOpenStock: ShowChild(new FormStocks(DBase, Conf)); return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);
 		}

@@ -112,6 +112,9 @@ namespace Comp
 			AddMenu(menuDocuments, ClassLoc.Str("OutgoingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Output, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.St("Накладные на возврат|Restocking Invoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Restock, false, null).ShowDialog(this));
 			AddMenu(menuSettings, ClassLoc.St("Параметры программы|Program Settings"), (s, e) => new FormParam(Conf).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.St("Заказы поставщикам|Orders to Vendors"), (s, e) => ShowChild(new FormOrders(0)));
+			AddMenu(menuDocuments, ClassLoc.St("График платежей|Payment Schedule"), (s, e) => ShowChild(new FormPayments(DBase, Conf)));
+			AddMenu(menuReports, ClassLoc.Str("PurchaseOrder"), (s, e) => ShowChild(new FormVedPok(DBase, Conf)));
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
 			AddMenu(menuSettings, ClassLoc.St("Шаблоны отчетов|Report Templates"), (s, e) => new FormBlanks().ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Comp
 {
 	/// <summary>
-	/// Позиции заказа поставщику: компоненты из справочника, количество и цена правятся в таблице.
+	/// Позиции заказа поставщику: компоненты из справочника или из ведомости покупных (FormVedPok,
+	/// количество к покупке и последняя цена); количество и цена правятся в таблице.
 	/// Без права правки справочников - только просмотр. Получено - по приходным накладным заказа.
 	/// </summary>
 	public class FormOrderPos : Form
@@ -17,6 +18,8 @@ namespace Comp
 		private ToolStrip toolStrip1;
 		private ToolStripButton toolAdd;
 		private ToolStripButton toolDel;
+		private ToolStripSeparator toolStripSeparator1;
+		private ToolStripButton toolVedPok;
 		private DataGridView grid;
 		private StatusStrip statusStrip1;
 		private ToolStripStatusLabel statusInfo;
@@ -29,6 +32,7 @@ namespace Comp
 			Text = ClassLoc.St("Заказанные компоненты|Ordered Items") + ": " + Order.Num + " (" + Order.ProviderName + ")";
 			toolAdd.Text = ClassLoc.St("Добавить|Add") + "...";
 			toolDel.Text = ClassLoc.Str("Delete");
+			toolVedPok.Text = ClassLoc.St("Из ведомости покупных|From Purchase List") + "...";
 			statusInfo.Text = ClassLoc.St("Сумма заказа|Order Amount") + ":";
 			Edit = FormMain.DBase.Users.ActiveUser.GrantEditCatalogs;
 			ClassUI.AdjustForm(this);
@@ -38,6 +42,7 @@ namespace Comp
 		private void FormOrderPos_Load(object sender, EventArgs e)
 		{
 			toolAdd.Enabled = Edit;
+			toolVedPok.Enabled = Edit;
 			grid.AutoGenerateColumns = false;
 			grid.RowHeadersVisible = false;
 			AddColumn("SN", ClassLoc.Str("NoP"), "SN", 40);
@@ -108,6 +113,26 @@ namespace Comp
 			}
 		}
 
+		private void toolVedPok_Click(object sender, EventArgs e)
+		{
+			FormVedPok f = new FormVedPok(FormMain.DBase, FormMain.Conf);
+			if (f.ShowDialog(this) != DialogResult.OK || f.SelectedComps == null) return;
+			foreach (ClassComponentEx comp in f.SelectedComps)
+			{
+				ClassOrderPos pos = new ClassOrderPos();
+				pos.Order.ID = Order.ID;
+				pos.Comp.ID = comp.ID;
+				pos.QtyOrdered = comp.PurchaseNum;
+				pos.Price = comp.Price;
+				if (FormMain.DBase.OrderPosAdd(pos) == 0)
+				{
+					MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					break;
+				}
+			}
+			RefreshTable();
+		}
+
 		private void toolDel_Click(object sender, EventArgs e)
 		{
 			if (grid.CurrentRow == null) return;
@@ -144,6 +169,8 @@ namespace Comp
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.toolAdd = new System.Windows.Forms.ToolStripButton();
 			this.toolDel = new System.Windows.Forms.ToolStripButton();
+			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolVedPok = new System.Windows.Forms.ToolStripButton();
 			this.grid = new System.Windows.Forms.DataGridView();
 			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
 			this.statusInfo = new System.Windows.Forms.ToolStripStatusLabel();
@@ -157,7 +184,9 @@ namespace Comp
 			// 
 			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.toolAdd,
-			this.toolDel});
+			this.toolDel,
+			this.toolStripSeparator1,
+			this.toolVedPok});
 			this.toolStrip1.Name = "toolStrip1";
 			this.toolStrip1.TabIndex = 0;
 			// 
@@ -174,6 +203,17 @@ namespace Comp
 			this.toolDel.Name = "toolDel";
 			this.toolDel.Text = "Удалить";
 			this.toolDel.Click += new System.EventHandler(this.toolDel_Click);
+			// 
+			// toolStripSeparator1
+			// 
+			this.toolStripSeparator1.Name = "toolStripSeparator1";
+			// 
+			// toolVedPok
+			// 
+			this.toolVedPok.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolVedPok.Name = "toolVedPok";
+			this.toolVedPok.Text = "Из ведомости покупных...";
+			this.toolVedPok.Click += new System.EventHandler(this.toolVedPok_Click);
 			// 
 			// grid
 			// 

@@ -106,7 +106,6 @@ namespace Comp
 			this.numAmount.Name = "numAmount";
 			this.numAmount.Size = new System.Drawing.Size(120, 20);
 			this.numAmount.TabIndex = 2;
-			this.numAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// lblNote
 			// 

@@ -421,7 +421,7 @@ namespace Comp
 		{
 			bool input = Kind == ClassDoc.enumKind.Input;
 			refProvider.Enabled = input && !Saved;
-			refOrder.Enabled = false;	// until FormOrders is in (issue 11)
+			refOrder.Enabled = input && !Saved;
 			panelDoc.Enabled = !Saved;
 			gbRec.Enabled = !Saved;
 			toolAdd.Enabled = !Saved && DB.Users.ActiveUser.GrantAdd;
@@ -455,9 +455,13 @@ namespace Comp
 			Doc.Provider = new ClassProvider();
 		}
 
-		// Заказ: FormOrders(0) as a picker (issue 11) sets Doc.Order and refOrder.ObjText here.
+		// Заказ поставщику: список заказов как окно выбора
 		private void refOrder_EventRefClick()
 		{
+			FormOrders frm = new FormOrders(0);
+			if (frm.ShowDialog(this) != DialogResult.OK || frm.SelectedOrder == null) return;
+			Doc.Order = frm.SelectedOrder;
+			refOrder.ObjText = Doc.Order.Num;
 		}
 
 		private void refOrder_EventDelClick()

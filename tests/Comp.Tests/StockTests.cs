@@ -19,7 +19,8 @@ namespace Comp.Tests
 				"INSERT INTO Store (ID, Parent, Name, Description, Volume) VALUES (1, 0, 'A1', '', 0), (2, 0, 'A2', '', 0);" +
 				"INSERT INTO Component (ID, [Group], Code, Name, Body, Manufact, PartNumber, Store, Description, PriceMethod, PriceValue, MinQty, Multiple, UnitID) " +
 				"VALUES (1, 1, '', 'R 10k', 0, 0, '', 0, '', 0, 0, 0, 1, 1);" +
-				"INSERT INTO Providers (ID, Name, FullName, City, Address, Site, Summa, VAT, [Type]) VALUES (1, 'Элекомп', '', '', '', '', 0, 0, 1);" + Stock);
+				"INSERT INTO Providers (ID, Name, FullName, City, Address, Site, Summa, VAT, [Type]) VALUES (1, 'Элекомп', '', '', '', '', 0, 0, 1);" +
+				"INSERT INTO Orders (ID, Data, Num, Provider, State, [Note], DataD, InvoiceNum, InvoicePath, CurrID) VALUES (1, '2026-12-01 00:00:00', 'З-1', 1, 1, '', '2026-12-10 00:00:00', '', '', 1);" + Stock);
 			Open();
 		}
 
@@ -57,7 +58,7 @@ namespace Comp.Tests
 			return Ui.Get<BindingList<ClassComponentEx>>(form, "Stocks");
 		}
 
-		// Документ на вкладке поступления: секция A1, строка "3 упаковки по 12.50", сохранение
+		// Документ на вкладке поступления (приход: поставщик, заказ): секция A1, строка "3 упаковки по 12.50", сохранение
 		private static void Receive(FormStocks form, int Kind)
 		{
 			Ui.Get<TabControl>(form, "tabSel").SelectedIndex = 1;
@@ -66,6 +67,8 @@ namespace Comp.Tests
 			{
 				Ui.Modal(PickFirst);
 				Ref(form, "refProvider");
+				Ui.Modal(PickFirst);
+				Ref(form, "refOrder");
 			}
 			Ui.Modal(PickStore(1));
 			Ref(form, "refStore");
@@ -98,6 +101,7 @@ namespace Comp.Tests
 			_DB.DocsLoad(new ClassFilterRec { Event = (int)ClassDoc.enumKind.Input }, docs);
 			Assert.Equal("1", Assert.Single(docs).DocN);
 			Assert.Equal("Элекомп", docs[0].Provider.Name);
+			Assert.Equal("З-1", docs[0].Order.Num);
 			BindingList<ClassRec> recs = new BindingList<ClassRec>();
 			_DB.RecsLoad(new ClassFilterRec { Event = (int)ClassRec.enumEvent.Receipt }, recs);
 			Assert.Equal(3, Assert.Single(recs).Num);

@@ -88,12 +88,9 @@ namespace Comp
 		{
 			// Opened as a dialog, the form only picks a stock row.
 			toolSelect.Visible = Modal;
-			if (Modal)
-			{
-				tabSel.TabPages.Remove(tabIn);
-				tabSel.TabPages.Remove(tabOut);
-			}
-			// Отгрузка: FormOutputs (issue 10) goes on this tab.
+			if (Modal) tabSel.TabPages.Remove(tabIn);
+			// Отгрузка: hidden until FormOutputs (issue 10) is in the build and opened from this tab;
+			// a picker never shows it.
 			tabSel.TabPages.Remove(tabOut);
 
 			SetColumns(grid, new string[,] {
@@ -129,6 +126,7 @@ namespace Comp
 
 			cbKind.Items.Add(ClassLoc.Str("IncomingInvoice"));
 			cbKind.Items.Add(ClassLoc.St("Накладная на возврат|Restocking Invoice"));
+			cbKind.Items.Add(ClassLoc.Str("NoDocument"));
 			cbKind.SelectedIndex = 0;	// новый документ
 
 			refFComp.EmptyText = ClassLoc.Str("AllComponents");
@@ -398,6 +396,9 @@ namespace Comp
 			get { return cbKind.SelectedIndex == 1 ? ClassDoc.enumKind.Restock : ClassDoc.enumKind.Input; }
 		}
 
+		// Приход без документа (EventAdd)
+		private bool NoDoc { get { return cbKind.SelectedIndex == 2; } }
+
 		// Новый документ выбранного вида; секция и поставщик остаются от прежнего
 		private void NewDoc()
 		{
@@ -405,8 +406,8 @@ namespace Comp
 			Doc = new ClassDoc();
 			Doc.Kind = Kind;
 			if (old != null) { Doc.Store = old.Store; Doc.Provider = old.Provider; }
-			if (Kind != ClassDoc.enumKind.Input) Doc.Provider = new ClassProvider();
-			txtDocN.Text = Config.AutoNo ? DB.DocsGetAutoNo(Kind).ToString() : "";
+			if (Kind != ClassDoc.enumKind.Input || NoDoc) Doc.Provider = new ClassProvider();
+			txtDocN.Text = Config.AutoNo && !NoDoc ? DB.DocsGetAutoNo(Kind).ToString() : "";
 			dtData.Value = DateTime.Now;
 			txtNote.Text = "";
 			refProvider.ObjText = Doc.Provider.ID != 0 ? Doc.Provider.Name : "";
@@ -419,16 +420,17 @@ namespace Comp
 
 		private void RefreshDoc()
 		{
-			bool input = Kind == ClassDoc.enumKind.Input;
+			bool input = Kind == ClassDoc.enumKind.Input && !NoDoc;
 			refProvider.Enabled = input && !Saved;
 			refOrder.Enabled = input && !Saved;
+			txtDocN.Enabled = !NoDoc;
 			panelDoc.Enabled = !Saved;
 			gbRec.Enabled = !Saved;
 			toolAdd.Enabled = !Saved && DB.Users.ActiveUser.GrantAdd;
 			toolRecDel.Enabled = !Saved && Recs.Count > 0;
 			toolSave.Enabled = !Saved && Recs.Count > 0 && DB.Users.ActiveUser.GrantAdd;
-			toolInPrint.Enabled = Recs.Count > 0;
-			toolInExport.Enabled = Recs.Count > 0;
+			toolInPrint.Enabled = Recs.Count > 0 && !NoDoc;
+			toolInExport.Enabled = Recs.Count > 0 && !NoDoc;
 			statusInSumma.Text = ClassLoc.Str("TotalAmount") + ": " + Recs.Sum(r => r.Summa).ToString("0.00");
 		}
 
@@ -552,17 +554,25 @@ namespace Comp
 		private void toolSave_Click(object sender, EventArgs e)
 		{
 			ReadDoc();
-			if (Kind == ClassDoc.enumKind.Input && Doc.Provider.ID == 0)
+			if (Kind == ClassDoc.enumKind.Input && !NoDoc && Doc.Provider.ID == 0)
 			{
 				MessageBox.Show(ClassLoc.St("Выберите поставщика|Select a vendor"), ClassLoc.Str("Save"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
-			if (!DB.DocAddFull(Doc, Recs))
+			// Без документа каждая строка - свой приход в единицах компонента; сохранённые строки
+			// уходят из списка, чтобы не сохранить их снова
+			while (NoDoc && Recs.Count > 0)
 			{
-				MessageBox.Show(ClassLoc.Str("FailedSaveData"), ClassLoc.Str("Save"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				return;
+				ClassComponentEx comp = Recs[0].Comp;
+				comp.Num = Recs[0].Unit.ID != comp.Unit.ID ? Recs[0].Num * Recs[0].Unit.Koef : Recs[0].Num;
+				comp.Price = Recs[0].Price;
+				if (!DB.EventAdd(comp)) break;
+				Recs.RemoveAt(0);
 			}
-			Saved = true;
+			if (NoDoc ? Recs.Count > 0 : !DB.DocAddFull(Doc, Recs))
+				MessageBox.Show(ClassLoc.Str("FailedSaveData"), ClassLoc.Str("Save"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			else
+				Saved = true;
 			RefreshDoc();
 			RefreshTable();
 		}

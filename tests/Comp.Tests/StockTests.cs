@@ -124,6 +124,24 @@ namespace Comp.Tests
 		}
 
 		[Fact]
+		public void ReceiptWithoutDocumentIsRecordedAlone()
+		{
+			Seed();
+			using (FormStocks form = new FormStocks(_DB, FormMain.Conf))
+			{
+				form.Show();
+				Receive(form, 2);
+				Assert.Equal(30, Assert.Single(Stocks(form)).Num);
+			}
+			BindingList<ClassDoc> docs = new BindingList<ClassDoc>();
+			_DB.DocsLoad(new ClassFilterRec { Event = (int)ClassDoc.enumKind.Input }, docs);
+			Assert.Empty(docs);
+			BindingList<ClassRec> recs = new BindingList<ClassRec>();
+			_DB.RecsLoad(new ClassFilterRec { Event = (int)ClassRec.enumEvent.Receipt }, recs);
+			Assert.Equal(30, Assert.Single(recs).Num);
+		}
+
+		[Fact]
 		public void StockIsMovedAdjustedAndDeleted()
 		{
 			Seed("INSERT INTO Stock (Store, Comp, Num, Price) VALUES (1, 1, 10, 2);");

@@ -111,6 +111,7 @@ namespace Comp
 			AddMenu(menuDocuments, ClassLoc.Str("IncomingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Input, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.Str("OutgoingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Output, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.St("Накладные на возврат|Restocking Invoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Restock, false, null).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.St("Резервы компонентов|Component Reserves"), (s, e) => ShowChild(new FormReserves(DBase, Conf)));
 			AddMenu(menuSettings, ClassLoc.St("Параметры программы|Program Settings"), (s, e) => new FormParam(Conf).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.St("Заказы поставщикам|Orders to Vendors"), (s, e) => ShowChild(new FormOrders(0)));
 			AddMenu(menuDocuments, ClassLoc.St("График платежей|Payment Schedule"), (s, e) => ShowChild(new FormPayments(DBase, Conf)));

@@ -108,6 +108,7 @@ namespace Comp
 			AddMenu(menuProducts, ClassLoc.St("Производственные заказы|Production Orders"), (s, e) => ShowChild(new FormKits(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Партии изделий|Product Batches"), (s, e) => ShowChild(new FormBatches()));
 			AddMenu(menuDocuments, ClassLoc.Str("StocksOfComponents"), (s, e) => ShowChild(new FormStocks(DBase, Conf)));
+			AddMenu(menuDocuments, ClassLoc.St("Выбытие со склада|Items Issue"), (s, e) => new FormOutputs(DBase, Conf).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.Str("IncomingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Input, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.Str("OutgoingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Output, false, null).ShowDialog(this));
 			AddMenu(menuDocuments, ClassLoc.St("Накладные на возврат|Restocking Invoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Restock, false, null).ShowDialog(this));

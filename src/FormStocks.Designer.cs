@@ -183,6 +183,7 @@ namespace Comp
 			this.tabSel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tabSel.Name = "tabSel";
 			this.tabSel.TabIndex = 0;
+			this.tabSel.SelectedIndexChanged += new System.EventHandler(this.tabSel_SelectedIndexChanged);
 			this.tabStock.Controls.Add(this.grid);
 			this.tabStock.Controls.Add(this.panelFilter);
 			this.tabStock.Controls.Add(this.toolStock);

@@ -88,10 +88,11 @@ namespace Comp
 		{
 			// Opened as a dialog, the form only picks a stock row.
 			toolSelect.Visible = Modal;
-			if (Modal) tabSel.TabPages.Remove(tabIn);
-			// Отгрузка: hidden until FormOutputs (issue 10) is in the build and opened from this tab;
-			// a picker never shows it.
-			tabSel.TabPages.Remove(tabOut);
+			if (Modal)
+			{
+				tabSel.TabPages.Remove(tabIn);
+				tabSel.TabPages.Remove(tabOut);
+			}
 
 			SetColumns(grid, new string[,] {
 				{ "SN", ClassLoc.Str("NoP"), "SN", "40" },
@@ -159,6 +160,15 @@ namespace Comp
 		}
 
 		#region --- Наличие
+
+		// Отгрузка: выбытие со склада по расходной накладной (FormOutputs), затем наличие перечитывается
+		private void tabSel_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (tabSel.SelectedTab != tabOut) return;
+			tabSel.SelectedTab = tabStock;
+			new FormOutputs(DB, Config).ShowDialog(this);
+			RefreshTable();
+		}
 
 		private void RefreshTable()
 		{

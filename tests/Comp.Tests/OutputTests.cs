@@ -25,6 +25,12 @@ namespace Comp.Tests
 			"INSERT INTO Doc (ID, Kind, Data, DocN, Product, [Note]) VALUES (1, 2, '2026-12-01 10:00:00', '5', 1, '');" +
 			"INSERT INTO Rec (Doc, Comp, Num, Price, Store, Event, UserID, TaxRate) VALUES (1, 1, 4, 0.5, 1, 2, 1, 0), (1, 2, 3, 0.4, 2, 2, 1, 0);";
 
+		// Плата: 2 × R 10k и 1 × R 1k; производственный заказ: 3 платы
+		const string SeedBOM =
+			"INSERT INTO Complect (Product, Component, [Position], PositionEx, Num, [Note], Block) VALUES (1, 1, 'R1,R2', '', 2, '', 0), (1, 2, 'R3', '', 1, '', 0);" +
+			"INSERT INTO Kit (ID, Name, Data, ClientID, Description) VALUES (1, 'ПЗ-1', '2026-12-01 00:00:00', 0, '');" +
+			"INSERT INTO Kits (Kit, Product, Num) VALUES (1, 1, 3);";
+
 		private BindingList<ClassDoc> Docs()
 		{
 			BindingList<ClassDoc> docs = new BindingList<ClassDoc>();
@@ -44,6 +50,69 @@ namespace Comp.Tests
 				all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
 				((Button)f.AcceptButton).PerformClick();
 			};
+		}
+
+		private int StockNum(int ID)
+		{
+			BindingList<ClassComponentEx> stock = new BindingList<ClassComponentEx>();
+			_DB.StocksLoadByFilter(new ClassFilter(), stock);
+			return stock.First(x => x.StockID == ID).Num;
+		}
+
+		// Шаг модального окна: выбрать строку таблицы grid (по колонке Name) и нажать «Выбрать»
+		private static Action<Form> PickRow(int Row)
+		{
+			return f =>
+			{
+				DataGridView grid = Ui.Get<DataGridView>(f, "grid");
+				grid.CurrentCell = grid.Rows[Row].Cells["Name"];
+				Ui.Get<ToolStripButton>(f, "toolSelect").PerformClick();
+			};
+		}
+
+		// Шаг модального окна: ввести число в поле numNum и нажать OK
+		private static Action<Form> Number(int Num)
+		{
+			return f => { ((NumericUpDown)f.Controls.Find("numNum", true)[0]).Value = Num; ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); };
+		}
+
+		// Выбытие по новой накладной: компонент со склада, партия изделий и производственный заказ
+		[Fact]
+		public void OutgoingInvoiceIssuesStockForComponentLotAndOrder()
+		{
+			Sql(Seed + SeedBOM);
+			Open();
+			using (FormOutputs form = new FormOutputs(_DB, FormMain.Conf))
+			{
+				form.Show();
+				Ui.Modal(f => { Ui.Get<TextBox>(f, "txtDocN").Text = "7"; Ui.Get<Button>(f, "btnSave").PerformClick(); });
+				Ui.Get<ToolStripButton>(form, "toolNew").PerformClick();
+				// R 1k со склада: 5
+				Ui.Modal(PickRow(1), Number(5));
+				Ui.Get<ToolStripMenuItem>(form, "toolAddComp").PerformClick();
+				// Партия из 10 плат: 20 × R 10k, 10 × R 1k
+				Ui.Modal(f =>
+				{
+					TreeView tree = Ui.Get<TreeView>(f, "tree");
+					tree.SelectedNode = tree.Nodes.Find("z1", true)[0];
+					Ui.Get<ToolStripButton>(f, "toolSelect").PerformClick();
+				}, Number(10));
+				Ui.Get<ToolStripMenuItem>(form, "toolAddProduct").PerformClick();
+				// Заказ на 3 платы: 6 × R 10k, 3 × R 1k
+				Ui.Modal(PickRow(0));
+				Ui.Get<ToolStripMenuItem>(form, "toolAddKit").PerformClick();
+				Assert.Equal(5, Ui.Get<BindingList<ClassRec>>(form, "Recs").Count);
+
+				Ui.Answer(DialogResult.OK);
+				Ui.Get<ToolStripButton>(form, "toolSave").PerformClick();
+				Assert.Empty(Ui.Get<BindingList<ClassRec>>(form, "Recs"));
+			}
+			Assert.Equal(100 - 26, StockNum(1));
+			Assert.Equal(50 - 18, StockNum(2));
+			ClassDoc doc = Docs().Single(d => d.DocN == "7");
+			BindingList<ClassRec> recs = new BindingList<ClassRec>();
+			_DB.RecsLoad(doc.ID, recs);
+			Assert.Equal(new[] { 5, 20, 10, 6, 3 }, recs.Select(r => r.Num));
 		}
 
 		// Список показывает накладную и её строки; шапка правится через FormDocOut, накладная удаляется

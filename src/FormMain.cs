@@ -123,6 +123,15 @@ namespace Comp
 			AddMenu(menuHelp, ClassLoc.Str("LicenseInfo"), (s, e) => new FormLic().ShowDialog(this));
 			AddMenu(menuHelp, ClassLoc.Str("SystemInformation"), (s, e) => new FormSystem().ShowDialog(this));
 			AddMenu(menuHelp, ClassLoc.St("Проверить обновления|Check for Updates"), (s, e) => ClassUpdate.Check(false));
+			menuLog.Click += (s, e) => ShowChild(new FormLog(DBase, Conf));
+			AddMenu(menuDocuments, ClassLoc.St("Задачи|Tasks"), (s, e) => ShowChild(new FormTasks(DBase, Conf)));
+			ToolStripMenuItem menuAnalytics = AddMenu(menuReports, ClassLoc.Str("Analytics"), null);
+			AddMenu(menuAnalytics, ClassLoc.Str("ConsumptionForProducts"), (s, e) => new FormAnProd(DBase, Conf).ShowDialog(this));
+			AddMenu(menuAnalytics, ClassLoc.Str("ReceiptsFromSuppliers"), (s, e) => new FormAnProv(DBase, Conf).ShowDialog(this));
+			AddMenu(menuAnalytics, ClassLoc.Str("RangeOfSupplies"), (s, e) => new FormAnalitic(DBase, Conf).ShowDialog(this));
+			AddMenu(menuReports, ClassLoc.Str("DynamicsOfPrices"), (s, e) => ClassReports.PriceDynamics(this, DBase, Conf));
+			AddMenu(menuReports, ClassLoc.Str("Turnover"), (s, e) => ClassReports.Turnover(this, DBase, Conf));
+			AddMenu(menuReports, ClassLoc.St("Применяемые компоненты|Used Components"), (s, e) => ClassReports.UsedComponents(DBase, Conf));
 
 			// Администрирование доступно только администратору
 			menuAdministration.Enabled = DBase.Users.ActiveUser.GrantAdm;
@@ -145,6 +154,7 @@ namespace Comp
 			{
 				case enumFunction.eFuncOpenComp: ShowChild(new FormComponents(DBase, Conf)); return true;
 				case enumFunction.eFuncOpenStock: ShowChild(new FormStocks(DBase, Conf)); return true;
+				case enumFunction.eFuncOpenLog: ShowChild(new FormLog(DBase, Conf)); return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);
 		}

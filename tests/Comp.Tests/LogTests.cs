@@ -34,11 +34,20 @@ namespace Comp.Tests
 
 		static readonly DateTime Day = new DateTime(2025, 6, 2);
 
-		// Шаблоны отчётов из папки Reports рядом с тестами
+		private ClassConfig _Conf = FormMain.Conf;
+
+		// Свои настройки: шаблоны отчётов из папки Reports рядом с тестами
 		public LogTests()
 		{
+			FormMain.Conf = new ClassConfig();
 			foreach (PropertyInfo p in typeof(ClassConfig).GetProperties().Where(p => p.Name.StartsWith("Report") && p.PropertyType == typeof(string)))
 				p.SetValue(FormMain.Conf, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", Path.GetFileName(((string)p.GetValue(FormMain.Conf)).Replace('\\', '/'))));
+		}
+
+		public override void Dispose()
+		{
+			FormMain.Conf = _Conf ?? new ClassConfig();
+			base.Dispose();
 		}
 
 		// Окно с формой открыто: формы программы берут базу из FormMain.DBase

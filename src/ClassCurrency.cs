@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 
 namespace Comp
 {
@@ -15,7 +14,6 @@ namespace Comp
         private string _Code;
 
 
-        [ReadOnly(true)]
         public int ID
         {
             get

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 
 namespace Comp
 {
@@ -9,7 +8,6 @@ namespace Comp
     public class ClassUnit
     {
         private int _ID;
-        [ReadOnly(true)]
         public int ID
         {
             get { return _ID; }
@@ -32,7 +30,6 @@ namespace Comp
         }
 
         private int _Koef;
-        [Browsable(false)]
         public int Koef
         {
             get { return _Koef; }

@@ -32,12 +32,39 @@ namespace Comp
 		private Label lblStore;
 		private TextBox txtStore;
 		private Button btnStore;
+		private Label lblMinQty;
+		private NumericUpDown numMinQty;
+		private Label lblMultiple;
+		private NumericUpDown numMultiple;
+		private Label lblDataSheet;
+		private TextBox txtDataSheet;
 		private DataGridView gridCodes;
 		private PictureBox picPhoto;
 		private Button btnPhotoLoad;
 		private Button btnPhotoClear;
 		private Panel panelBottom;
 		internal Button btnSave;
+
+		// Свойства объекта, которые класс помечает категорией (BrowsableAttributes Mono не учитывает)
+		private class CategoryView : System.ComponentModel.CustomTypeDescriptor
+		{
+			private object Obj;
+			private string Category;
+			public CategoryView(object obj, string category) : base(System.ComponentModel.TypeDescriptor.GetProvider(obj).GetTypeDescriptor(obj))
+			{
+				Obj = obj;
+				Category = category;
+			}
+			public override System.ComponentModel.PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
+			public override System.ComponentModel.PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+			{
+				System.ComponentModel.PropertyDescriptorCollection props = new System.ComponentModel.PropertyDescriptorCollection(null);
+				foreach (System.ComponentModel.PropertyDescriptor pd in base.GetProperties(attributes))
+					if (pd.Category == Category) props.Add(pd);
+				return props;
+			}
+			public override object GetPropertyOwner(System.ComponentModel.PropertyDescriptor pd) { return Obj; }
+		}
 
 		public FormComponent(ClassDB objDB, ClassComponent objComp)
 		{
@@ -53,6 +80,9 @@ namespace Comp
 			lblBody.Text = ClassLoc.Str("Package") + ":";
 			lblUnit.Text = ClassLoc.St("Ед. изм.|Unit") + ":";
 			lblStore.Text = ClassLoc.Str("DefaultStoreSection");
+			lblMinQty.Text = ClassLoc.St("Минимальный запас|Minimum stock") + ":";
+			lblMultiple.Text = ClassLoc.St("Кратность заказа|Multiple for Order") + ":";
+			lblDataSheet.Text = ClassLoc.St("Документация|Datasheet") + ":";
 			btnPhotoLoad.Text = ClassLoc.St("Загрузить...|Load...");
 			btnPhotoClear.Text = ClassLoc.St("Очистить|Clear");
 			btnSave.Text = ClassLoc.Str("Save");
@@ -74,7 +104,10 @@ namespace Comp
 			cbUnit.SelectedIndex = 0;
 			foreach (ClassUnit u in DB.Units) { cbUnit.Items.Add(u); if (u.ID == Comp.Unit.ID) cbUnit.SelectedItem = u; }
 			txtStore.Text = Comp.StoreName;
-			propertyGrid.SelectedObject = Comp;
+			numMinQty.Value = Comp.MinQty;
+			numMultiple.Value = Math.Max(1, Comp.Multiple);
+			txtDataSheet.Text = Comp.DataSheet;
+			propertyGrid.SelectedObject = new CategoryView(Comp, "Общие");
 
 			// Коды заказа: поставщик и валюта - из справочников
 			List<ClassProvider> provs = new List<ClassProvider>();
@@ -115,13 +148,6 @@ namespace Comp
 				if (DB.ComponentPhotoLoad(Comp.ID, ref img)) Comp.Img.olePhoto = img;
 			}
 			picPhoto.Image = Comp.Img.Photo;
-		}
-
-		private void gridCodes_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
-		{
-			e.Row.Cells["Provider"].Value = 0;
-			e.Row.Cells["Curr"].Value = DB.BaseCurrency.ID;
-			e.Row.Cells["Price"].Value = "0";
 		}
 
 		// Поставщик или валюта, которых уже нет в справочнике, остаются пустыми
@@ -181,6 +207,9 @@ namespace Comp
 			Comp.Group = (ClassGroup)cbGroup.SelectedItem;
 			Comp.Body = (ClassBody)cbBody.SelectedItem;
 			Comp.Unit = (ClassUnit)cbUnit.SelectedItem;
+			Comp.MinQty = (int)numMinQty.Value;
+			Comp.Multiple = (int)numMultiple.Value;
+			Comp.DataSheet = txtDataSheet.Text;
 
 			// Производитель задаётся именем; нового производителя создаёт, как и импорт
 			Comp.ManufacturerID = 0;
@@ -219,11 +248,12 @@ namespace Comp
 				code.ID = row.Tag == null ? 0 : (int)row.Tag;
 				code.Comp.ID = Comp.ID;
 				code.Code = Convert.ToString(row.Cells["Code"].Value);
+				// Не выбранные поставщик и валюта: без поставщика, в основной валюте
 				code.Provider.ID = Convert.ToInt32(row.Cells["Provider"].Value);
 				float price;
 				float.TryParse(Convert.ToString(row.Cells["Price"].Value), out price);
 				code.Price = price;
-				code.Curr.ID = Convert.ToInt32(row.Cells["Curr"].Value);
+				code.Curr.ID = row.Cells["Curr"].Value == null ? DB.BaseCurrency.ID : Convert.ToInt32(row.Cells["Curr"].Value);
 				code.Note = Convert.ToString(row.Cells["Note"].Value);
 				if (code.ID == 0) ok &= DB.ComSupAdd(code) != 0;
 				else ok &= DB.ComSupEdit(code);
@@ -254,6 +284,12 @@ namespace Comp
 			this.lblStore = new System.Windows.Forms.Label();
 			this.txtStore = new System.Windows.Forms.TextBox();
 			this.btnStore = new System.Windows.Forms.Button();
+			this.lblMinQty = new System.Windows.Forms.Label();
+			this.numMinQty = new System.Windows.Forms.NumericUpDown();
+			this.lblMultiple = new System.Windows.Forms.Label();
+			this.numMultiple = new System.Windows.Forms.NumericUpDown();
+			this.lblDataSheet = new System.Windows.Forms.Label();
+			this.txtDataSheet = new System.Windows.Forms.TextBox();
 			this.gridCodes = new System.Windows.Forms.DataGridView();
 			this.picPhoto = new System.Windows.Forms.PictureBox();
 			this.btnPhotoLoad = new System.Windows.Forms.Button();
@@ -265,6 +301,8 @@ namespace Comp
 			this.tabCodes.SuspendLayout();
 			this.tabPhoto.SuspendLayout();
 			this.panelRefs.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numMinQty)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numMultiple)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridCodes)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.picPhoto)).BeginInit();
 			this.panelBottom.SuspendLayout();
@@ -306,9 +344,15 @@ namespace Comp
 			this.panelRefs.Controls.Add(this.lblStore);
 			this.panelRefs.Controls.Add(this.txtStore);
 			this.panelRefs.Controls.Add(this.btnStore);
+			this.panelRefs.Controls.Add(this.lblMinQty);
+			this.panelRefs.Controls.Add(this.numMinQty);
+			this.panelRefs.Controls.Add(this.lblMultiple);
+			this.panelRefs.Controls.Add(this.numMultiple);
+			this.panelRefs.Controls.Add(this.lblDataSheet);
+			this.panelRefs.Controls.Add(this.txtDataSheet);
 			this.panelRefs.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelRefs.Name = "panelRefs";
-			this.panelRefs.Size = new System.Drawing.Size(476, 112);
+			this.panelRefs.Size = new System.Drawing.Size(476, 193);
 			this.panelRefs.TabIndex = 0;
 			// 
 			// lblGroup
@@ -384,6 +428,53 @@ namespace Comp
 			this.btnStore.UseVisualStyleBackColor = true;
 			this.btnStore.Click += new System.EventHandler(this.btnStore_Click);
 			// 
+			// lblMinQty
+			// 
+			this.lblMinQty.AutoSize = true;
+			this.lblMinQty.Location = new System.Drawing.Point(8, 119);
+			this.lblMinQty.Name = "lblMinQty";
+			this.lblMinQty.Text = "Минимальный запас:";
+			// 
+			// numMinQty
+			// 
+			this.numMinQty.Location = new System.Drawing.Point(120, 116);
+			this.numMinQty.Maximum = new decimal(new int[] { 1000000000, 0, 0, 0 });
+			this.numMinQty.Name = "numMinQty";
+			this.numMinQty.Size = new System.Drawing.Size(90, 20);
+			this.numMinQty.TabIndex = 5;
+			// 
+			// lblMultiple
+			// 
+			this.lblMultiple.AutoSize = true;
+			this.lblMultiple.Location = new System.Drawing.Point(8, 145);
+			this.lblMultiple.Name = "lblMultiple";
+			this.lblMultiple.Text = "Кратность заказа:";
+			// 
+			// numMultiple
+			// 
+			this.numMultiple.Location = new System.Drawing.Point(120, 142);
+			this.numMultiple.Maximum = new decimal(new int[] { 1000000000, 0, 0, 0 });
+			this.numMultiple.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+			this.numMultiple.Name = "numMultiple";
+			this.numMultiple.Size = new System.Drawing.Size(90, 20);
+			this.numMultiple.TabIndex = 6;
+			this.numMultiple.Value = new decimal(new int[] { 1, 0, 0, 0 });
+			// 
+			// lblDataSheet
+			// 
+			this.lblDataSheet.AutoSize = true;
+			this.lblDataSheet.Location = new System.Drawing.Point(8, 171);
+			this.lblDataSheet.Name = "lblDataSheet";
+			this.lblDataSheet.Text = "Документация:";
+			// 
+			// txtDataSheet
+			// 
+			this.txtDataSheet.Location = new System.Drawing.Point(120, 168);
+			this.txtDataSheet.MaxLength = 255;
+			this.txtDataSheet.Name = "txtDataSheet";
+			this.txtDataSheet.Size = new System.Drawing.Size(250, 20);
+			this.txtDataSheet.TabIndex = 7;
+			// 
 			// tabCodes
 			// 
 			this.tabCodes.Controls.Add(this.gridCodes);
@@ -396,7 +487,6 @@ namespace Comp
 			this.gridCodes.Name = "gridCodes";
 			this.gridCodes.RowHeadersWidth = 24;
 			this.gridCodes.TabIndex = 0;
-			this.gridCodes.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.gridCodes_DefaultValuesNeeded);
 			this.gridCodes.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.gridCodes_DataError);
 			this.gridCodes.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.gridCodes_UserDeletingRow);
 			// 
@@ -465,7 +555,7 @@ namespace Comp
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(484, 451);
+			this.ClientSize = new System.Drawing.Size(484, 491);
 			this.Controls.Add(this.tabControl1);
 			this.Controls.Add(this.panelBottom);
 			this.MinimizeBox = false;
@@ -481,6 +571,8 @@ namespace Comp
 			this.tabPhoto.ResumeLayout(false);
 			this.panelRefs.ResumeLayout(false);
 			this.panelRefs.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numMinQty)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numMultiple)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridCodes)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.picPhoto)).EndInit();
 			this.panelBottom.ResumeLayout(false);

@@ -29,6 +29,8 @@ namespace Comp
 		private ToolStripTextBox toolSearch;
 		private ToolStripButton toolFind;
 		private ToolStripSeparator toolStripSeparator3;
+		private ToolStripButton toolAlt;
+		private ToolStripSeparator toolStripSeparator4;
 		private ToolStripButton toolSelect;
 		private SplitContainer splitContainer1;
 		private TreeView tree;
@@ -52,9 +54,8 @@ namespace Comp
 			toolGroupEdit.Text = ClassLoc.St("Изменить категорию|Edit Category") + "...";
 			toolGroupDel.Text = ClassLoc.St("Удалить категорию|Delete Category");
 			toolSearch.ToolTipText = ClassLoc.Str("EnterNameComponentSearch");
-			// Mono даёт полю в панели ширину по тексту (пустое - нулевую): ширина держится минимумом
-			toolSearch.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
 			toolFind.Text = ClassLoc.Str("Find");
+			toolAlt.Text = ClassLoc.St("Аналоги|Alternatives") + "...";
 			toolSelect.Text = ClassLoc.Str("Select");
 			statusInfo.Text = ClassLoc.Str("TotalComponents");
 
@@ -160,6 +161,7 @@ namespace Comp
 			bool edit = DB.Users.ActiveUser.GrantEditCatalogs;
 			toolEdit.Enabled = edit && Current != null;
 			toolDel.Enabled = edit && Current != null;
+			toolAlt.Enabled = Current != null;
 			toolSelect.Enabled = Current != null;
 		}
 
@@ -264,6 +266,12 @@ namespace Comp
 			RefreshTable(false);
 		}
 
+		// Аналоги выбранного компонента
+		private void toolAlt_Click(object sender, EventArgs e)
+		{
+			if (Current != null) new FormAlts(DB, Current).ShowDialog(this);
+		}
+
 		// Сделать текущей строку компонента
 		private void SelectRow(int id)
 		{
@@ -291,6 +299,8 @@ namespace Comp
 			this.toolSearch = new System.Windows.Forms.ToolStripTextBox();
 			this.toolFind = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolAlt = new System.Windows.Forms.ToolStripButton();
+			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolSelect = new System.Windows.Forms.ToolStripButton();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
 			this.tree = new System.Windows.Forms.TreeView();
@@ -320,6 +330,8 @@ namespace Comp
 			this.toolSearch,
 			this.toolFind,
 			this.toolStripSeparator3,
+			this.toolAlt,
+			this.toolStripSeparator4,
 			this.toolSelect});
 			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
 			this.toolStrip1.Name = "toolStrip1";
@@ -378,6 +390,7 @@ namespace Comp
 			// 
 			// toolSearch
 			// 
+			this.toolSearch.AutoSize = false;
 			this.toolSearch.Name = "toolSearch";
 			this.toolSearch.Size = new System.Drawing.Size(120, 25);
 			this.toolSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolSearch_KeyDown);
@@ -392,6 +405,17 @@ namespace Comp
 			// toolStripSeparator3
 			// 
 			this.toolStripSeparator3.Name = "toolStripSeparator3";
+			// 
+			// toolAlt
+			// 
+			this.toolAlt.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolAlt.Name = "toolAlt";
+			this.toolAlt.Text = "Аналоги...";
+			this.toolAlt.Click += new System.EventHandler(this.toolAlt_Click);
+			// 
+			// toolStripSeparator4
+			// 
+			this.toolStripSeparator4.Name = "toolStripSeparator4";
 			// 
 			// toolSelect
 			// 

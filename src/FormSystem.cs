@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using LorsaRix.Common;
+using LorsaRix.Common.Gui;
 
 namespace Comp
 {

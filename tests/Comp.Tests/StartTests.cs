@@ -16,7 +16,6 @@ namespace Comp.Tests
 			conf.PathDB = _Dir + @"\Comp.mdb";
 			conf.SymbolCSV = ",";
 			Assert.True(conf.SaveAs(fileConf));
-			ClassConfig old = FormMain.Conf;
 			try
 			{
 				Assert.True(FormMain.Start());
@@ -31,8 +30,7 @@ namespace Comp.Tests
 				}
 				FormMain.DBase.Close();
 			}
-			// Настройки этого теста (разделитель CSV) другим тестам не достаются
-			finally { File.Delete(fileConf); FormMain.Conf = old ?? new ClassConfig(); }
+			finally { File.Delete(fileConf); }
 		}
 	}
 }

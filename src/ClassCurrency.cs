@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Comp
 {
@@ -14,6 +15,7 @@ namespace Comp
         private string _Code;
 
 
+        [ReadOnly(true)]
         public int ID
         {
             get

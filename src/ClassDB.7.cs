@@ -38,6 +38,7 @@ namespace Comp
                 obj.SN = SN;
                 obj.Comp.Name = (string)r["Name"];
                 if (!r.IsNull("Kind")) obj.Doc.Kind = (ClassDoc.enumKind)r["Kind"];
+                if (!r.IsNull("Event")) obj.EventCode = (ClassRec.enumEvent)r["Event"];
                 obj.Num = (int)r["Num"];
                 obj.Price = (float)r["Price"];
                 if (!r.IsNull("TaxRate")) obj.TaxRate = (int)r["TaxRate"];

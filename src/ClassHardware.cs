@@ -74,8 +74,9 @@ namespace Comp
         public static string GetVolumeSerialNumber()
         {
             string s = "";
-            // Uses the drive letter of the system folder, e.g. C from C:\Windows.
-            string drive = System.Environment.GetFolderPath(Environment.SpecialFolder.System).Substring(0, 1);
+            // Uses the drive letter of the system folder, e.g. C from C:\Windows; Mono on Linux
+            // gives no system folder, so there the root "/" stands for it.
+            string drive = (System.Environment.GetFolderPath(Environment.SpecialFolder.System) + "/").Substring(0, 1);
             ManagementObject disk = new ManagementObject("win32_logicaldisk.deviceid='" + drive + ":'");
             disk.Get();
             // Throws if the volume reports no serial number.

@@ -373,7 +373,7 @@ namespace Comp
                 {// В БД запись существует
                     DialogResult result = MessageBox.Show(ClassLoc.St("В БД уже существует объект|DB already includes object") + " '" + ObjBody.Name + "'" +
                         Environment.NewLine +
-                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Save в БД|Save to DB"),
+                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
                         MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                     if (result == DialogResult.Yes)
                     {// перезапись записи
@@ -472,7 +472,7 @@ namespace Comp
                 {// В БД запись существует
                     DialogResult result = MessageBox.Show(ClassLoc.St("В БД уже существует объект|DB already includes object") + " '" + ObjManufacturer.Name + "'" +
                         Environment.NewLine +
-                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Save в БД|Save to DB"),
+                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
                         MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                     if (result == DialogResult.Yes)
                     {// перезапись записи
@@ -576,7 +576,7 @@ namespace Comp
                 {// В БД запись существует
                     DialogResult result = MessageBox.Show(ClassLoc.St("В БД уже существует объект|DB already includes object") + " '" + ObjProvider.Name + "'" +
                         Environment.NewLine +
-                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Save в БД|Save to DB"),
+                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
                         MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                     if (result == DialogResult.Yes)
                     {// перезапись записи
@@ -934,7 +934,7 @@ namespace Comp
                 if (IdComp == 0)
                 {// В БД записи не существет, сделать нельзя
                     DialogResult result = MessageBox.Show(ClassLoc.St("В БД отсутствует компонент|In the DB there is no information about the component") + " '" + ObjBOM.Comp.Name + "'" + Environment.NewLine +
-                        ClassLoc.St("Прервать импорт?|Abort import?") + Environment.NewLine, ClassLoc.St("Save в БД|Save to DB"),
+                        ClassLoc.St("Прервать импорт?|Abort import?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
                         MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     if (result == DialogResult.Yes)
                     {// отменяем импорт

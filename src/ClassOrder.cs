@@ -130,10 +130,15 @@ namespace Comp
 		public int ID { get { return _ID; } set { _ID = value; } }
 		public ClassOrder Order { get { return _Order; } }
 		public ClassComponent Comp { get { return _Comp; } }
+		// Для таблицы позиций
+		public string CompName { get { return _Comp.Name; } }
+		public string ManufactName { get { return _Comp.ManufactName; } }
+		public string UnitSymbol { get { return _Comp.Unit.Symbol; } }
 		// Заказано и получено
 		public int QtyOrdered { get { return _QtyOrdered; } set { _QtyOrdered = value; } }
 		public int QtyReceived { get { return _QtyReceived; } set { _QtyReceived = value; } }
 		public float Price { get { return _Price; } set { _Price = value; } }
+		public float Summa { get { return _QtyOrdered * _Price; } }
 
 		public ClassOrderPos()
 		{

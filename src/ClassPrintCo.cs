@@ -68,7 +68,7 @@ namespace Comp {
                 dlg.UseAntiAlias = true;
                 dlg.Document = _Doc.Document;
 
-                if (objReport.Page.Orientation == ClassPage.ePage.Альбомная) {
+                if (objReport.Page.Orientation == ClassPage.ePage.Landscape) {
                     dlg.Width = 950;
                     dlg.Height = 670;
                     dlg.PrintPreviewControl.Zoom = 0.8d;

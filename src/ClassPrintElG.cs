@@ -59,7 +59,7 @@ namespace Comp {
 
             Graphics gr = e.Graphics;
             // All coordinates below are millimetres on the page.
-            gr.PageUnit= GraphicsUnit.Millimeter;
+            PageMillimeter(gr);
 
             Page++;
             gr.DrawRectangle(pb, 20, 5, 185, 287);
@@ -272,7 +272,7 @@ namespace Comp {
             // Cancelling the print dialog returns true, as with the other reports.
             if (result != DialogResult.OK) return true;
             try {
-                if (doc.PrinterSettings.IsValid) doc.Print();
+                if (doc.PrinterSettings.IsValid) PrintDoc(doc);
                 else return false;
             }
             catch {

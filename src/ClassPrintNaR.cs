@@ -82,13 +82,24 @@ namespace Comp
             PrintPreviewDialog dlg = new PrintPreviewDialog();
             ToolStripButton Btn = new ToolStripButton();
             Btn.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            // Controls[1] is assumed to be the preview toolbar; its first button is swapped for
-            // one that opens a PrintDialog, reusing the stock icon.
-            Btn.Image        = ((ToolStrip)dlg.Controls[1]).ImageList.Images[0];
+            // The preview toolbar (a ToolStrip, Controls[1]) gets its first button swapped for one
+            // that opens a PrintDialog, reusing the stock icon. Mono's preview has a ToolBar
+            // (Controls[0]) instead, whose stock print button does nothing: it is swapped likewise.
+            ToolStrip Bar = dlg.Controls[1] as ToolStrip;
+            ToolBar MonoBar = dlg.Controls[0] as ToolBar;
+            if (Bar != null) Btn.Image = Bar.ImageList.Images[0];
             Btn.ToolTipText  = ClassLoc.St("Print|Print") + "...";
             Btn.Click       += new EventHandler(btnPrint_Click);
-            ((ToolStrip)dlg.Controls[1]).Items.RemoveAt(0);
-            ((ToolStrip)dlg.Controls[1]).Items.Insert(0,Btn);
+            if (Bar != null) { Bar.Items.RemoveAt(0); Bar.Items.Insert(0,Btn); }
+            else if (MonoBar != null)
+            {
+                ToolBarButton MonoBtn = new ToolBarButton();
+                MonoBtn.ImageIndex = 0;
+                MonoBtn.ToolTipText = Btn.ToolTipText;
+                // Set in place: Mono lays out no button put in by Insert
+                MonoBar.Buttons[0] = MonoBtn;
+                MonoBar.ButtonClick += delegate(object s, ToolBarButtonClickEventArgs ev) { if (ev.Button == MonoBtn) btnPrint_Click(s, ev); };
+            }
 
             // PREV
             dlg.Width = 860;

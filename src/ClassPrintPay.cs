@@ -59,7 +59,7 @@ namespace Comp
         {
             System.Drawing.Graphics Gp = e.Graphics;
             // All coordinates below are millimetres on the page.
-            Gp.PageUnit = System.Drawing.GraphicsUnit.Millimeter;
+            PageMillimeter(Gp);
             Page++; 
 
             int AbsY = 20;
@@ -174,7 +174,7 @@ namespace Comp
             try
             {
                 if (!doc.PrinterSettings.IsValid) return false;
-                doc.Print();
+                PrintDoc(doc);
             }
             catch
             {

@@ -128,7 +128,7 @@ namespace Comp
 
                 // Landscape pages get a wider window and 0.8 zoom so a whole page fits; portrait
                 // pages use 860×660 at full zoom.
-                if (objReport.Page.Orientation == ClassPage.ePage.Album)
+                if (objReport.Page.Orientation == ClassPage.ePage.Landscape)
                 {
                     objPreview.Width = 950;
                     objPreview.Height = 670;

@@ -60,7 +60,7 @@ namespace Comp
 
                 // Landscape pages get a larger preview window and 0.8 zoom; portrait pages stay at
                 // 860×660 and zoom 1.
-                if (objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Album)
+                if (objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
                 {
                     objPreview.Width = 950;
                     objPreview.Height = 670;

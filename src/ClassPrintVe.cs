@@ -95,7 +95,7 @@ namespace Comp
                 objPreview.Document = _Doc.Document;
 
                 // Landscape pages use a 950×670 window at zoom 0.8 so the wide table fits.
-                if (objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Album)
+                if (objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
                 {
                     objPreview.Width = 950;
                     objPreview.Height = 670;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Comp
 {
@@ -8,6 +9,7 @@ namespace Comp
     public class ClassUnit
     {
         private int _ID;
+        [ReadOnly(true)]
         public int ID
         {
             get { return _ID; }
@@ -30,6 +32,7 @@ namespace Comp
         }
 
         private int _Koef;
+        [Browsable(false)]
         public int Koef
         {
             get { return _Koef; }

@@ -28,7 +28,7 @@ namespace Comp
             // Фильтр расширений файлов
             SFD.Filter = ClassLoc.St("XML файлы|XML Files") + " (*.xml)|*.xml|" + ClassLoc.St("Все файлы|All Files") + " (*.*)|*.*";
             SFD.FilterIndex = 1; // Первый фильтр расширений
-            SFD.Title = ClassLoc.St("Save как XML файл|Save as XML file"); // Заголовок
+            SFD.Title = ClassLoc.St("Сохранить как XML файл|Save as XML file"); // Заголовок
 
             if (SFD.ShowDialog() == DialogResult.Cancel)
                 return false; // Отменено пользователем

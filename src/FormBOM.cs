@@ -35,7 +35,7 @@ namespace Comp
 			this.Text = ClassLoc.St("Перечни элементов|All BOMs");
 			toolRefresh.Text = ClassLoc.St("Обновить|Refresh");
 			toolSelect.Text = ClassLoc.Str("Select");
-			statusInfo.Text = ClassLoc.Str("InTotal") + ":";
+			statusInfo.Text = ClassLoc.Str("InTotal");
 			DB = objDB;
 			Config = objConfig;
 			BOM = new ClassList<ClassBOM>();
@@ -149,7 +149,6 @@ namespace Comp
 			// 
 			// toolStrip1
 			// 
-			this.toolStrip1.ImageScalingSize = new Size(32, 32);
 			this.toolStrip1.Items.AddRange(new ToolStripItem[] {
 			this.toolRefresh,
 			this.toolSelect});
@@ -160,9 +159,7 @@ namespace Comp
 			// 
 			// toolRefresh
 			// 
-			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolRefresh.Image = (Image)resources.GetObject("toolRefresh.Image");
-			this.toolRefresh.ImageTransparentColor = Color.Magenta;
+			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolRefresh.Name = "toolRefresh";
 			this.toolRefresh.Size = new Size(36, 36);
 			this.toolRefresh.Text = "Обновить";
@@ -171,8 +168,8 @@ namespace Comp
 			// toolSelect
 			// 
 			this.toolSelect.Alignment = ToolStripItemAlignment.Right;
-			this.toolSelect.Image = Properties.Resources.Document_2_Check;
-			this.toolSelect.ImageTransparentColor = Color.Magenta;
+			this.toolSelect.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			this.toolSelect.Overflow = ToolStripItemOverflow.Never;
 			this.toolSelect.Name = "toolSelect";
 			this.toolSelect.Size = new Size(90, 36);
 			this.toolSelect.Text = "Выбрать";

@@ -43,7 +43,7 @@ namespace Comp
 			toolCustomer.Text = ClassLoc.St("Заказчик|Customer") + "...";
 			toolRefresh.Text = ClassLoc.St("Обновить|Refresh");
 			toolSelect.Text = ClassLoc.Str("Select");
-			statusInfo.Text = ClassLoc.Str("InTotal") + ":";
+			statusInfo.Text = ClassLoc.Str("InTotal");
 			DB = FormMain.DBase;
 			Filter = new ClassFilterRec();
 			Batches = new ClassList<ClassBatch>();
@@ -162,6 +162,11 @@ namespace Comp
 		// Заказчик партии
 		private void toolCustomer_Click(object sender, EventArgs e)
 		{
+			FormProvider frm = new FormProvider(DB);
+			if (frm.ShowDialog(this) != DialogResult.OK || frm.SelectedProvider == null) return;
+			ClassBatch batch = Current;
+			batch.Customer = frm.SelectedProvider;
+			Save(batch);
 		}
 
 		private void Save(ClassBatch batch)
@@ -245,7 +250,6 @@ namespace Comp
 			// 
 			// toolStrip1
 			// 
-			this.toolStrip1.ImageScalingSize = new Size(32, 32);
 			this.toolStrip1.Items.AddRange(new ToolStripItem[] {
 			this.toolAdd,
 			this.toolDel,
@@ -262,9 +266,7 @@ namespace Comp
 			// 
 			// toolAdd
 			// 
-			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolAdd.Image = Properties.Resources.Document_2_Add;
-			this.toolAdd.ImageTransparentColor = Color.Magenta;
+			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolAdd.Name = "toolAdd";
 			this.toolAdd.Size = new Size(36, 36);
 			this.toolAdd.Text = "Новая партия...";
@@ -272,9 +274,7 @@ namespace Comp
 			// 
 			// toolDel
 			// 
-			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolDel.Image = (Image)resources.GetObject("toolDel.Image");
-			this.toolDel.ImageTransparentColor = Color.Magenta;
+			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolDel.Name = "toolDel";
 			this.toolDel.Size = new Size(36, 36);
 			this.toolDel.Text = "Удалить";
@@ -308,9 +308,7 @@ namespace Comp
 			// 
 			// toolRefresh
 			// 
-			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolRefresh.Image = (Image)resources.GetObject("toolRefresh.Image");
-			this.toolRefresh.ImageTransparentColor = Color.Magenta;
+			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolRefresh.Name = "toolRefresh";
 			this.toolRefresh.Size = new Size(36, 36);
 			this.toolRefresh.Text = "Обновить";
@@ -319,8 +317,8 @@ namespace Comp
 			// toolSelect
 			// 
 			this.toolSelect.Alignment = ToolStripItemAlignment.Right;
-			this.toolSelect.Image = Properties.Resources.Document_2_Check;
-			this.toolSelect.ImageTransparentColor = Color.Magenta;
+			this.toolSelect.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			this.toolSelect.Overflow = ToolStripItemOverflow.Never;
 			this.toolSelect.Name = "toolSelect";
 			this.toolSelect.Size = new Size(90, 36);
 			this.toolSelect.Text = "Выбрать";

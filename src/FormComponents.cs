@@ -54,6 +54,8 @@ namespace Comp
 			toolGroupEdit.Text = ClassLoc.St("Изменить категорию|Edit Category") + "...";
 			toolGroupDel.Text = ClassLoc.St("Удалить категорию|Delete Category");
 			toolSearch.ToolTipText = ClassLoc.Str("EnterNameComponentSearch");
+			// Mono даёт полю в панели ширину по тексту (пустое - нулевую): ширина держится минимумом
+			toolSearch.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
 			toolFind.Text = ClassLoc.Str("Find");
 			toolAlt.Text = ClassLoc.St("Аналоги|Alternatives") + "...";
 			toolSelect.Text = ClassLoc.Str("Select");
@@ -390,7 +392,6 @@ namespace Comp
 			// 
 			// toolSearch
 			// 
-			this.toolSearch.AutoSize = false;
 			this.toolSearch.Name = "toolSearch";
 			this.toolSearch.Size = new System.Drawing.Size(120, 25);
 			this.toolSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolSearch_KeyDown);

@@ -215,7 +215,7 @@ namespace Comp
         private void btnSave_Click(object sender, EventArgs e)
         {
             // No is the default button because the write cannot be undone.
-            DialogResult res = MessageBox.Show(ClassLoc.St("Save дату инвентаризации?|Save Inventory Date?")+Environment.NewLine
+            DialogResult res = MessageBox.Show(ClassLoc.St("Сохранить дату инвентаризации?|Save Inventory Date?")+Environment.NewLine
                 +ClassLoc.St("Отмена операции будет невозможна|Cancel the operation impossible"),
                 ClassLoc.Str("ConfirmationRequired"),MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             if (res == DialogResult.Yes)

@@ -43,11 +43,11 @@ namespace Comp
 			toolEdit.Text = ClassLoc.St("Изменить|Edit") + "...";
 			toolDel.Text = ClassLoc.Str("Delete");
 			toolComposition.Text = ClassLoc.St("Состав заказа|Order Items") + "...";
-			toolView.Text = ClassLoc.St("Калькуляция|Costing") + " - " + ClassLoc.Str("Preview");
-			toolPrint.Text = ClassLoc.St("Калькуляция|Costing") + " - " + ClassLoc.Str("Print");
+			toolView.Text = ClassLoc.St("Просмотр калькуляции|Preview Costing");
+			toolPrint.Text = ClassLoc.St("Печать калькуляции|Print Costing");
 			toolRefresh.Text = ClassLoc.St("Обновить|Refresh");
 			toolSelect.Text = ClassLoc.Str("Select");
-			statusInfo.Text = ClassLoc.Str("InTotal") + ":";
+			statusInfo.Text = ClassLoc.Str("InTotal");
 			DB = objDB;
 			Config = objConfig;
 			ClassUI.AdjustForm(this);
@@ -112,10 +112,25 @@ namespace Comp
 
 		private void toolAdd_Click(object sender, EventArgs e)
 		{
+			FormKit frm = new FormKit(null);
+			if (frm.ShowDialog(this) != DialogResult.OK) return;
+			int ID = DB.KitAdd(frm.Kit);
+			if (ID == 0)
+			{
+				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			RefreshTable(ID);
 		}
 
 		private void toolEdit_Click(object sender, EventArgs e)
 		{
+			ClassKit kit = Current;
+			// FormKit меняет заказ сразу, поэтому после отмены список перечитывается
+			if (new FormKit(kit).ShowDialog(this) == DialogResult.OK && !DB.KitEdit(kit))
+			{
+				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Save"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			RefreshTable(kit.ID);
 		}
 
 		private void toolDel_Click(object sender, EventArgs e)
@@ -132,14 +147,40 @@ namespace Comp
 		// Изделия заказа
 		private void toolComposition_Click(object sender, EventArgs e)
 		{
+			ClassKit kit = Current;
+			new FormKS(DB, Config, kit).ShowDialog(this);
+			RefreshTable(kit.ID);
 		}
 
 		private void toolView_Click(object sender, EventArgs e)
 		{
+			PrintCost(true);
 		}
 
 		private void toolPrint_Click(object sender, EventArgs e)
 		{
+			PrintCost(false);
+		}
+
+		// Калькуляция заказа по шаблону ReportKitCosting: партии заказа - его изделия с количеством
+		private void PrintCost(bool OnlyPreview)
+		{
+			ClassKit kit = Current;
+			BindingList<ClassComplex> complex = new BindingList<ClassComplex>();
+			DB.ComplexLoad(kit.ID, complex);
+			kit.Parties.Clear();
+			foreach (ClassComplex item in complex)
+			{
+				ClassProduct product = new ClassProduct();
+				DB.ProductLoadByID(item.Product.ID, product);
+				product.CalcCost();
+				kit.Parties.Add(new ClassParty(product, item.Num));
+			}
+			Lorsarix.Report report = ClassPrint.LoadReport(Config.ReportKitCosting);
+			if (report == null || !new ClassPrintCaK(Config).Print(OnlyPreview, report, kit))
+			{
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(OnlyPreview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 		}
 
 		private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -196,7 +237,6 @@ namespace Comp
 			// 
 			// toolStrip1
 			// 
-			this.toolStrip1.ImageScalingSize = new Size(32, 32);
 			this.toolStrip1.Items.AddRange(new ToolStripItem[] {
 			this.toolAdd,
 			this.toolEdit,
@@ -215,9 +255,7 @@ namespace Comp
 			// 
 			// toolAdd
 			// 
-			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolAdd.Image = Properties.Resources.Document_2_Add;
-			this.toolAdd.ImageTransparentColor = Color.Magenta;
+			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolAdd.Name = "toolAdd";
 			this.toolAdd.Size = new Size(36, 36);
 			this.toolAdd.Text = "Новый заказ...";
@@ -225,9 +263,7 @@ namespace Comp
 			// 
 			// toolEdit
 			// 
-			this.toolEdit.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolEdit.Image = (Image)resources.GetObject("toolEdit.Image");
-			this.toolEdit.ImageTransparentColor = Color.Magenta;
+			this.toolEdit.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolEdit.Name = "toolEdit";
 			this.toolEdit.Size = new Size(36, 36);
 			this.toolEdit.Text = "Изменить...";
@@ -235,9 +271,7 @@ namespace Comp
 			// 
 			// toolDel
 			// 
-			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolDel.Image = (Image)resources.GetObject("toolDel.Image");
-			this.toolDel.ImageTransparentColor = Color.Magenta;
+			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolDel.Name = "toolDel";
 			this.toolDel.Size = new Size(36, 36);
 			this.toolDel.Text = "Удалить";
@@ -250,9 +284,7 @@ namespace Comp
 			// 
 			// toolComposition
 			// 
-			this.toolComposition.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolComposition.Image = Properties.Resources.Document_Table;
-			this.toolComposition.ImageTransparentColor = Color.Magenta;
+			this.toolComposition.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolComposition.Name = "toolComposition";
 			this.toolComposition.Size = new Size(36, 36);
 			this.toolComposition.Text = "Состав заказа...";
@@ -260,22 +292,18 @@ namespace Comp
 			// 
 			// toolView
 			// 
-			this.toolView.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolView.Image = Properties.Resources.Document_2_Search;
-			this.toolView.ImageTransparentColor = Color.Magenta;
+			this.toolView.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolView.Name = "toolView";
 			this.toolView.Size = new Size(36, 36);
-			this.toolView.Text = "Калькуляция - просмотр";
+			this.toolView.Text = "Просмотр калькуляции";
 			this.toolView.Click += new EventHandler(this.toolView_Click);
 			// 
 			// toolPrint
 			// 
-			this.toolPrint.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolPrint.Image = Properties.Resources.Document_Print;
-			this.toolPrint.ImageTransparentColor = Color.Magenta;
+			this.toolPrint.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolPrint.Name = "toolPrint";
 			this.toolPrint.Size = new Size(36, 36);
-			this.toolPrint.Text = "Калькуляция - печать";
+			this.toolPrint.Text = "Печать калькуляции";
 			this.toolPrint.Click += new EventHandler(this.toolPrint_Click);
 			// 
 			// toolStripSeparator2
@@ -285,9 +313,7 @@ namespace Comp
 			// 
 			// toolRefresh
 			// 
-			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolRefresh.Image = (Image)resources.GetObject("toolRefresh.Image");
-			this.toolRefresh.ImageTransparentColor = Color.Magenta;
+			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolRefresh.Name = "toolRefresh";
 			this.toolRefresh.Size = new Size(36, 36);
 			this.toolRefresh.Text = "Обновить";
@@ -296,8 +322,8 @@ namespace Comp
 			// toolSelect
 			// 
 			this.toolSelect.Alignment = ToolStripItemAlignment.Right;
-			this.toolSelect.Image = Properties.Resources.Document_2_Check;
-			this.toolSelect.ImageTransparentColor = Color.Magenta;
+			this.toolSelect.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			this.toolSelect.Overflow = ToolStripItemOverflow.Never;
 			this.toolSelect.Name = "toolSelect";
 			this.toolSelect.Size = new Size(90, 36);
 			this.toolSelect.Text = "Выбрать";

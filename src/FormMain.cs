@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Comp
@@ -11,6 +12,8 @@ namespace Comp
 		// Настройки программы и база данных, общие для всех форм
 		public static ClassConfig Conf;
 		public static ClassDB DBase;
+		// Блокировка файла Comp.lock, пока работает единственная копия программы
+		private static FileStream _Instance;
 
 		private System.Windows.Forms.MenuStrip menuMain;
 		private System.Windows.Forms.ToolStripMenuItem menuFile;
@@ -33,6 +36,11 @@ namespace Comp
 			string fileConf = Application.StartupPath + @"\Comp.xml";
 			Conf = new ClassConfig();
 			if (!Conf.Load(fileConf)) Conf.Save();
+			if (Conf.OnlyOneInstance)
+			{
+				try { _Instance = new FileStream(Application.StartupPath + @"\Comp.lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite); _Instance.Lock(0, 1); }
+				catch (IOException) { MessageBox.Show(ClassLoc.St("Программа уже запущена|The program is already running"), "Comp"); return false; }
+			}
 
 			// База данных
 			DBase = new ClassDB();
@@ -90,6 +98,10 @@ namespace Comp
 			AddMenu(menuCatalogs, ClassLoc.St("Аналоги компонентов|Alternative Items"), (s, e) => ShowChild(new FormAlts(DBase, null)));
 			AddMenu(menuCatalogs, ClassLoc.Str("Distributors"), (s, e) => ShowChild(new FormProvider(DBase)));
 			AddMenu(menuCatalogs, ClassLoc.Str("StoreSections"), (s, e) => ShowChild(new FormStore(DBase)));
+			AddMenu(menuCatalogs, ClassLoc.Str("Packages"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Bodies)));
+			AddMenu(menuCatalogs, ClassLoc.Str("Manufacturers"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Manufacturers)));
+			AddMenu(menuCatalogs, ClassLoc.St("Единицы измерения|Units of Measure"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Units)));
+			AddMenu(menuCatalogs, ClassLoc.St("Валюты|Currencies"), (s, e) => ShowChild(new FormCatalog(DBase, FormCatalog.enumCatalog.Currencies)));
 			menuUsers.Click += (s, e) => ShowChild(new FormUsers(DBase));
 			ToolStripMenuItem menuProducts = AddMenu(menuCatalogs, ClassLoc.Str("ProductsAndKits"), null);
 			AddMenu(menuProducts, ClassLoc.Str("Products"), (s, e) => ShowChild(new FormProducts(DBase)));
@@ -97,8 +109,31 @@ namespace Comp
 			AddMenu(menuProducts, ClassLoc.St("Перечни элементов|All BOMs"), (s, e) => ShowChild(new FormBOM(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Производственные заказы|Production Orders"), (s, e) => ShowChild(new FormKits(DBase, Conf)));
 			AddMenu(menuProducts, ClassLoc.St("Партии изделий|Product Batches"), (s, e) => ShowChild(new FormBatches()));
+			AddMenu(menuDocuments, ClassLoc.Str("StocksOfComponents"), (s, e) => ShowChild(new FormStocks(DBase, Conf)));
+			AddMenu(menuDocuments, ClassLoc.St("Выбытие со склада|Items Issue"), (s, e) => new FormOutputs(DBase, Conf).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.Str("IncomingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Input, false, null).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.Str("OutgoingInvoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Output, false, null).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.St("Накладные на возврат|Restocking Invoices"), (s, e) => new FormNacl(DBase, Conf, ClassDoc.enumKind.Restock, false, null).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.St("Резервы компонентов|Component Reserves"), (s, e) => ShowChild(new FormReserves(DBase, Conf)));
+			AddMenu(menuSettings, ClassLoc.St("Параметры программы|Program Settings"), (s, e) => new FormParam(Conf).ShowDialog(this));
+			AddMenu(menuDocuments, ClassLoc.St("Заказы поставщикам|Orders to Vendors"), (s, e) => ShowChild(new FormOrders(0)));
+			AddMenu(menuDocuments, ClassLoc.St("График платежей|Payment Schedule"), (s, e) => ShowChild(new FormPayments(DBase, Conf)));
+			AddMenu(menuReports, ClassLoc.Str("PurchaseOrder"), (s, e) => ShowChild(new FormVedPok(DBase, Conf)));
 			AddMenu(menuSettings, ClassLoc.St("Функциональные клавиши|Function Keys"), (s, e) => new FormFuncKeys(Conf).ShowDialog(this));
+			AddMenu(menuSettings, ClassLoc.St("Шаблоны отчетов|Report Templates"), (s, e) => new FormBlanks().ShowDialog(this));
 			AddMenu(menuAdministration, ClassLoc.Str("DeleteData"), (s, e) => new FormDelete(DBase).ShowDialog(this));
+			AddMenu(menuHelp, ClassLoc.Str("LicenseInfo"), (s, e) => new FormLic().ShowDialog(this));
+			AddMenu(menuHelp, ClassLoc.Str("SystemInformation"), (s, e) => new FormSystem().ShowDialog(this));
+			AddMenu(menuHelp, ClassLoc.St("Проверить обновления|Check for Updates"), (s, e) => ClassUpdate.Check(false));
+			menuLog.Click += (s, e) => ShowChild(new FormLog(DBase, Conf));
+			AddMenu(menuDocuments, ClassLoc.St("Задачи|Tasks"), (s, e) => ShowChild(new FormTasks(DBase, Conf)));
+			ToolStripMenuItem menuAnalytics = AddMenu(menuReports, ClassLoc.Str("Analytics"), null);
+			AddMenu(menuAnalytics, ClassLoc.Str("ConsumptionForProducts"), (s, e) => new FormAnProd(DBase, Conf).ShowDialog(this));
+			AddMenu(menuAnalytics, ClassLoc.Str("ReceiptsFromSuppliers"), (s, e) => new FormAnProv(DBase, Conf).ShowDialog(this));
+			AddMenu(menuAnalytics, ClassLoc.Str("RangeOfSupplies"), (s, e) => new FormAnalitic(DBase, Conf).ShowDialog(this));
+			AddMenu(menuReports, ClassLoc.Str("DynamicsOfPrices"), (s, e) => ClassReports.PriceDynamics(this, DBase, Conf));
+			AddMenu(menuReports, ClassLoc.Str("Turnover"), (s, e) => ClassReports.Turnover(this, DBase, Conf));
+			AddMenu(menuReports, ClassLoc.St("Применяемые компоненты|Used Components"), (s, e) => ClassReports.UsedComponents(DBase, Conf));
 
 			// Администрирование доступно только администратору
 			menuAdministration.Enabled = DBase.Users.ActiveUser.GrantAdm;
@@ -115,9 +150,13 @@ namespace Comp
 		// Горячие клавиши главного окна
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
+			// Во время ввода текста клавиши (например, Shift+C) остаются тексту
+			if (FromHandle(msg.HWnd) is TextBoxBase) return base.ProcessCmdKey(ref msg, keyData);
 			switch (ClassFuncKeys.CheckKey(Conf.FKeys, keyData))
 			{
 				case enumFunction.eFuncOpenComp: ShowChild(new FormComponents(DBase, Conf)); return true;
+				case enumFunction.eFuncOpenStock: ShowChild(new FormStocks(DBase, Conf)); return true;
+				case enumFunction.eFuncOpenLog: ShowChild(new FormLog(DBase, Conf)); return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);
 		}

@@ -64,6 +64,8 @@ namespace Comp
             toolDel.Text = ClassLoc.St("Удалить|Delete");
             toolPosition.Text = ClassLoc.St("Позиции документа|Items") + "...";
             toolSearch.ToolTipText = ClassLoc.St("Введите выражение для поиска|Enter a search phrase");
+            // Mono даёт полю в панели ширину по тексту (пустое - нулевую): ширина держится минимумом
+            toolSearch.TextBox.MinimumSize = new System.Drawing.Size(110, 0);
             toolFind.Text = ClassLoc.St("Поиск|Search");
             toolCustom.Text = ClassLoc.Str("TableCustomization") + "...";
             toolSelect.Text = ClassLoc.Str("Select");

@@ -124,7 +124,7 @@ namespace Comp
 			this.toolSave.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolSave.Name = "toolSave";
 			this.toolSave.Size = new System.Drawing.Size(36, 36);
-			this.toolSave.Text = "Save накладную";
+			this.toolSave.Text = "Сохранить накладную";
 			this.toolSave.Click += new System.EventHandler(this.toolSave_Click);
 			// 
 			// toolStripSeparator1

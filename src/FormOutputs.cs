@@ -31,7 +31,7 @@ namespace Comp
 			Text = ClassLoc.St("Выбытие со склада|Items Issue");
 			toolNew.Text = ClassLoc.St("Новая накладная|New Invoice") + "...";
 			toolOpen.Text = ClassLoc.St("Дополнить существующую накладную|Add to an existing invoice") + "...";
-			toolSave.Text = ClassLoc.St("Save накладную|Save Invoice");
+			toolSave.Text = ClassLoc.St("Сохранить накладную|Save Invoice");
 			toolAdd.Text = ClassLoc.Str("Add");
 			toolAddComp.Text = ClassLoc.Str("AddComponent") + "...";
 			toolAddProduct.Text = ClassLoc.St("Добавить на изделие|Add BOM") + "...";

@@ -33,7 +33,7 @@ namespace Comp
 		{
 			InitializeComponent();
 			this.Text = ClassLoc.St("Структура изделий|Product Structure");
-			toolAdd.Text = ClassLoc.Str("AddNewProduct") + "...";
+			toolAdd.Text = ClassLoc.St("Добавить изделие|Add Product") + "...";
 			toolAddSub.Text = ClassLoc.St("Добавить входящее изделие|Add Subassembly") + "...";
 			toolDel.Text = ClassLoc.Str("Delete");
 			toolRefresh.Text = ClassLoc.St("Обновить|Refresh");
@@ -189,7 +189,6 @@ namespace Comp
 			// 
 			// toolStrip1
 			// 
-			this.toolStrip1.ImageScalingSize = new Size(32, 32);
 			this.toolStrip1.Items.AddRange(new ToolStripItem[] {
 			this.toolAdd,
 			this.toolAddSub,
@@ -204,9 +203,7 @@ namespace Comp
 			// 
 			// toolAdd
 			// 
-			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolAdd.Image = Properties.Resources.Document_2_Add;
-			this.toolAdd.ImageTransparentColor = Color.Magenta;
+			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolAdd.Name = "toolAdd";
 			this.toolAdd.Size = new Size(36, 36);
 			this.toolAdd.Text = "Добавить изделие...";
@@ -214,9 +211,7 @@ namespace Comp
 			// 
 			// toolAddSub
 			// 
-			this.toolAddSub.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolAddSub.Image = (Image)resources.GetObject("toolAddSub.Image");
-			this.toolAddSub.ImageTransparentColor = Color.Magenta;
+			this.toolAddSub.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolAddSub.Name = "toolAddSub";
 			this.toolAddSub.Size = new Size(36, 36);
 			this.toolAddSub.Text = "Добавить входящее изделие...";
@@ -224,9 +219,7 @@ namespace Comp
 			// 
 			// toolDel
 			// 
-			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolDel.Image = (Image)resources.GetObject("toolDel.Image");
-			this.toolDel.ImageTransparentColor = Color.Magenta;
+			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolDel.Name = "toolDel";
 			this.toolDel.Size = new Size(36, 36);
 			this.toolDel.Text = "Удалить";
@@ -239,9 +232,7 @@ namespace Comp
 			// 
 			// toolRefresh
 			// 
-			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolRefresh.Image = (Image)resources.GetObject("toolRefresh.Image");
-			this.toolRefresh.ImageTransparentColor = Color.Magenta;
+			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolRefresh.Name = "toolRefresh";
 			this.toolRefresh.Size = new Size(36, 36);
 			this.toolRefresh.Text = "Обновить";
@@ -250,8 +241,8 @@ namespace Comp
 			// toolSelect
 			// 
 			this.toolSelect.Alignment = ToolStripItemAlignment.Right;
-			this.toolSelect.Image = Properties.Resources.Document_2_Check;
-			this.toolSelect.ImageTransparentColor = Color.Magenta;
+			this.toolSelect.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			this.toolSelect.Overflow = ToolStripItemOverflow.Never;
 			this.toolSelect.Name = "toolSelect";
 			this.toolSelect.Size = new Size(90, 36);
 			this.toolSelect.Text = "Выбрать";

@@ -58,13 +58,13 @@ namespace Comp
 			toolBOMAdd.Text = ClassLoc.Str("AddComponent") + "...";
 			toolBOMDel.Text = ClassLoc.St("Удалить компонент|Delete Component");
 			toolImport.Text = ClassLoc.St("Импорт перечня из CSV|Import BOM from CSV") + "...";
-			toolView.Text = ClassLoc.St("Перечень элементов|Bill of Materials") + " - " + ClassLoc.Str("Preview");
-			toolPrint.Text = ClassLoc.St("Перечень элементов|Bill of Materials") + " - " + ClassLoc.Str("Print");
-			toolCost.Text = ClassLoc.St("Калькуляция|Costing") + " - " + ClassLoc.Str("Preview");
-			toolCostPrint.Text = ClassLoc.St("Калькуляция|Costing") + " - " + ClassLoc.Str("Print");
+			toolView.Text = ClassLoc.St("Просмотр перечня|Preview BOM");
+			toolPrint.Text = ClassLoc.St("Печать перечня|Print BOM");
+			toolCost.Text = ClassLoc.St("Просмотр калькуляции|Preview Costing");
+			toolCostPrint.Text = ClassLoc.St("Печать калькуляции|Print Costing");
 			toolRefresh.Text = ClassLoc.St("Обновить|Refresh");
 			toolSelect.Text = ClassLoc.Str("Select");
-			statusInfo.Text = ClassLoc.Str("InTotal") + ":";
+			statusInfo.Text = ClassLoc.Str("InTotal");
 			DB = objDB;
 			Config = FormMain.Conf;
 			BOM = new ClassList<ClassBOM>();
@@ -220,6 +220,17 @@ namespace Comp
 		// Компонент в перечень элементов
 		private void toolBOMAdd_Click(object sender, EventArgs e)
 		{
+			FormComponents frm = new FormComponents(DB, Config);
+			if (frm.ShowDialog(this) != DialogResult.OK) return;
+			ClassBOM item = new ClassBOM();
+			item.Product = Current.ID;
+			item.Comp = frm.SelectedComponent;
+			item.Num = 1;
+			if (!DB.ComplectAdd(item))
+			{
+				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			RefreshBOM();
 		}
 
 		private void toolBOMDel_Click(object sender, EventArgs e)
@@ -283,18 +294,53 @@ namespace Comp
 
 		private void toolView_Click(object sender, EventArgs e)
 		{
+			PrintBOM(true);
 		}
 
 		private void toolPrint_Click(object sender, EventArgs e)
 		{
+			PrintBOM(false);
 		}
 
 		private void toolCost_Click(object sender, EventArgs e)
 		{
+			PrintCost(true);
 		}
 
 		private void toolCostPrint_Click(object sender, EventArgs e)
 		{
+			PrintCost(false);
+		}
+
+		// Перечень элементов текущего изделия: по ГОСТ (рамка) или по шаблону ReportBOM
+		private void PrintBOM(bool OnlyPreview)
+		{
+			bool res;
+			if (Config.GOST)
+			{
+				ClassPrintElG printElG = new ClassPrintElG(Config);
+				res = OnlyPreview ? printElG.Preview(Current, BOM.ToList()) : printElG.Print(Current, BOM.ToList());
+			}
+			else
+			{
+				Lorsarix.Report report = ClassPrint.LoadReport(Config.ReportBOM);
+				res = report != null && new ClassPrintEl(Config).Print(OnlyPreview, report, Current, BOM.ToList());
+			}
+			if (!res)
+			{
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(OnlyPreview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+		}
+
+		// Калькуляция текущего изделия по шаблону ReportProductCosting
+		private void PrintCost(bool OnlyPreview)
+		{
+			Lorsarix.Report report = ClassPrint.LoadReport(Config.ReportProductCosting);
+			Current.CalcCost();
+			if (report == null || !new ClassPrintCa(Config).Print(OnlyPreview, report, Current))
+			{
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(OnlyPreview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 		}
 
 		private void tree_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
@@ -368,7 +414,6 @@ namespace Comp
 			// 
 			// toolStrip1
 			// 
-			this.toolStrip1.ImageScalingSize = new Size(32, 32);
 			this.toolStrip1.Items.AddRange(new ToolStripItem[] {
 			this.toolAdd,
 			this.toolDel,
@@ -387,14 +432,12 @@ namespace Comp
 			this.toolSelect});
 			this.toolStrip1.Location = new Point(0, 0);
 			this.toolStrip1.Name = "toolStrip1";
-			this.toolStrip1.Size = new Size(864, 39);
+			this.toolStrip1.Size = new Size(1064, 39);
 			this.toolStrip1.TabIndex = 0;
 			// 
 			// toolAdd
 			// 
-			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolAdd.Image = Properties.Resources.Document_2_Add;
-			this.toolAdd.ImageTransparentColor = Color.Magenta;
+			this.toolAdd.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolAdd.Name = "toolAdd";
 			this.toolAdd.Size = new Size(36, 36);
 			this.toolAdd.Text = "Добавить изделие...";
@@ -402,9 +445,7 @@ namespace Comp
 			// 
 			// toolDel
 			// 
-			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolDel.Image = (Image)resources.GetObject("toolDel.Image");
-			this.toolDel.ImageTransparentColor = Color.Magenta;
+			this.toolDel.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolDel.Name = "toolDel";
 			this.toolDel.Size = new Size(36, 36);
 			this.toolDel.Text = "Удалить изделие";
@@ -412,9 +453,7 @@ namespace Comp
 			// 
 			// toolPhoto
 			// 
-			this.toolPhoto.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolPhoto.Image = (Image)resources.GetObject("toolPhoto.Image");
-			this.toolPhoto.ImageTransparentColor = Color.Magenta;
+			this.toolPhoto.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolPhoto.Name = "toolPhoto";
 			this.toolPhoto.Size = new Size(36, 36);
 			this.toolPhoto.Text = "Фото изделия...";
@@ -427,9 +466,7 @@ namespace Comp
 			// 
 			// toolBOMAdd
 			// 
-			this.toolBOMAdd.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolBOMAdd.Image = (Image)resources.GetObject("toolBOMAdd.Image");
-			this.toolBOMAdd.ImageTransparentColor = Color.Magenta;
+			this.toolBOMAdd.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolBOMAdd.Name = "toolBOMAdd";
 			this.toolBOMAdd.Size = new Size(36, 36);
 			this.toolBOMAdd.Text = "Добавить компонент...";
@@ -437,9 +474,7 @@ namespace Comp
 			// 
 			// toolBOMDel
 			// 
-			this.toolBOMDel.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolBOMDel.Image = (Image)resources.GetObject("toolBOMDel.Image");
-			this.toolBOMDel.ImageTransparentColor = Color.Magenta;
+			this.toolBOMDel.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolBOMDel.Name = "toolBOMDel";
 			this.toolBOMDel.Size = new Size(36, 36);
 			this.toolBOMDel.Text = "Удалить компонент";
@@ -447,9 +482,7 @@ namespace Comp
 			// 
 			// toolImport
 			// 
-			this.toolImport.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolImport.Image = (Image)resources.GetObject("toolImport.Image");
-			this.toolImport.ImageTransparentColor = Color.Magenta;
+			this.toolImport.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolImport.Name = "toolImport";
 			this.toolImport.Size = new Size(36, 36);
 			this.toolImport.Text = "Импорт перечня из CSV...";
@@ -462,42 +495,34 @@ namespace Comp
 			// 
 			// toolView
 			// 
-			this.toolView.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolView.Image = Properties.Resources.Document_2_Search;
-			this.toolView.ImageTransparentColor = Color.Magenta;
+			this.toolView.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolView.Name = "toolView";
 			this.toolView.Size = new Size(36, 36);
-			this.toolView.Text = "Перечень элементов - просмотр";
+			this.toolView.Text = "Просмотр перечня";
 			this.toolView.Click += new EventHandler(this.toolView_Click);
 			// 
 			// toolPrint
 			// 
-			this.toolPrint.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolPrint.Image = Properties.Resources.Document_Print;
-			this.toolPrint.ImageTransparentColor = Color.Magenta;
+			this.toolPrint.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolPrint.Name = "toolPrint";
 			this.toolPrint.Size = new Size(36, 36);
-			this.toolPrint.Text = "Перечень элементов - печать";
+			this.toolPrint.Text = "Печать перечня";
 			this.toolPrint.Click += new EventHandler(this.toolPrint_Click);
 			// 
 			// toolCost
 			// 
-			this.toolCost.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolCost.Image = (Image)resources.GetObject("toolCost.Image");
-			this.toolCost.ImageTransparentColor = Color.Magenta;
+			this.toolCost.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolCost.Name = "toolCost";
 			this.toolCost.Size = new Size(36, 36);
-			this.toolCost.Text = "Калькуляция - просмотр";
+			this.toolCost.Text = "Просмотр калькуляции";
 			this.toolCost.Click += new EventHandler(this.toolCost_Click);
 			// 
 			// toolCostPrint
 			// 
-			this.toolCostPrint.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolCostPrint.Image = (Image)resources.GetObject("toolCostPrint.Image");
-			this.toolCostPrint.ImageTransparentColor = Color.Magenta;
+			this.toolCostPrint.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolCostPrint.Name = "toolCostPrint";
 			this.toolCostPrint.Size = new Size(36, 36);
-			this.toolCostPrint.Text = "Калькуляция - печать";
+			this.toolCostPrint.Text = "Печать калькуляции";
 			this.toolCostPrint.Click += new EventHandler(this.toolCostPrint_Click);
 			// 
 			// toolStripSeparator3
@@ -507,9 +532,7 @@ namespace Comp
 			// 
 			// toolRefresh
 			// 
-			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.toolRefresh.Image = (Image)resources.GetObject("toolRefresh.Image");
-			this.toolRefresh.ImageTransparentColor = Color.Magenta;
+			this.toolRefresh.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this.toolRefresh.Name = "toolRefresh";
 			this.toolRefresh.Size = new Size(36, 36);
 			this.toolRefresh.Text = "Обновить";
@@ -518,8 +541,8 @@ namespace Comp
 			// toolSelect
 			// 
 			this.toolSelect.Alignment = ToolStripItemAlignment.Right;
-			this.toolSelect.Image = Properties.Resources.Document_2_Check;
-			this.toolSelect.ImageTransparentColor = Color.Magenta;
+			this.toolSelect.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			this.toolSelect.Overflow = ToolStripItemOverflow.Never;
 			this.toolSelect.Name = "toolSelect";
 			this.toolSelect.Size = new Size(90, 36);
 			this.toolSelect.Text = "Выбрать";
@@ -532,7 +555,7 @@ namespace Comp
 			this.statusCount});
 			this.statusStrip1.Location = new Point(0, 479);
 			this.statusStrip1.Name = "statusStrip1";
-			this.statusStrip1.Size = new Size(864, 22);
+			this.statusStrip1.Size = new Size(1064, 22);
 			this.statusStrip1.TabIndex = 2;
 			// 
 			// statusInfo
@@ -554,7 +577,7 @@ namespace Comp
 			this.splitContainerV.Name = "splitContainerV";
 			this.splitContainerV.Panel1.Controls.Add(this.tree);
 			this.splitContainerV.Panel2.Controls.Add(this.splitContainerH);
-			this.splitContainerV.Size = new Size(864, 440);
+			this.splitContainerV.Size = new Size(1064, 440);
 			this.splitContainerV.SplitterDistance = 220;
 			this.splitContainerV.SplitterWidth = 2;
 			this.splitContainerV.TabIndex = 1;
@@ -568,7 +591,7 @@ namespace Comp
 			this.splitContainerH.Panel1.Controls.Add(this.propertyGrid);
 			this.splitContainerH.Panel1.Controls.Add(this.picPhoto);
 			this.splitContainerH.Panel2.Controls.Add(this.grid);
-			this.splitContainerH.Size = new Size(642, 440);
+			this.splitContainerH.Size = new Size(842, 440);
 			this.splitContainerH.SplitterDistance = 180;
 			this.splitContainerH.SplitterWidth = 2;
 			this.splitContainerH.TabIndex = 0;
@@ -591,7 +614,7 @@ namespace Comp
 			this.propertyGrid.Location = new Point(0, 0);
 			this.propertyGrid.Name = "propertyGrid";
 			this.propertyGrid.PropertySort = PropertySort.NoSort;
-			this.propertyGrid.Size = new Size(482, 180);
+			this.propertyGrid.Size = new Size(682, 180);
 			this.propertyGrid.TabIndex = 0;
 			this.propertyGrid.ToolbarVisible = false;
 			this.propertyGrid.PropertyValueChanged += new PropertyValueChangedEventHandler(this.propertyGrid_PropertyValueChanged);
@@ -600,7 +623,7 @@ namespace Comp
 			// 
 			this.picPhoto.BorderStyle = BorderStyle.Fixed3D;
 			this.picPhoto.Dock = DockStyle.Right;
-			this.picPhoto.Location = new Point(482, 0);
+			this.picPhoto.Location = new Point(682, 0);
 			this.picPhoto.Name = "picPhoto";
 			this.picPhoto.Size = new Size(160, 180);
 			this.picPhoto.SizeMode = PictureBoxSizeMode.Zoom;
@@ -618,7 +641,7 @@ namespace Comp
 			this.grid.MultiSelect = false;
 			this.grid.Name = "grid";
 			this.grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-			this.grid.Size = new Size(642, 258);
+			this.grid.Size = new Size(842, 258);
 			this.grid.TabIndex = 0;
 			this.grid.CellValidating += new DataGridViewCellValidatingEventHandler(this.grid_CellValidating);
 			this.grid.CellValueChanged += new DataGridViewCellEventHandler(this.grid_CellValueChanged);
@@ -630,7 +653,7 @@ namespace Comp
 			// 
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
-			this.ClientSize = new Size(864, 501);
+			this.ClientSize = new Size(1064, 501);
 			this.Controls.Add(this.splitContainerV);
 			this.Controls.Add(this.statusStrip1);
 			this.Controls.Add(this.toolStrip1);

@@ -37,6 +37,8 @@ namespace Comp
 			toolEdit.Text = ClassLoc.St("Изменить|Edit") + "...";
 			toolDel.Text = ClassLoc.Str("Delete");
 			toolSearch.ToolTipText = ClassLoc.St("Введите выражение для поиска|Enter a search phrase");
+			// Mono даёт полю в панели ширину по тексту (пустое - нулевую): ширина держится минимумом
+			toolSearch.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
 			toolFind.Text = ClassLoc.Str("Find");
 			toolSelect.Text = ClassLoc.Str("Select");
 			statusInfo.Text = ClassLoc.Str("NumberOfDistributors");
@@ -162,7 +164,8 @@ namespace Comp
 			if (prov == null) return;
 			if (MessageBox.Show(ClassLoc.St("Удалить|Delete") + " '" + prov.Name + "'?", ClassLoc.Str("ConfirmationRequired"),
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
-			if (!DB.ProviderDel(prov))
+			// Связи с производителями удаляются вместе с поставщиком
+			if (!DB.ProviderDel(prov) || !DB.ManProDelByPro(prov.ID))
 				MessageBox.Show(ClassLoc.Str("OperationFailed"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			statusCount.Text = DB.Providers.Count.ToString();
 		}
@@ -239,7 +242,6 @@ namespace Comp
 			// 
 			// toolSearch
 			// 
-			this.toolSearch.AutoSize = false;
 			this.toolSearch.Name = "toolSearch";
 			this.toolSearch.Size = new System.Drawing.Size(120, 25);
 			this.toolSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolSearch_KeyDown);

@@ -36,7 +36,6 @@ namespace Comp
             this.numNum.Name = "numNum";
             this.numNum.Size = new System.Drawing.Size(90, 20);
             this.numNum.TabIndex = 0;
-            this.numNum.TextAlign = HorizontalAlignment.Right;
             this.btnOK.Location = new System.Drawing.Point(225, 11);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(95, 28);

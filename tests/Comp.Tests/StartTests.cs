@@ -16,6 +16,7 @@ namespace Comp.Tests
 			conf.PathDB = _Dir + @"\Comp.mdb";
 			conf.SymbolCSV = ",";
 			Assert.True(conf.SaveAs(fileConf));
+			ClassConfig old = FormMain.Conf;
 			try
 			{
 				Assert.True(FormMain.Start());
@@ -30,7 +31,8 @@ namespace Comp.Tests
 				}
 				FormMain.DBase.Close();
 			}
-			finally { File.Delete(fileConf); }
+			// Настройки этого теста (разделитель CSV) другим тестам не достаются
+			finally { File.Delete(fileConf); FormMain.Conf = old ?? new ClassConfig(); }
 		}
 	}
 }

@@ -1,0 +1,77 @@
+using System.IO;
+using System.Windows.Forms;
+using Comp;
+using Xunit;
+
+namespace Comp.Tests
+{
+	public class SettingsTests : TestDatabase
+	{
+		// Горячая клавиша меняется, сохраняется в настройках и находит свою функцию
+		[Fact]
+		public void HotKeyIsChangedAndSaved()
+		{
+			ClassConfig conf = new ClassConfig();
+			using (FormFuncKeys form = new FormFuncKeys(conf))
+			{
+				form.Show();
+				ListView view = Ui.Get<ListView>(form, "view");
+				view.Items[2].Selected = true;
+				Ui.Call(form, "FormFuncKeys_KeyUp", new KeyEventArgs(Keys.F9 | Keys.Control));
+				Ui.Call(form, "btnSave_Click");
+			}
+			ClassConfig saved = new ClassConfig();
+			Assert.True(saved.Load(Application.StartupPath + @"\Comp.xml"));
+			File.Delete(Application.StartupPath + @"\Comp.xml");
+			Assert.Equal(enumFunction.eFuncOpenLog, ClassFuncKeys.CheckKey(saved.FKeys, Keys.F9 | Keys.Control));
+		}
+
+		// Удаление данных очищает то, что отмечено, и то, что с ним связано
+		[Fact]
+		public void DeleteDataEmptiesWhatItNames()
+		{
+			Open();
+			ClassStore store = new ClassStore();
+			store.Name = "A1";
+			_DB.StoreAdd(store);
+			ClassComponentEx comp = new ClassComponentEx();
+			comp.Name = "R1";
+			_DB.ComponentAdd(comp);
+			ClassProvider prov = new ClassProvider();
+			prov.Name = "P1";
+			_DB.ProviderAdd(prov);
+
+			using (FormDelete form = new FormDelete(_DB))
+			{
+				form.Show();
+				Ui.Get<CheckBox>(form, "cbComps").Checked = true;
+				Assert.True(Ui.Get<CheckBox>(form, "cbStock").Checked);
+				Ui.Answer(DialogResult.Yes, DialogResult.OK);
+				Ui.Call(form, "btnDelete_Click");
+			}
+			Assert.Equal(0, _DB.ComponentsCount());
+			_DB.StoresLoad();
+			Assert.Equal(1, _DB.Stores.Count);
+			Assert.Equal(1, _DB.Providers.Count);
+		}
+
+		// Горячая клавиша главного окна открывает справочник, но не во время ввода текста
+		[Fact]
+		public void MainHotKeyOpensCatalogueButNotWhileTyping()
+		{
+			Open();
+			FormMain.Conf = new ClassConfig();
+			using (FormMain main = new FormMain())
+			{
+				main.Show();
+				var key = typeof(FormMain).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				TextBox box = new TextBox();
+				main.Controls.Add(box);
+				key.Invoke(main, new object[] { Message.Create(box.Handle, 0x100, System.IntPtr.Zero, System.IntPtr.Zero), Keys.Shift | Keys.C });
+				Assert.Empty(main.MdiChildren);
+				key.Invoke(main, new object[] { Message.Create(main.Handle, 0x100, System.IntPtr.Zero, System.IntPtr.Zero), Keys.Shift | Keys.C });
+				Assert.IsType<FormComponents>(Assert.Single(main.MdiChildren));
+			}
+		}
+	}
+}

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Comp
@@ -22,14 +24,18 @@ namespace Comp
 		private ToolStripButton toolEdit;
 		private ToolStripButton toolDel;
 		private ToolStripSeparator toolStripSeparator1;
-		private ToolStripButton toolGroupAdd;
-		private ToolStripButton toolGroupEdit;
-		private ToolStripButton toolGroupDel;
-		private ToolStripSeparator toolStripSeparator2;
+		private ContextMenuStrip contextTree;
+		private ToolStripMenuItem toolGroupAdd;
+		private ToolStripMenuItem toolGroupEdit;
+		private ToolStripMenuItem toolGroupDel;
 		private ToolStripTextBox toolSearch;
 		private ToolStripButton toolFind;
 		private ToolStripSeparator toolStripSeparator3;
 		private ToolStripButton toolAlt;
+		private ToolStripButton toolUsed;
+		private ToolStripSeparator toolStripSeparator5;
+		private ToolStripButton toolView;
+		private ToolStripButton toolPrint;
 		private ToolStripSeparator toolStripSeparator4;
 		private ToolStripButton toolSelect;
 		private SplitContainer splitContainer1;
@@ -47,7 +53,7 @@ namespace Comp
 			Comps = new ClassList<ClassComponent>();
 
 			Text = ClassLoc.Str("ComponentsCatalog");
-			toolAdd.Text = ClassLoc.Str("AddNewComponent") + "...";
+			toolAdd.Text = ClassLoc.St("Добавить|Add") + "...";
 			toolEdit.Text = ClassLoc.St("Изменить|Edit") + "...";
 			toolDel.Text = ClassLoc.Str("Delete");
 			toolGroupAdd.Text = ClassLoc.Str("AddNewCategory") + "...";
@@ -58,6 +64,9 @@ namespace Comp
 			toolSearch.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
 			toolFind.Text = ClassLoc.Str("Find");
 			toolAlt.Text = ClassLoc.St("Аналоги|Alternatives") + "...";
+			toolUsed.Text = ClassLoc.St("Применяемость|Where Used") + "...";
+			toolView.Text = ClassLoc.Str("Preview") + "...";
+			toolPrint.Text = ClassLoc.Str("Print") + "...";
 			toolSelect.Text = ClassLoc.Str("Select");
 			statusInfo.Text = ClassLoc.Str("TotalComponents");
 
@@ -164,6 +173,7 @@ namespace Comp
 			toolEdit.Enabled = edit && Current != null;
 			toolDel.Enabled = edit && Current != null;
 			toolAlt.Enabled = Current != null;
+			toolUsed.Enabled = Current != null;
 			toolSelect.Enabled = Current != null;
 		}
 
@@ -274,6 +284,43 @@ namespace Comp
 			if (Current != null) new FormAlts(DB, Current).ShowDialog(this);
 		}
 
+		// Применяемость компонента в перечнях элементов изделий (только просмотр, печать из него)
+		private void toolUsed_Click(object sender, EventArgs e)
+		{
+			if (Current == null) return;
+			List<ClassRecPrim> recs = new List<ClassRecPrim>();
+			DB.ComplectLoadByComponent(Current.ID, recs);
+			Lorsarix.Report rep = ClassPrint.LoadReport(Config.ReportApplicabilityComponent);
+			if (rep == null || !new ClassPrintPr(Config).Print(true, rep, Current.Name, recs))
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Preview"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		}
+
+		private void toolView_Click(object sender, EventArgs e)
+		{
+			PrintCatalog(true);
+		}
+
+		private void toolPrint_Click(object sender, EventArgs e)
+		{
+			PrintCatalog(false);
+		}
+
+		// Каталог компонентов таблицы, по категориям
+		private void PrintCatalog(bool preview)
+		{
+			string caption = ClassLoc.Str(preview ? "Preview" : "Print");
+			if (Comps.Count == 0)
+			{
+				MessageBox.Show(ClassLoc.Str(preview ? "NoDataForPreview" : "NoDataForPrint"), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+			ClassList<ClassComponent> list = new ClassList<ClassComponent>();
+			foreach (ClassComponent comp in Comps.OrderBy(c => c.GroupName).ThenBy(c => c.Name)) list.Add(comp);
+			Lorsarix.Report rep = ClassPrint.LoadReport(Config.ReportComponentsCatalog);
+			if (rep == null || !new ClassPrintCo(Config).Print(preview, rep, list))
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		}
+
 		// Сделать текущей строку компонента
 		private void SelectRow(int id)
 		{
@@ -294,14 +341,18 @@ namespace Comp
 			this.toolEdit = new System.Windows.Forms.ToolStripButton();
 			this.toolDel = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolGroupAdd = new System.Windows.Forms.ToolStripButton();
-			this.toolGroupEdit = new System.Windows.Forms.ToolStripButton();
-			this.toolGroupDel = new System.Windows.Forms.ToolStripButton();
-			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+			this.contextTree = new System.Windows.Forms.ContextMenuStrip();
+			this.toolGroupAdd = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolGroupEdit = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolGroupDel = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolSearch = new System.Windows.Forms.ToolStripTextBox();
 			this.toolFind = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolAlt = new System.Windows.Forms.ToolStripButton();
+			this.toolUsed = new System.Windows.Forms.ToolStripButton();
+			this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolView = new System.Windows.Forms.ToolStripButton();
+			this.toolPrint = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolSelect = new System.Windows.Forms.ToolStripButton();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -325,14 +376,14 @@ namespace Comp
 			this.toolEdit,
 			this.toolDel,
 			this.toolStripSeparator1,
-			this.toolGroupAdd,
-			this.toolGroupEdit,
-			this.toolGroupDel,
-			this.toolStripSeparator2,
 			this.toolSearch,
 			this.toolFind,
 			this.toolStripSeparator3,
 			this.toolAlt,
+			this.toolUsed,
+			this.toolStripSeparator5,
+			this.toolView,
+			this.toolPrint,
 			this.toolStripSeparator4,
 			this.toolSelect});
 			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
@@ -365,30 +416,31 @@ namespace Comp
 			// 
 			this.toolStripSeparator1.Name = "toolStripSeparator1";
 			// 
+			// contextTree
+			// 
+			this.contextTree.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.toolGroupAdd,
+			this.toolGroupEdit,
+			this.toolGroupDel});
+			this.contextTree.Name = "contextTree";
+			// 
 			// toolGroupAdd
 			// 
-			this.toolGroupAdd.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolGroupAdd.Name = "toolGroupAdd";
 			this.toolGroupAdd.Text = "Добавить категорию...";
 			this.toolGroupAdd.Click += new System.EventHandler(this.toolGroupAdd_Click);
 			// 
 			// toolGroupEdit
 			// 
-			this.toolGroupEdit.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolGroupEdit.Name = "toolGroupEdit";
 			this.toolGroupEdit.Text = "Изменить категорию...";
 			this.toolGroupEdit.Click += new System.EventHandler(this.toolGroupEdit_Click);
 			// 
 			// toolGroupDel
 			// 
-			this.toolGroupDel.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolGroupDel.Name = "toolGroupDel";
 			this.toolGroupDel.Text = "Удалить категорию";
 			this.toolGroupDel.Click += new System.EventHandler(this.toolGroupDel_Click);
-			// 
-			// toolStripSeparator2
-			// 
-			this.toolStripSeparator2.Name = "toolStripSeparator2";
 			// 
 			// toolSearch
 			// 
@@ -414,6 +466,31 @@ namespace Comp
 			this.toolAlt.Text = "Аналоги...";
 			this.toolAlt.Click += new System.EventHandler(this.toolAlt_Click);
 			// 
+			// toolUsed
+			// 
+			this.toolUsed.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolUsed.Name = "toolUsed";
+			this.toolUsed.Text = "Применяемость...";
+			this.toolUsed.Click += new System.EventHandler(this.toolUsed_Click);
+			// 
+			// toolStripSeparator5
+			// 
+			this.toolStripSeparator5.Name = "toolStripSeparator5";
+			// 
+			// toolView
+			// 
+			this.toolView.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolView.Name = "toolView";
+			this.toolView.Text = "Просмотр...";
+			this.toolView.Click += new System.EventHandler(this.toolView_Click);
+			// 
+			// toolPrint
+			// 
+			this.toolPrint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolPrint.Name = "toolPrint";
+			this.toolPrint.Text = "Печать...";
+			this.toolPrint.Click += new System.EventHandler(this.toolPrint_Click);
+			// 
 			// toolStripSeparator4
 			// 
 			this.toolStripSeparator4.Name = "toolStripSeparator4";
@@ -438,6 +515,7 @@ namespace Comp
 			// 
 			// tree
 			// 
+			this.tree.ContextMenuStrip = this.contextTree;
 			this.tree.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tree.HideSelection = false;
 			this.tree.Name = "tree";

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using Comp;
 using Xunit;
@@ -18,7 +19,9 @@ namespace Comp.Tests
 		const string Seed =
 			"INSERT INTO Groups (ID, Parent, Name, Description) VALUES (1, 0, 'Resistors', '');" +
 			"INSERT INTO Component (ID, \"Group\", Code, Name, Body, Manufact, PartNumber, Description, PriceMethod, PriceValue, MinQty, Multiple) " +
-			"VALUES (1, 1, '7', 'R 10k', 0, 0, '', '', 0, 0, 0, 1), (2, 1, '8', 'R 22k', 0, 0, '', '', 0, 0, 0, 1);";
+			"VALUES (1, 1, '7', 'R 10k', 0, 0, '', '', 0, 0, 0, 1), (2, 1, '8', 'R 22k', 0, 0, '', '', 0, 0, 0, 1);" +
+			"INSERT INTO Product (ID, Parent, Name, Description) VALUES (1, 0, 'Board', '');" +
+			"INSERT INTO Complect (Product, Component, \"Position\", Num) VALUES (1, 1, 'R1, R2', 2);";
 
 		private ClassDB DB;
 
@@ -194,6 +197,43 @@ namespace Comp.Tests
 				});
 			Assert.Equal(DialogResult.OK, f.DialogResult);
 			Assert.Equal("R 22k", f.SelectedComponent.Name);
+		}
+
+		// Окно просмотра отчёта: сколько страниц в нём нарисовано; окно закрывается
+		private static bool Preview(ref int pages)
+		{
+			PrintPreviewDialog dlg = Open<PrintPreviewDialog>();
+			if (dlg == null) return false;
+			PreviewPrintController pc = new PreviewPrintController();
+			dlg.Document.PrintController = pc;
+			dlg.Document.Print();
+			pages = pc.GetPreviewPageInfo().Length;
+			dlg.DialogResult = DialogResult.Cancel;
+			return true;
+		}
+
+		[Fact]
+		public void CatalogueAndWhereUsedArePreviewed()
+		{
+			int catalogue = 0, used = 0;
+			string reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
+			FormMain.Conf.ReportComponentsCatalog = Path.Combine(reports, "ReportComponentsCatalog.xml");
+			FormMain.Conf.ReportApplicabilityComponent = Path.Combine(reports, "ReportApplicabilityComponent.xml");
+			FormComponents f = new FormComponents(DB, FormMain.Conf);
+			DataGridView grid = Field<DataGridView>(f, "grid");
+			Script(
+				() => { f.Show(); Click(f, "toolView"); return true; },
+				() => Preview(ref catalogue),
+				() =>
+				{
+					grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((ClassComponent)r.DataBoundItem).ID == 1).Cells[1];
+					Click(f, "toolUsed");
+					return true;
+				},
+				() => Preview(ref used),
+				() => Open<PrintPreviewDialog>() == null);
+			Assert.Equal(1, catalogue);
+			Assert.Equal(1, used);
 		}
 
 		[Fact]

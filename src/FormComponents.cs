@@ -229,6 +229,7 @@ namespace Comp
 			ClassGroup group = SelectedGroup;
 			if (group == null) return;
 			// Подкатегории и компоненты ссылаются на категорию: такую не удалить
+			RefreshTable(false);
 			if (tree.SelectedNode.Nodes.Count > 0 || Comps.Count > 0)
 			{
 				MessageBox.Show(ClassLoc.Str("ImpossibleRemoveWith"), ClassLoc.Str("OperationImpossible"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -34,7 +34,7 @@ namespace Comp
 			Config = objConfig;
 			Import = new ClassImport();
 			Text = ClassLoc.St("Импорт данных|Import");
-			lblFile.Text = ClassLoc.Str("File") + ":";
+			lblFile.Text = ClassLoc.Str("File");
 			lblEntity.Text = ClassLoc.St("Данные|Data") + ":";
 			lblProduct.Text = ClassLoc.Str("Product") + ":";
 			btnImport.Text = ClassLoc.St("Импорт|Import");

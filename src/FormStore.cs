@@ -27,8 +27,8 @@ namespace Comp
 			InitializeComponent();
 			DB = objDB;
 			Text = ClassLoc.Str("StoreSections");
-			toolAdd.Text = ClassLoc.Str("AddNewSection") + "...";
-			toolAddGroup.Text = ClassLoc.Str("AddNewSections") + "...";
+			toolAdd.Text = ClassLoc.St("Добавить|Add") + "...";
+			toolAddGroup.Text = ClassLoc.St("Добавить группу|Add Group") + "...";
 			toolEdit.Text = ClassLoc.St("Изменить|Edit") + "...";
 			toolDel.Text = ClassLoc.Str("Delete");
 			toolSelect.Text = ClassLoc.Str("Select");
@@ -227,7 +227,7 @@ namespace Comp
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(484, 461);
+			this.ClientSize = new System.Drawing.Size(584, 461);
 			this.Controls.Add(this.tree);
 			this.Controls.Add(this.toolStrip1);
 			this.Name = "FormStore";

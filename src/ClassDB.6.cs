@@ -664,7 +664,8 @@ namespace Comp
                 "GROUP BY [Providers.Name] ORDER BY [Providers.Name]";
             OleDbCommand Cmd = new OleDbCommand(q, Connection);
             Cmd.Parameters.AddWithValue("@Begin", dtBegin.Date);
-            Cmd.Parameters.AddWithValue("@End", dtEnd.Date);
+            // The document date keeps its time of day, so the end day counts up to its last second.
+            Cmd.Parameters.AddWithValue("@End", dtEnd.Date.AddDays(1).AddSeconds(-1));
             Adapter.SelectCommand = Cmd;
             DataSet ds = new DataSet();
             Adapter.Fill(ds);
@@ -698,7 +699,8 @@ namespace Comp
             OleDbCommand Cmd = new OleDbCommand(q, Connection);
             Cmd.Parameters.AddWithValue("@ProviderID", ProviderID);
             Cmd.Parameters.AddWithValue("@Begin", dtBegin.Date);
-            Cmd.Parameters.AddWithValue("@End", dtEnd.Date);
+            // The document date keeps its time of day, so the end day counts up to its last second.
+            Cmd.Parameters.AddWithValue("@End", dtEnd.Date.AddDays(1).AddSeconds(-1));
             Adapter.SelectCommand = Cmd;
             DataSet ds = new DataSet();
             Adapter.Fill(ds);

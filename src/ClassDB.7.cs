@@ -161,7 +161,8 @@ namespace Comp
             string q = "SELECT SUM([Rec.Num]) AS X, SUM([Rec.Num] * [Rec.Price]) AS Y, Product.Name FROM Rec, Doc, Product, Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID), Doc LEFT JOIN Product ON (Doc.Product = Product.ID) WHERE [Doc.Kind] = 2 AND [Doc.Data] >= @Begin AND [Doc.Data] <= @End GROUP BY [Product.Name] ORDER BY [Product.Name]";
             OleDbCommand c = new OleDbCommand(q, Connection);
             c.Parameters.AddWithValue("@Begin", dtBegin.Date);
-            c.Parameters.AddWithValue("@End", dtEnd.Date);
+            // The document date keeps its time of day, so the end day counts up to its last second.
+            c.Parameters.AddWithValue("@End", dtEnd.Date.AddDays(1).AddSeconds(-1));
             Adapter.SelectCommand = c;
             DataSet d = new DataSet();
             Adapter.Fill(d);

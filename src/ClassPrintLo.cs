@@ -62,7 +62,7 @@ namespace Comp
             // Price and amount come as preformatted strings, not recomputed here.
             if (Field == "Price")    Value = Recs[RowIndex].sPrice;
             if (Field == "Amount")   Value = Recs[RowIndex].sSumma;
-            if (Field == "Storage")  Value = Recs[RowIndex].StoreName;
+            if (Field == "Storage")  Value = Recs[RowIndex].StoreName2;
             if (Field == "Doc")      Value = Recs[RowIndex].DocNumber;
             if (Field == "User")     Value = Recs[RowIndex].UserName;
             if (Field == "Unit")     Value = Recs[RowIndex].UnitSymbol;

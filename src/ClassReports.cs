@@ -12,7 +12,7 @@ namespace Comp
     public static class ClassReports
     {
         //Динамика цен: компонент и период в окне FormFilters, затем приходы компонента
-        public static void PriceDynamics(IWin32Window Owner, ClassDB DB, ClassConfig Config)
+        public static void PriceDynamics(IWin32Window Owner, ClassDB DB, ClassConfig Config, bool OnlyPreview)
         {
             ClassFilterRec Filter = new ClassFilterRec();
             if (new FormFilters(Filter).ShowDialog(Owner) != DialogResult.Yes) return;
@@ -21,18 +21,18 @@ namespace Comp
             DB.RecsLoadByComponent(Filter, Recs);
             string Comp = Filter.CompID != 0 ? Filter.CompName : ClassLoc.Str("AllComponents");
             string Period = Filter.IsPeriod ? PeriodText(Filter.DTBegin, Filter.DTEnd) : ClassLoc.St("За все время|All Time");
-            Preview(Config.ReportPriceDynamics, R => new ClassPrintDy(Config).Print(true, R, Period, Comp, Recs));
+            Print(Config.ReportPriceDynamics, OnlyPreview, R => new ClassPrintDy(Config).Print(OnlyPreview, R, Period, Comp, Recs));
         }
 
         //Оборот: период, затем итоги прихода и расхода по компонентам
-        public static void Turnover(IWin32Window Owner, ClassDB DB, ClassConfig Config)
+        public static void Turnover(IWin32Window Owner, ClassDB DB, ClassConfig Config, bool OnlyPreview)
         {
             DialogPeriod Dlg = new DialogPeriod(DateTime.Today.AddDays(1 - DateTime.Today.Day), DateTime.Today);
             if (Dlg.ShowDialog(Owner) != DialogResult.OK) return;
             List<ClassRec> Recs = new List<ClassRec>();
             DB.RecsLoadByComponents(Dlg.DateBegin, Dlg.DateEnd, Recs);
             List<ClassRecPrim> Sums = TurnoverSums(Recs);
-            Preview(Config.ReportMovementReport, R => new ClassPrintOb(Config).Print(true, R, PeriodText(Dlg.DateBegin, Dlg.DateEnd), Sums));
+            Print(Config.ReportMovementReport, OnlyPreview, R => new ClassPrintOb(Config).Print(OnlyPreview, R, PeriodText(Dlg.DateBegin, Dlg.DateEnd), Sums));
         }
 
         /// <summary>
@@ -56,11 +56,11 @@ namespace Comp
         }
 
         //Применяемые компоненты: вся комплектация изделий
-        public static void UsedComponents(ClassDB DB, ClassConfig Config)
+        public static void UsedComponents(ClassDB DB, ClassConfig Config, bool OnlyPreview)
         {
             ClassList<ClassRecPrim> Recs = new ClassList<ClassRecPrim>();
             DB.ComplectLoadAll(Recs);
-            Preview(Config.ReportUsedComponents, R => new ClassPrintPrA(Config).Print(true, R, Recs.ToList()));
+            Print(Config.ReportUsedComponents, OnlyPreview, R => new ClassPrintPrA(Config).Print(OnlyPreview, R, Recs.ToList()));
         }
 
         public static string PeriodText(DateTime Begin, DateTime End)
@@ -68,12 +68,12 @@ namespace Comp
             return ClassLoc.Str("PeriodFrom") + " " + Begin.ToShortDateString() + " " + ClassLoc.Str("PeriodTo") + " " + End.ToShortDateString();
         }
 
-        //Просмотр отчёта (печать - из окна просмотра); шаблон не загружен или принтера нет - сообщение
-        private static void Preview(string File, Func<Report, bool> Print)
+        //Просмотр или печать отчёта; шаблон не загружен или принтера нет - сообщение
+        private static void Print(string File, bool OnlyPreview, Func<Report, bool> Print)
         {
             Report R = ClassPrint.LoadReport(File);
             if (R == null || !Print(R))
-                MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Preview"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(OnlyPreview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }
 }

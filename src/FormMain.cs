@@ -89,6 +89,14 @@ namespace Comp
 			return item;
 		}
 
+		// Отчет без своего окна: просмотр или печать
+		private void AddReport(string text, Action<bool> start)
+		{
+			ToolStripMenuItem item = AddMenu(menuReports, text, null);
+			AddMenu(item, ClassLoc.Str("Preview"), (s, e) => start(true));
+			AddMenu(item, ClassLoc.Str("Print") + "...", (s, e) => start(false));
+		}
+
 		// Пункты меню разделов
 		private void CreateMenu()
 		{
@@ -131,9 +139,9 @@ namespace Comp
 			AddMenu(menuAnalytics, ClassLoc.Str("ConsumptionForProducts"), (s, e) => new FormAnProd(DBase, Conf).ShowDialog(this));
 			AddMenu(menuAnalytics, ClassLoc.Str("ReceiptsFromSuppliers"), (s, e) => new FormAnProv(DBase, Conf).ShowDialog(this));
 			AddMenu(menuAnalytics, ClassLoc.Str("RangeOfSupplies"), (s, e) => new FormAnalitic(DBase, Conf).ShowDialog(this));
-			AddMenu(menuReports, ClassLoc.Str("DynamicsOfPrices"), (s, e) => ClassReports.PriceDynamics(this, DBase, Conf));
-			AddMenu(menuReports, ClassLoc.Str("Turnover"), (s, e) => ClassReports.Turnover(this, DBase, Conf));
-			AddMenu(menuReports, ClassLoc.St("Применяемые компоненты|Used Components"), (s, e) => ClassReports.UsedComponents(DBase, Conf));
+			AddReport(ClassLoc.Str("DynamicsOfPrices"), p => ClassReports.PriceDynamics(this, DBase, Conf, p));
+			AddReport(ClassLoc.Str("Turnover"), p => ClassReports.Turnover(this, DBase, Conf, p));
+			AddReport(ClassLoc.St("Применяемые компоненты|Used Components"), p => ClassReports.UsedComponents(DBase, Conf, p));
 
 			// Администрирование доступно только администратору
 			menuAdministration.Enabled = DBase.Users.ActiveUser.GrantAdm;

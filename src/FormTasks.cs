@@ -41,6 +41,8 @@ namespace Comp
             txtTask.ToolTipText = ClassLoc.St("Описание|Description");
             txtTopic.ToolTipText = ClassLoc.St("Тема|Topic");
             toolFind.Text = ClassLoc.St("Найти|Find");
+            txtTask.TextBox.MinimumSize = new System.Drawing.Size(150, 0);
+            txtTopic.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
 
             DB = objDB;
             Config = objConfig;
@@ -252,12 +254,12 @@ namespace Comp
             // txtTask
             // 
             this.txtTask.Name = "txtTask";
-            this.txtTask.Size = new System.Drawing.Size(150, 39);
+            this.txtTask.Size = new System.Drawing.Size(150, 25);
             // 
             // txtTopic
             // 
             this.txtTopic.Name = "txtTopic";
-            this.txtTopic.Size = new System.Drawing.Size(100, 39);
+            this.txtTopic.Size = new System.Drawing.Size(100, 25);
             // 
             // toolFind
             // 

@@ -25,7 +25,7 @@ namespace Comp.Tests
 			"INSERT INTO Providers (ID, Name, FullName, City, Address, Site, Summa) VALUES (1, 'Chip', '', '', '', '', 0), (2, 'Dip', '', '', '', '', 0);" +
 			"INSERT INTO Product (ID, Parent, Name, Description, [Plan], PlateX, PlateY, Project, Height, Qty, Annex) VALUES (1, 0, 'Плата', '', 0, 0, 0, '', 0, 0, '');" +
 			"INSERT INTO Complect (Product, Component, Position, PositionEx, Num, [Note]) VALUES (1, 1, 'C1,C2', '', 2, ''), (1, 2, 'R1-R3', '', 3, '');" +
-			"INSERT INTO Doc (ID, Kind, Data, DocN, Provider, Product, [Note]) VALUES (1, 1, '2025-06-02 00:00:00', '1', 1, 0, ''), (2, 1, '2025-06-02 00:00:00', '2', 2, 0, ''), (3, 2, '2025-06-02 00:00:00', '3', 0, 1, '');" +
+			"INSERT INTO Doc (ID, Kind, Data, DocN, Provider, Product, [Note]) VALUES (1, 1, '2025-06-02 10:00:00', '1', 1, 0, ''), (2, 1, '2025-06-02 10:00:00', '2', 2, 0, ''), (3, 2, '2025-06-02 10:00:00', '3', 0, 1, '');" +
 			"INSERT INTO Rec (Doc, Comp, Num, Price, Store, DT, Event, UserID, TaxRate) VALUES " +
 			"(1, 1, 10, 0.5, 1, '2025-06-02 10:00:00', 1, 1, 0), (1, 1, 5, 0.5, 1, '2025-06-02 10:00:00', 1, 1, 0), (1, 1, 4, 0.75, 1, '2025-06-02 10:00:00', 1, 1, 0), " +
 			"(2, 2, 8, 0.25, 1, '2025-06-02 10:00:00', 1, 1, 0), (3, 1, 6, 0.5, 1, '2025-06-02 10:00:00', 2, 1, 0), " +
@@ -147,6 +147,24 @@ namespace Comp.Tests
 			}
 		}
 
+		// Отчёт журнала печатает секцию каждой записи
+		[Fact]
+		public void LogReportPrintsTheSectionOfEachRecord()
+		{
+			Sql(Seed);
+			Open();
+			ClassFilterRec filter = new ClassFilterRec();
+			ClassList<ClassRec> recs = new ClassList<ClassRec>();
+			_DB.RecsLoad(filter, recs);
+			ClassPrintLo print = new ClassPrintLo(FormMain.Conf);
+			Lorsarix.ClassDocument doc = Ui.Get<Lorsarix.ClassDocument>(print, "_Doc");
+			List<string> storage = new List<string>();
+			doc.EventFieldTable += (string field, int row, ref string value) => { if (field == "Storage") storage.Add(value); };
+			Ui.Answer(DialogResult.Cancel);
+			Assert.True(print.Print(true, ClassPrint.LoadReport(FormMain.Conf.ReportEventLog), filter, recs.ToList()));
+			Assert.Equal(Enumerable.Repeat("A1", recs.Count), storage.Skip(storage.Count - recs.Count));
+		}
+
 		// J27: расход на изделия за период
 		[Fact]
 		public void ConsumptionPerProductIsPreviewedAndExported()
@@ -214,7 +232,7 @@ namespace Comp.Tests
 				filter.CompName = "C1";
 				Ui.Get<Button>(f, "btnOK").PerformClick();
 			}, Preview(seen));
-			ClassReports.PriceDynamics(null, _DB, FormMain.Conf);
+			ClassReports.PriceDynamics(null, _DB, FormMain.Conf, true);
 			Assert.Equal(new[] { "FormFilters", "PrintPreviewDialog" }, seen);
 		}
 
@@ -234,7 +252,7 @@ namespace Comp.Tests
 
 			List<string> seen = new List<string>();
 			Ui.Modal(f => { seen.Add(f.GetType().Name); Ui.Get<Button>(f, "btnOK").PerformClick(); }, Preview(seen));
-			ClassReports.Turnover(null, _DB, FormMain.Conf);
+			ClassReports.Turnover(null, _DB, FormMain.Conf, true);
 			Assert.Equal(new[] { "DialogPeriod", "PrintPreviewDialog" }, seen);
 		}
 
@@ -246,7 +264,7 @@ namespace Comp.Tests
 			Open();
 			List<string> seen = new List<string>();
 			Ui.Modal(Preview(seen));
-			ClassReports.UsedComponents(_DB, FormMain.Conf);
+			ClassReports.UsedComponents(_DB, FormMain.Conf, true);
 			Assert.Equal(new[] { "PrintPreviewDialog" }, seen);
 		}
 

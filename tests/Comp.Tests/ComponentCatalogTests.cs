@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,40 +13,20 @@ namespace Comp.Tests
 	// Справочники: компоненты и категории, аналоги, поставщики, секции склада, пользователи, импорт CSV.
 	// Формы открываются как в программе, кнопки нажимаются, диалоги заполняются по ходу сценария.
 	[Collection("Forms")]
-	public class ComponentCatalogTests
+	public class ComponentCatalogTests : TestDatabase
 	{
 		const string Seed =
 			"INSERT INTO Groups (ID, Parent, Name, Description) VALUES (1, 0, 'Resistors', '');" +
-			"INSERT INTO Component (ID, \"Group\", Code, Name, Body, Manufact, PartNumber, Description, PriceMethod, PriceValue, MinQty, Multiple) " +
+			"INSERT INTO Component (ID, [Group], Code, Name, Body, Manufact, PartNumber, Description, PriceMethod, PriceValue, MinQty, Multiple) " +
 			"VALUES (1, 1, '7', 'R 10k', 0, 0, '', '', 0, 0, 0, 1), (2, 1, '8', 'R 22k', 0, 0, '', '', 0, 0, 0, 1);" +
 			"INSERT INTO Product (ID, Parent, Name, Description) VALUES (1, 0, 'Board', '');" +
-			"INSERT INTO Complect (Product, Component, \"Position\", Num) VALUES (1, 1, 'R1, R2', 2);";
-
-		private ClassDB DB;
+			"INSERT INTO Complect (Product, Component, [Position], Num) VALUES (1, 1, 'R1, R2', 2);";
 
 		public ComponentCatalogTests()
 		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			string file = Path.GetTempFileName();
-			File.Delete(file);
-			ProcessStartInfo psi = new ProcessStartInfo("sqlite3", file) { RedirectStandardInput = true, UseShellExecute = false };
-			using (Process p = Process.Start(psi))
-			{
-				p.StandardInput.Write(File.ReadAllText(Path.Combine(dir, "Comp.sql")) + Seed);
-				p.StandardInput.Close();
-				p.WaitForExit();
-			}
+			Sql(Seed);
 			FormMain.Conf = new ClassConfig();
-			DB = new ClassDB();
-			Assert.True(DB.Open(file, ""), DB.LastError);
-			DB.LoadData();
-			DB.Users.SetDefault();
-			FormMain.DBase = DB;
-		}
-
-		private static T Field<T>(object obj, string name)
-		{
-			return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+			Open();
 		}
 
 		// Действия, начатые в цикле сообщений и ещё не завершённые
@@ -62,7 +41,7 @@ namespace Comp.Tests
 
 		private static void Click(Form form, string name)
 		{
-			object item = Field<object>(form, name);
+			object item = Ui.Get<object>(form, name);
 			Later(form, () => { if (item is ToolStripItem) ((ToolStripItem)item).PerformClick(); else ((Button)item).PerformClick(); });
 		}
 
@@ -113,16 +92,16 @@ namespace Comp.Tests
 		[Fact]
 		public void CategoryIsAddedAndOneWithComponentsIsNotDeleted()
 		{
-			FormComponents f = new FormComponents(DB, FormMain.Conf);
-			TreeView tree = Field<TreeView>(f, "tree");
+			FormComponents f = new FormComponents(_DB, FormMain.Conf);
+			TreeView tree = Ui.Get<TreeView>(f, "tree");
 			Script(
 				() => { f.Show(); Click(f, "toolGroupAdd"); return true; },
 				() =>
 				{
 					FormPropertyEdit p = Open<FormPropertyEdit>();
 					if (p == null) return false;
-					((ClassGroup)Field<PropertyGrid>(p, "propertyGrid").SelectedObject).Name = "Capacitors";
-					Field<Button>(p, "btnSave").PerformClick();
+					((ClassGroup)Ui.Get<PropertyGrid>(p, "propertyGrid").SelectedObject).Name = "Capacitors";
+					Ui.Get<Button>(p, "btnSave").PerformClick();
 					return true;
 				},
 				() => tree.SelectedNode != null && tree.SelectedNode.Text == "Capacitors",
@@ -131,30 +110,30 @@ namespace Comp.Tests
 
 			ClassGroup added = new ClassGroup();
 			added.Name = "Capacitors";
-			Assert.True(DB.GroupFindByName(added));
+			Assert.True(_DB.GroupFindByName(added));
 			Assert.Equal(0, added.Parent);
 			// "Resistors" holds two components: it stays
-			Assert.Equal(2, DB.Groups.GetList().Count);
+			Assert.Equal(2, _DB.Groups.GetList().Count);
 		}
 
 		[Fact]
 		public void ComponentIsAddedWithAutoCodeAndOrderCodeAndDeleted()
 		{
 			FormMain.Conf.CompIDAuto = true;
-			FormComponents f = new FormComponents(DB, FormMain.Conf);
-			ClassList<ClassComponent> comps = Field<ClassList<ClassComponent>>(f, "Comps");
+			FormComponents f = new FormComponents(_DB, FormMain.Conf);
+			ClassList<ClassComponent> comps = Ui.Get<ClassList<ClassComponent>>(f, "Comps");
 			Script(
-				() => { f.Show(); Field<TreeView>(f, "tree").SelectedNode = Field<TreeView>(f, "tree").Nodes[0].Nodes[0]; Click(f, "toolAdd"); return true; },
+				() => { f.Show(); Ui.Get<TreeView>(f, "tree").SelectedNode = Ui.Get<TreeView>(f, "tree").Nodes[0].Nodes[0]; Click(f, "toolAdd"); return true; },
 				() =>
 				{
 					FormComponent c = Open<FormComponent>();
 					if (c == null) return false;
-					ClassComponent comp = Field<ClassComponent>(c, "Comp");
+					ClassComponent comp = Ui.Get<ClassComponent>(c, "Comp");
 					Assert.Equal("9", comp.Code);
 					comp.Name = "R 47k";
 					comp.ManufactName = "Yageo";
-					Field<DataGridView>(c, "gridCodes").Rows.Add("RC0603-47K", 0, "0.5", null, "");
-					Field<Button>(c, "btnSave").PerformClick();
+					Ui.Get<DataGridView>(c, "gridCodes").Rows.Add("RC0603-47K", 0, "0.5", null, "");
+					Ui.Get<Button>(c, "btnSave").PerformClick();
 					return true;
 				},
 				() => comps.Count == 3);
@@ -163,11 +142,11 @@ namespace Comp.Tests
 			Assert.Equal("9", saved.Code);
 			Assert.Equal("Yageo", saved.ManufactName);
 			Assert.Equal("RC0603-47K", saved.sOrderCodes);
-			Assert.Equal(DB.BaseCurrency.ID, DB.Links.GetOrderCodes(saved.ID)[0].Curr.ID);
+			Assert.Equal(_DB.BaseCurrency.ID, _DB.Links.GetOrderCodes(saved.ID)[0].Curr.ID);
 
-			f = new FormComponents(DB, FormMain.Conf);
-			comps = Field<ClassList<ClassComponent>>(f, "Comps");
-			DataGridView grid = Field<DataGridView>(f, "grid");
+			f = new FormComponents(_DB, FormMain.Conf);
+			comps = Ui.Get<ClassList<ClassComponent>>(f, "Comps");
+			DataGridView grid = Ui.Get<DataGridView>(f, "grid");
 			Script(
 				() =>
 				{
@@ -178,21 +157,21 @@ namespace Comp.Tests
 				},
 				() => Answer(DialogResult.Yes),
 				() => comps.Count == 2);
-			Assert.Empty(DB.Links.GetOrderCodes(saved.ID));
+			Assert.Empty(_DB.Links.GetOrderCodes(saved.ID));
 		}
 
 		[Fact]
 		public void PickerGivesTheChosenComponent()
 		{
-			FormComponents f = new FormComponents(DB, FormMain.Conf);
+			FormComponents f = new FormComponents(_DB, FormMain.Conf);
 			Script(
 				() => { f.Show(); return true; },
 				() =>
 				{
-					DataGridView grid = Field<DataGridView>(f, "grid");
+					DataGridView grid = Ui.Get<DataGridView>(f, "grid");
 					if (grid.Rows.Count < 2) return false;
 					grid.CurrentCell = grid.Rows[1].Cells[1];
-					Field<ToolStripButton>(f, "toolSelect").PerformClick();
+					Ui.Get<ToolStripButton>(f, "toolSelect").PerformClick();
 					return true;
 				});
 			Assert.Equal(DialogResult.OK, f.DialogResult);
@@ -219,8 +198,8 @@ namespace Comp.Tests
 			string reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
 			FormMain.Conf.ReportComponentsCatalog = Path.Combine(reports, "ReportComponentsCatalog.xml");
 			FormMain.Conf.ReportApplicabilityComponent = Path.Combine(reports, "ReportApplicabilityComponent.xml");
-			FormComponents f = new FormComponents(DB, FormMain.Conf);
-			DataGridView grid = Field<DataGridView>(f, "grid");
+			FormComponents f = new FormComponents(_DB, FormMain.Conf);
+			DataGridView grid = Ui.Get<DataGridView>(f, "grid");
 			Script(
 				() => { f.Show(); Click(f, "toolView"); return true; },
 				() => Preview(ref catalogue),
@@ -242,102 +221,102 @@ namespace Comp.Tests
 			ClassComponent baseComp = new ClassComponent();
 			baseComp.ID = 1;
 			baseComp.Name = "R 10k";
-			FormAlts f = new FormAlts(DB, baseComp);
-			ClassList<ClassAlt> alts = Field<ClassList<ClassAlt>>(f, "Alts");
+			FormAlts f = new FormAlts(_DB, baseComp);
+			ClassList<ClassAlt> alts = Ui.Get<ClassList<ClassAlt>>(f, "Alts");
 			Script(
 				() => { f.Show(); Click(f, "toolAdd"); return true; },
 				() =>
 				{
 					FormAltAdd a = Open<FormAltAdd>();
 					if (a == null) return false;
-					Button pick = (Button)Field<Control>(a, "objRefAltComp").Controls["btnRef"];
+					Button pick = (Button)Ui.Get<Control>(a, "objRefAltComp").Controls["btnRef"];
 					Later(a, pick.PerformClick);
 					return true;
 				},
 				() =>
 				{
 					FormComponents c = Open<FormComponents>();
-					if (c == null || Field<ClassList<ClassComponent>>(c, "Comps").Count < 2) return false;
-					DataGridView grid = Field<DataGridView>(c, "grid");
+					if (c == null || Ui.Get<ClassList<ClassComponent>>(c, "Comps").Count < 2) return false;
+					DataGridView grid = Ui.Get<DataGridView>(c, "grid");
 					grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((ClassComponent)r.DataBoundItem).ID == 2).Cells[1];
-					Field<ToolStripButton>(c, "toolSelect").PerformClick();
+					Ui.Get<ToolStripButton>(c, "toolSelect").PerformClick();
 					return true;
 				},
 				() =>
 				{
 					FormAltAdd a = Open<FormAltAdd>();
-					if (a == null || !Field<Button>(a, "btnSave").Enabled) return false;
-					Field<Button>(a, "btnSave").PerformClick();
+					if (a == null || !Ui.Get<Button>(a, "btnSave").Enabled) return false;
+					Ui.Get<Button>(a, "btnSave").PerformClick();
 					return true;
 				},
 				() => alts.Count == 1);
 			Assert.Equal("R 22k", alts[0].AltCompName);
 
-			f = new FormAlts(DB, baseComp);
-			alts = Field<ClassList<ClassAlt>>(f, "Alts");
+			f = new FormAlts(_DB, baseComp);
+			alts = Ui.Get<ClassList<ClassAlt>>(f, "Alts");
 			Script(
-				() => { f.Show(); Field<DataGridView>(f, "grid").CurrentCell = Field<DataGridView>(f, "grid").Rows[0].Cells[0]; Click(f, "toolDel"); return true; },
+				() => { f.Show(); Ui.Get<DataGridView>(f, "grid").CurrentCell = Ui.Get<DataGridView>(f, "grid").Rows[0].Cells[0]; Click(f, "toolDel"); return true; },
 				() => Answer(DialogResult.Yes),
 				() => alts.Count == 0);
 			ClassList<ClassAlt> left = new ClassList<ClassAlt>();
-			DB.AltCompsLoad(1, 0, 0, left);
+			_DB.AltCompsLoad(1, 0, 0, left);
 			Assert.Empty(left);
 		}
 
 		[Fact]
 		public void ProviderIsAddedFilteredByTypePickedAndDeleted()
 		{
-			FormProvider f = new FormProvider(DB);
+			FormProvider f = new FormProvider(_DB);
 			Script(
 				() => { f.Show(); Click(f, "toolAdd"); return true; },
 				() =>
 				{
 					FormPropertyEdit p = Open<FormPropertyEdit>();
 					if (p == null) return false;
-					ClassProvider prov = (ClassProvider)Field<PropertyGrid>(p, "propertyGrid").SelectedObject;
+					ClassProvider prov = (ClassProvider)Ui.Get<PropertyGrid>(p, "propertyGrid").SelectedObject;
 					prov.Name = "Buyer";
 					prov.iType = 2;
-					Field<Button>(p, "btnSave").PerformClick();
+					Ui.Get<Button>(p, "btnSave").PerformClick();
 					return true;
 				},
-				() => DB.Providers.Count == 1,
+				() => _DB.Providers.Count == 1,
 				() =>
 				{
 					// Отбор по типу: поставщиков (1) нет, заказчик (2) один
-					ToolStripComboBox type = Field<ToolStripComboBox>(f, "cbType");
+					ToolStripComboBox type = Ui.Get<ToolStripComboBox>(f, "cbType");
 					type.SelectedIndex = 1;
-					Assert.Empty(DB.Providers);
+					Assert.Empty(_DB.Providers);
 					type.SelectedIndex = 2;
-					Assert.Single(DB.Providers);
-					DataGridView grid = Field<DataGridView>(f, "grid");
+					Assert.Single(_DB.Providers);
+					DataGridView grid = Ui.Get<DataGridView>(f, "grid");
 					grid.CurrentCell = grid.Rows[0].Cells[0];
-					Field<ToolStripButton>(f, "toolSelect").PerformClick();
+					Ui.Get<ToolStripButton>(f, "toolSelect").PerformClick();
 					return true;
 				});
 			Assert.Equal(DialogResult.OK, f.DialogResult);
 			Assert.Equal("Buyer", f.SelectedProvider.Name);
 
-			f = new FormProvider(DB);
+			f = new FormProvider(_DB);
 			Script(
-				() => { f.Show(); Field<DataGridView>(f, "grid").CurrentCell = Field<DataGridView>(f, "grid").Rows[0].Cells[0]; Click(f, "toolDel"); return true; },
+				() => { f.Show(); Ui.Get<DataGridView>(f, "grid").CurrentCell = Ui.Get<DataGridView>(f, "grid").Rows[0].Cells[0]; Click(f, "toolDel"); return true; },
 				() => Answer(DialogResult.Yes),
-				() => DB.Providers.Count == 0);
-			Assert.Equal(0, DB.ProviderFindIDByName("Buyer"));
+				() => _DB.Providers.Count == 0);
+			Assert.Equal(0, _DB.ProviderFindIDByName("Buyer"));
 		}
 
 		[Fact]
 		public void NumberedSectionsAreAddedAndOneWithSectionsIsNotDeleted()
 		{
-			FormStore f = new FormStore(DB);
-			TreeView tree = Field<TreeView>(f, "tree");
+			FormStore f = new FormStore(_DB);
+			TreeView tree = Ui.Get<TreeView>(f, "tree");
 			Script(
 				() => { f.Show(); Click(f, "toolAdd"); return true; },
 				() =>
 				{
 					FormPropertyEdit p = Open<FormPropertyEdit>();
 					if (p == null) return false;
-					((ClassStore)Field<PropertyGrid>(p, "propertyGrid").SelectedObject).Name = "Rack";
-					Field<Button>(p, "btnSave").PerformClick();
+					((ClassStore)Ui.Get<PropertyGrid>(p, "propertyGrid").SelectedObject).Name = "Rack";
+					Ui.Get<Button>(p, "btnSave").PerformClick();
 					return true;
 				},
 				() => tree.SelectedNode != null && tree.SelectedNode.Text == "Rack" && Click2(f, "toolAddGroup"),
@@ -345,10 +324,10 @@ namespace Comp.Tests
 				{
 					FormStoreAdd a = Open<FormStoreAdd>();
 					if (a == null) return false;
-					Field<TextBox>(a, "txtPrefix").Text = "Box-";
-					Field<NumericUpDown>(a, "numFirst").Value = 9;
-					Field<NumericUpDown>(a, "numCount").Value = 3;
-					Field<Button>(a, "btnSave").PerformClick();
+					Ui.Get<TextBox>(a, "txtPrefix").Text = "Box-";
+					Ui.Get<NumericUpDown>(a, "numFirst").Value = 9;
+					Ui.Get<NumericUpDown>(a, "numCount").Value = 3;
+					Ui.Get<Button>(a, "btnSave").PerformClick();
 					return true;
 				},
 				() => tree.SelectedNode != null && tree.SelectedNode.Nodes.Count == 3 && Click2(f, "toolDel"),
@@ -356,12 +335,12 @@ namespace Comp.Tests
 				() =>
 				{
 					tree.SelectedNode = tree.SelectedNode.Nodes[0];
-					Field<ToolStripButton>(f, "toolSelect").PerformClick();
+					Ui.Get<ToolStripButton>(f, "toolSelect").PerformClick();
 					return true;
 				});
 
-			Assert.Equal(new[] { "Box-09", "Box-10", "Box-11" }, DB.Stores.Node.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
-			Assert.Equal("Rack", DB.Stores.Node.Nodes[0].Text);
+			Assert.Equal(new[] { "Box-09", "Box-10", "Box-11" }, _DB.Stores.Node.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+			Assert.Equal("Rack", _DB.Stores.Node.Nodes[0].Text);
 			Assert.Equal("Box-09", f.SelectedStore.Name);
 		}
 
@@ -374,34 +353,34 @@ namespace Comp.Tests
 		[Fact]
 		public void UserIsAddedWithGrantsLoginModeIsSetAndUserDeleted()
 		{
-			FormUsers f = new FormUsers(DB);
+			FormUsers f = new FormUsers(_DB);
 			Script(
 				() => { f.Show(); Click(f, "toolAdd"); return true; },
 				() =>
 				{
 					FormUser u = Open<FormUser>();
 					if (u == null) return false;
-					Field<TextBox>(u, "txtName").Text = "Storekeeper";
-					Field<TextBox>(u, "txtPassword").Text = "pw";
-					Field<TextBox>(u, "txtConfirm").Text = "pw";
-					Field<CheckBox>(u, "cbAdd").Checked = true;
-					Field<CheckBox>(u, "cbCatalogs").Checked = true;
-					Field<Button>(u, "btnSave").PerformClick();
+					Ui.Get<TextBox>(u, "txtName").Text = "Storekeeper";
+					Ui.Get<TextBox>(u, "txtPassword").Text = "pw";
+					Ui.Get<TextBox>(u, "txtConfirm").Text = "pw";
+					Ui.Get<CheckBox>(u, "cbAdd").Checked = true;
+					Ui.Get<CheckBox>(u, "cbCatalogs").Checked = true;
+					Ui.Get<Button>(u, "btnSave").PerformClick();
 					return true;
 				},
-				() => DB.Users.Count == 2,
-				() => { Later(f, () => Field<CheckBox>(f, "cbLogin").Checked = true); return true; },
+				() => _DB.Users.Count == 2,
+				() => { Later(f, () => Ui.Get<CheckBox>(f, "cbLogin").Checked = true); return true; },
 				() => Answer(DialogResult.Yes),
 				() => Answer(DialogResult.OK));
 
-			ClassUser user = DB.Users.Items.First(x => x.Name == "Storekeeper");
+			ClassUser user = _DB.Users.Items.First(x => x.Name == "Storekeeper");
 			Assert.Equal(0x21, user.Grants);
 			Assert.Equal("pw", user.Password);
-			Assert.True(DB.InfoLoad());
-			Assert.True(DB.Info.Login);
+			Assert.True(_DB.InfoLoad());
+			Assert.True(_DB.Info.Login);
 
-			f = new FormUsers(DB);
-			DataGridView grid = Field<DataGridView>(f, "grid");
+			f = new FormUsers(_DB);
+			DataGridView grid = Ui.Get<DataGridView>(f, "grid");
 			Script(
 				() =>
 				{
@@ -411,9 +390,9 @@ namespace Comp.Tests
 					return true;
 				},
 				() => Answer(DialogResult.Yes),
-				() => DB.Users.Count == 1);
-			DB.UsersLoad();
-			Assert.Equal(1, DB.Users.Count);
+				() => _DB.Users.Count == 1);
+			_DB.UsersLoad();
+			Assert.Equal(1, _DB.Users.Count);
 		}
 
 		[Fact]
@@ -421,15 +400,15 @@ namespace Comp.Tests
 		{
 			string csv = Path.GetTempFileName();
 			File.WriteAllLines(csv, new[] { "Name;GroupName;ManufactName;MinQty", "C 100n;Capacitors;Murata;10", "C 1u;Capacitors;Murata;5", "R 10k;Resistors;;0" });
-			FormImport f = new FormImport(DB, FormMain.Conf);
+			FormImport f = new FormImport(_DB, FormMain.Conf);
 			Script(
 				() =>
 				{
 					f.Show();
 					f.SetFile(csv);
-					ComboBox entity = Field<ComboBox>(f, "cbEntity");
+					ComboBox entity = Ui.Get<ComboBox>(f, "cbEntity");
 					entity.SelectedIndex = new ClassImport().GetEntityIndexByName("Components");
-					Assert.True(Field<Button>(f, "btnImport").Enabled);
+					Assert.True(Ui.Get<Button>(f, "btnImport").Enabled);
 					Click(f, "btnImport");
 					return true;
 				},
@@ -437,7 +416,7 @@ namespace Comp.Tests
 			File.Delete(csv);
 
 			ClassList<ClassComponent> comps = new ClassList<ClassComponent>();
-			DB.ComponentsLoad(new ClassFilter(), comps);
+			_DB.ComponentsLoad(new ClassFilter(), comps);
 			Assert.Equal(new[] { "C 100n", "C 1u", "R 10k", "R 22k" }, comps.Select(c => c.Name).ToArray());
 			Assert.Equal("Capacitors", comps[0].GroupName);
 			Assert.Equal("Murata", comps[0].ManufactName);

@@ -468,6 +468,7 @@ namespace Comp
                     // Stock.ID is filled with the component's ID here. The stock row's own key is
                     // kept in StockID, which is what ResPosAdd writes.
                     Item.Stock.ID = (int) Row["Component.ID"];
+                    Item.Stock.StockID = (int) Row["StockID"];
                     Item.Stock.Name = (string) Row["Component.Name"];
                     Item.Stock.Num = (int) Row["Stock.Num"];
                     if (!Row.IsNull("Unit.ID"))

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
 using System.ComponentModel;
 using System.Collections.Generic;
 
@@ -572,8 +573,12 @@ namespace Comp
                     obj.Comp.Code = (string)row["Component.Code"];
                 if (!row.IsNull("Manufact.Name")) 
                     obj.Comp.ManufactName = (string)row["Manufact.Name"];
+                // The query gives the package's name only; BodyName also needs its ID, from the loaded packages
                 if (!row.IsNull("Body.Name")) 
+                {
                     obj.Comp.Body.Name = (string)row["Body.Name"];
+                    obj.Comp.Body.ID = Bodies.Where(b => b.Name == obj.Comp.Body.Name).Select(b => b.ID).FirstOrDefault();
+                }
                 if (!row.IsNull("Unit.ID")) 
                     obj.Unit.ID = (int)row["Unit.ID"];
                 if (!row.IsNull("Unit.Symbol"))

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
@@ -454,7 +455,8 @@ namespace Comp
                 if (!R.IsNull("Unit.ID")) obj.Unit.ID = (int)R["Unit.ID"];
                 if (!R.IsNull("Unit.Symbol")) obj.Unit.Symbol = (string)R["Unit.Symbol"];
                 if (!R.IsNull("Component.Store")) obj.PrioritySection = (int)R["Component.Store"];
-                if (!R.IsNull("Body.Name")) obj.Body.Name = (string)R["Body.Name"];
+                // The query gives the package's name only; BodyName also needs its ID, from the loaded packages
+                if (!R.IsNull("Body.Name")) { obj.Body.Name = (string)R["Body.Name"]; obj.Body.ID = Bodies.Where(b => b.Name == obj.Body.Name).Select(b => b.ID).FirstOrDefault(); }
                 if (!R.IsNull("Manufact.Name")) obj.ManufactName = (string)R["Manufact.Name"];
                 obj.Num = (int)R["Stock.Num"];
                 obj.Price = (float)R["Stock.Price"];

@@ -4,8 +4,8 @@ namespace Comp
 
     /// <summary>
     /// Turns configured function keys into clicks on the form's standard toolbar buttons, or into
-    /// closing the form. The state is static, so the most recent ControlForm call decides which
-    /// config and which form are used.
+    /// closing the form. The state is static: the most recent ControlForm call decides which
+    /// config is used, and the form where the key was pressed is the one acted on.
     /// </summary>
     public static class ClassKeyPressed
     {
@@ -29,9 +29,9 @@ namespace Comp
         {
             key = e.KeyData;
 
-            // The search starts from the form that raised the event, but the close action uses the
-            // stored _Form.
-            FindControls(((Form)sender).Controls);
+            // The search and the close action both work on the form that raised the event.
+            _Form = (Form)sender;
+            FindControls(_Form.Controls);
         }
 
         /// <summary>

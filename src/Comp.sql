@@ -4,7 +4,8 @@
 -- REAL (SINGLE) -> float, BIT (Yes/No) -> bool, DATETIME (text 'yyyy-MM-dd HH:mm:ss') -> DateTime,
 -- TEXT(n) (Text and Memo) -> string, BLOB (OLE Object) -> byte[].
 -- Text compares, sorts and LIKEs without regard to case: NOCASE is the stand-in's culture-aware collation.
--- No foreign keys are enforced: the code clears or deletes dependants itself.
+-- No foreign keys are enforced: the code clears or deletes dependants itself, but for the one relationship that cascades:
+-- a component's order codes (ComSupLink) are deleted with the component.
 
 CREATE TABLE Info (Version INT, Login BIT NOT NULL DEFAULT 0, Mode BIT NOT NULL DEFAULT 0, CurrID INT);
 CREATE TABLE Users (ID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT(50) COLLATE NOCASE, "Password" TEXT(10) COLLATE NOCASE, Grants INT);
@@ -48,6 +49,7 @@ CREATE TABLE Doc (ID INTEGER PRIMARY KEY AUTOINCREMENT, Kind INT, Data DATETIME,
 CREATE TABLE Rec (ID INTEGER PRIMARY KEY AUTOINCREMENT, Doc INT, Comp INT, Num INT, Price REAL, Store INT, DT DATETIME, Event INT, UserID INT, CurrID INT,
 	TaxRate INT, UnitID INT);
 CREATE TABLE Stock (ID INTEGER PRIMARY KEY AUTOINCREMENT, Store INT, Comp INT, Num INT, Price REAL, Data DATETIME);
+CREATE TRIGGER ComponentComSupLink AFTER DELETE ON Component BEGIN DELETE FROM ComSupLink WHERE CompID = OLD.ID; END;
 
 -- Строки новой базы: основная валюта, администратор (ID 1, все права: 0x3F), общие данные (Version = ClassDB.Version, без входа)
 INSERT INTO Curr (Name, Symbol, Code) VALUES ('Рубль', 'руб', '643');

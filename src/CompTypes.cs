@@ -210,7 +210,7 @@ namespace Comp
                 Rec.Price = _Stocks[i].Price;
                 Rec.Comp.ID = _Stocks[i].ID;
                 Rec.Comp.Name = _Stocks[i].Name;
-                Rec.Comp.Body.Name = _Stocks[i].BodyName;
+                Rec.Comp.Body = _Stocks[i].Body;
                 Rec.Comp.ManufactName = _Stocks[i].ManufactName;
                 Rec.Comp.Store = _Stocks[i].Store;
                 Rec.Comp.StockID = _Stocks[i].StockID;

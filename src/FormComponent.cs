@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Comp
@@ -135,6 +136,16 @@ namespace Comp
 			gridCodes.Columns["Code"].Width = 120;
 			gridCodes.Columns["Price"].Width = 70;
 			gridCodes.Columns["Note"].Width = 150;
+			// Mono показывает в ячейке списка сам код (ID): в ней - имя поставщика и символ валюты
+			gridCodes.CellFormatting += (s, e) =>
+			{
+				if (!(e.Value is int)) return;
+				int id = (int)e.Value;
+				if (e.ColumnIndex == colProv.Index) e.Value = provs.Where(p => p.ID == id).Select(p => p.Name).FirstOrDefault();
+				else if (e.ColumnIndex == colCurr.Index) e.Value = DB.Currencies.Where(c => c.ID == id).Select(c => c.Symbol).FirstOrDefault();
+				else return;
+				e.FormattingApplied = true;
+			};
 			foreach (ClassOrderCode code in DB.Links.GetOrderCodes(Comp.ID))
 			{
 				int i = gridCodes.Rows.Add(code.Code, code.Provider.ID, code.Price.ToString(), code.Curr.ID, code.Note);
@@ -248,12 +259,14 @@ namespace Comp
 				code.ID = row.Tag == null ? 0 : (int)row.Tag;
 				code.Comp.ID = Comp.ID;
 				code.Code = Convert.ToString(row.Cells["Code"].Value);
-				// Не выбранные поставщик и валюта: без поставщика, в основной валюте
-				code.Provider.ID = Convert.ToInt32(row.Cells["Provider"].Value);
+				// Не выбранные поставщик и валюта: без поставщика, в основной валюте.
+				// Выбранное в списке под Mono приходит текстом (Name, Symbol), под .NET - кодом (ID)
+				object prov = row.Cells["Provider"].Value, curr = row.Cells["Curr"].Value;
+				code.Provider.ID = prov is string ? DB.Providers.Where(p => p.Name == (string)prov).Select(p => p.ID).FirstOrDefault() : Convert.ToInt32(prov);
 				float price;
 				float.TryParse(Convert.ToString(row.Cells["Price"].Value), out price);
 				code.Price = price;
-				code.Curr.ID = row.Cells["Curr"].Value == null ? DB.BaseCurrency.ID : Convert.ToInt32(row.Cells["Curr"].Value);
+				code.Curr.ID = curr == null ? DB.BaseCurrency.ID : curr is string ? DB.Currencies.First(c => c.Symbol == (string)curr).ID : Convert.ToInt32(curr);
 				code.Note = Convert.ToString(row.Cells["Note"].Value);
 				if (code.ID == 0) ok &= DB.ComSupAdd(code) != 0;
 				else ok &= DB.ComSupEdit(code);
@@ -495,7 +508,9 @@ namespace Comp
 			this.tabPhoto.Controls.Add(this.picPhoto);
 			this.tabPhoto.Controls.Add(this.btnPhotoLoad);
 			this.tabPhoto.Controls.Add(this.btnPhotoClear);
+			this.tabPhoto.Location = new System.Drawing.Point(4, 22);
 			this.tabPhoto.Name = "tabPhoto";
+			this.tabPhoto.Size = new System.Drawing.Size(476, 384);
 			this.tabPhoto.Text = "Фото";
 			// 
 			// picPhoto

@@ -32,7 +32,7 @@ namespace Comp
 		private ToolStripButton toolFind;
 		private ToolStripSeparator toolStripSeparator3;
 		private ToolStripButton toolAlt;
-		private ToolStripButton toolUsed;
+		private ToolStripDropDownButton toolUsed;
 		private ToolStripSeparator toolStripSeparator5;
 		private ToolStripButton toolView;
 		private ToolStripButton toolPrint;
@@ -64,7 +64,9 @@ namespace Comp
 			toolSearch.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
 			toolFind.Text = ClassLoc.Str("Find");
 			toolAlt.Text = ClassLoc.St("Аналоги|Alternatives") + "...";
-			toolUsed.Text = ClassLoc.St("Применяемость|Where Used") + "...";
+			toolUsed.Text = ClassLoc.St("Применяемость|Where Used");
+			toolUsed.DropDownItems.Add(ClassLoc.Str("Preview") + "...", null, (s, e) => PrintUsed(true));
+			toolUsed.DropDownItems.Add(ClassLoc.Str("Print") + "...", null, (s, e) => PrintUsed(false));
 			toolView.Text = ClassLoc.Str("Preview") + "...";
 			toolPrint.Text = ClassLoc.Str("Print") + "...";
 			toolSelect.Text = ClassLoc.Str("Select");
@@ -285,15 +287,15 @@ namespace Comp
 			if (Current != null) new FormAlts(DB, Current).ShowDialog(this);
 		}
 
-		// Применяемость компонента в перечнях элементов изделий (только просмотр, печать из него)
-		private void toolUsed_Click(object sender, EventArgs e)
+		// Применяемость компонента в перечнях элементов изделий: просмотр или печать
+		private void PrintUsed(bool preview)
 		{
 			if (Current == null) return;
 			List<ClassRecPrim> recs = new List<ClassRecPrim>();
 			DB.ComplectLoadByComponent(Current.ID, recs);
 			Lorsarix.Report rep = ClassPrint.LoadReport(Config.ReportApplicabilityComponent);
-			if (rep == null || !new ClassPrintPr(Config).Print(true, rep, Current.Name, recs))
-				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Preview"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			if (rep == null || !new ClassPrintPr(Config).Print(preview, rep, Current.Name, recs))
+				MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str(preview ? "Preview" : "Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 
 		private void toolView_Click(object sender, EventArgs e)
@@ -350,7 +352,7 @@ namespace Comp
 			this.toolFind = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolAlt = new System.Windows.Forms.ToolStripButton();
-			this.toolUsed = new System.Windows.Forms.ToolStripButton();
+			this.toolUsed = new System.Windows.Forms.ToolStripDropDownButton();
 			this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolView = new System.Windows.Forms.ToolStripButton();
 			this.toolPrint = new System.Windows.Forms.ToolStripButton();
@@ -471,8 +473,7 @@ namespace Comp
 			// 
 			this.toolUsed.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolUsed.Name = "toolUsed";
-			this.toolUsed.Text = "Применяемость...";
-			this.toolUsed.Click += new System.EventHandler(this.toolUsed_Click);
+			this.toolUsed.Text = "Применяемость";
 			// 
 			// toolStripSeparator5
 			// 

@@ -105,15 +105,24 @@ namespace Comp
 		{
 			string z = Config.SymbolCSV;
 			bool ok = false;
-			switch (Import.GetEntityNameByIndex(cbEntity.SelectedIndex))
+			// Неверное значение в строке файла (число, дата, да/нет) прерывает импорт с сообщением
+			try
 			{
-				case "Packages": ok = Import.ImportPackages(FileName, z, DB); break;
-				case "Manufacturers": ok = Import.ImportManufacturers(FileName, z, DB); break;
-				case "Distributors": ok = Import.ImportDistributors(FileName, z, DB); break;
-				case "Groups": ok = Import.ImportGroups(FileName, z, DB); break;
-				case "Components": ok = Import.ImportComponents(FileName, z, DB); break;
-				case "BOM": ok = Import.ImportBOM(FileName, z, DB, Product); break;
-				case "Tasks": ok = Import.ImportTasks(FileName, z, DB); break;
+				switch (Import.GetEntityNameByIndex(cbEntity.SelectedIndex))
+				{
+					case "Packages": ok = Import.ImportPackages(FileName, z, DB); break;
+					case "Manufacturers": ok = Import.ImportManufacturers(FileName, z, DB); break;
+					case "Distributors": ok = Import.ImportDistributors(FileName, z, DB); break;
+					case "Groups": ok = Import.ImportGroups(FileName, z, DB); break;
+					case "Components": ok = Import.ImportComponents(FileName, z, DB); break;
+					case "BOM": ok = Import.ImportBOM(FileName, z, DB, Product); break;
+					case "Tasks": ok = Import.ImportTasks(FileName, z, DB); break;
+				}
+			}
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+			{
+				MessageBox.Show(ClassLoc.Str("OperationFailed") + Environment.NewLine + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
 			}
 			if (ok) MessageBox.Show(ClassLoc.Str("OperationComplete") + Environment.NewLine + ClassLoc.St("Сохранено записей|Records saved") + ": " + Import.RecSaved,
 				Text, MessageBoxButtons.OK, MessageBoxIcon.Information);

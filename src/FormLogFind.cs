@@ -425,6 +425,7 @@ namespace Comp
 			else
 			{
 				Filter.CompID = 0;
+				Filter.CompName = "";
 			}
 			if(Store != null)
 			{
@@ -434,6 +435,7 @@ namespace Comp
 			else
 			{
 				Filter.StoreID = 0;
+				Filter.StoreName = "";
 			}
 			if(User != null)
 			{

@@ -69,9 +69,6 @@ namespace Comp
 			{
 				DBase.Users.SetDefault();
 			}
-
-			// Проверка обновлений
-			if (Conf.AutoCheckUpdate) ClassUpdate.Check(true);
 			return true;
 		}
 
@@ -79,6 +76,8 @@ namespace Comp
 		{
 			InitializeComponent();
 			CreateMenu();
+			// Проверка обновлений, когда главное окно открыто: ответ приходит в его поток
+			Shown += (s, e) => { if (Conf.AutoCheckUpdate) ClassUpdate.Check(true); };
 		}
 
 		// Пункт меню

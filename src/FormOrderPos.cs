@@ -74,6 +74,8 @@ namespace Comp
 		{
 			ClassFilterRec filter = new ClassFilterRec();
 			filter.Order = Order.ID;
+			// Позиции заказа в любом его состоянии (фильтр по умолчанию берет только новые)
+			filter.State = 0;
 			FormMain.DBase.OrderPosLoad(filter, Positions);
 			RefreshSumma();
 		}

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Comp
@@ -196,6 +198,17 @@ namespace Comp
 			if (item == null) return;
 			FormQuantity frm = new FormQuantity(item.CompName, item.Qty);
 			if (frm.ShowDialog(this) != DialogResult.OK) return;
+			// Не больше, чем при добавлении: доступное в строке склада и то, что уже в этой позиции
+			ClassFilter filter = new ClassFilter();
+			filter.IsComp = true;
+			filter.CompID = item.Stock.ID;
+			BindingList<ClassComponentEx> stocks = new BindingList<ClassComponentEx>();
+			DB.StocksLoadByFilter(filter, stocks);
+			if (frm.Num > item.Qty + stocks.Where(s => s.StockID == item.Stock.StockID).Sum(s => s.AvailableQty))
+			{
+				MessageBox.Show(ClassLoc.Str("StorageNotEnough"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 			item.Qty = frm.Num;
 			if (!DB.ResPosEdit(item))
 				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Edit"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

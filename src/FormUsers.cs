@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Comp
@@ -74,7 +75,8 @@ namespace Comp
 		private void RefreshTable()
 		{
 			grid.DataSource = null;
-			grid.DataSource = DB.Users.Items;
+			// Копия списка: у самого списка в BindingContext осталась бы позиция удаленной строки
+			grid.DataSource = new List<ClassUser>(DB.Users.Items);
 			grid_CurrentCellChanged(null, null);
 		}
 

@@ -163,9 +163,11 @@ namespace Comp
 			grid_CurrentCellChanged(null, null);
 		}
 
-		// Список производителей общий для программы: после поиска перечитывается полностью
+		// Список производителей общий для программы: после поиска перечитывается полностью.
+		// Таблица закрытого окна от общего списка отвязывается: Mono оставляет ее подписку на изменения
 		private void FormCatalog_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			grid.DataSource = null;
 			if (Kind == enumCatalog.Manufacturers && toolSearch.Text.Trim() != "") DB.ManufacturersLoad();
 		}
 

@@ -67,9 +67,11 @@ namespace Comp
 			cbType.SelectedIndex = 0;
 		}
 
-		// Список общий для программы: после отбора перечитывается полностью
+		// Список общий для программы: после отбора перечитывается полностью. Таблица закрытого окна
+		// от него отвязывается: Mono оставляет ее подписку на изменения списка
 		private void FormProvider_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			grid.DataSource = null;
 			DB.ProvidersLoad(0);
 		}
 

@@ -32,11 +32,14 @@ namespace Comp.Tests
 		// Действия, начатые в цикле сообщений и ещё не завершённые
 		private static int Pending;
 
+		// Исключение отложенного действия (программу оно завершает): сценарий не прошёл
+		private static Exception Fault;
+
 		// Выполнить позже, в цикле сообщений: действие может открыть модальное окно
 		private static void Later(Control control, Action action)
 		{
 			Pending++;
-			control.BeginInvoke((Action)(() => { try { action(); } finally { Pending--; } }));
+			control.BeginInvoke((Action)(() => { try { action(); } catch (Exception ex) { Fault = Fault ?? ex; } finally { Pending--; } }));
 		}
 
 		private static void Click(Form form, string name)
@@ -69,6 +72,7 @@ namespace Comp.Tests
 			Exception error = null;
 			DateTime end = DateTime.Now.AddSeconds(30);
 			Timer timer = new Timer { Interval = 100 };
+			Fault = null;
 			timer.Tick += (s, e) =>
 			{
 				try { if (i < steps.Length && error == null && DateTime.Now < end && steps[i]()) i++; }
@@ -85,7 +89,7 @@ namespace Comp.Tests
 			timer.Start();
 			Application.Run();
 			timer.Dispose();
-			if (error != null) throw error;
+			if ((error = error ?? Fault) != null) throw error;
 			Assert.True(i == steps.Length, "step " + i + " of " + steps.Length + " did not finish");
 		}
 
@@ -160,6 +164,62 @@ namespace Comp.Tests
 			Assert.Empty(_DB.Links.GetOrderCodes(saved.ID));
 		}
 
+		// Код заказа с выбранными поставщиком и валютой сохраняется с их ID, показывается снова
+		// по имени; правка цены поставщика не меняет
+		[Fact]
+		public void OrderCodeKeepsThePickedVendorAndCurrency()
+		{
+			ClassProvider acme = new ClassProvider();
+			acme.Name = "Acme";
+			_DB.ProviderAdd(acme);
+			ClassCurrency eur = new ClassCurrency();
+			eur.Name = "Euro";
+			eur.Symbol = "EUR";
+			_DB.CurrencyAdd(eur);
+			ClassList<ClassComponent> comps = new ClassList<ClassComponent>();
+			_DB.ComponentsLoad(new ClassFilter(), comps);
+			ClassComponent comp = comps.First(c => c.ID == 1);
+
+			FormComponent card = new FormComponent(_DB, comp);
+			card.Show();
+			DataGridView codes = Ui.Get<DataGridView>(card, "gridCodes");
+			codes.Rows.Add("RC-10K", 0, "0.5", null, "");
+			// выбранное пользователем в списке ячейки Mono отдает текстом
+			codes.Rows[0].Cells["Provider"].Value = "Acme";
+			codes.Rows[0].Cells["Curr"].Value = "EUR";
+			Ui.Get<Button>(card, "btnSave").PerformClick();
+			ClassOrderCode code = Assert.Single(_DB.Links.GetOrderCodes(1));
+			Assert.Equal(acme.ID, code.Provider.ID);
+			Assert.Equal(eur.ID, code.Curr.ID);
+
+			card = new FormComponent(_DB, comp);
+			card.Show();
+			codes = Ui.Get<DataGridView>(card, "gridCodes");
+			Assert.Equal("Acme", codes.Rows[0].Cells["Provider"].FormattedValue);
+			Assert.Equal("EUR", codes.Rows[0].Cells["Curr"].FormattedValue);
+			codes.Rows[0].Cells["Price"].Value = "0.7";
+			Ui.Get<Button>(card, "btnSave").PerformClick();
+			code = Assert.Single(_DB.Links.GetOrderCodes(1));
+			Assert.Equal(acme.ID, code.Provider.ID);
+			Assert.Equal(0.7f, code.Price);
+		}
+
+		// Кнопки вкладки фото - под снимком, в пределах вкладки
+		[Fact]
+		public void PhotoButtonsAreOnThePhotoTab()
+		{
+			using (FormComponent card = new FormComponent(_DB, new ClassComponent()))
+			{
+				card.Show();
+				TabPage tab = Ui.Get<TabPage>(card, "tabPhoto");
+				Ui.Get<TabControl>(card, "tabControl1").SelectedTab = tab;
+				Application.DoEvents();
+				Button load = Ui.Get<Button>(card, "btnPhotoLoad");
+				Assert.True(load.Top >= Ui.Get<PictureBox>(card, "picPhoto").Bottom);
+				Assert.True(load.Bottom <= tab.ClientSize.Height, load.Bottom + " > " + tab.ClientSize.Height);
+			}
+		}
+
 		[Fact]
 		public void PickerGivesTheChosenComponent()
 		{
@@ -191,10 +251,12 @@ namespace Comp.Tests
 			return true;
 		}
 
+		// Применяемость - просмотр и печать (окно выбора принтера)
 		[Fact]
-		public void CatalogueAndWhereUsedArePreviewed()
+		public void CatalogueAndWhereUsedArePreviewedAndWhereUsedPrinted()
 		{
 			int catalogue = 0, used = 0;
+			string print = null;
 			string reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
 			FormMain.Conf.ReportComponentsCatalog = Path.Combine(reports, "ReportComponentsCatalog.xml");
 			FormMain.Conf.ReportApplicabilityComponent = Path.Combine(reports, "ReportApplicabilityComponent.xml");
@@ -206,11 +268,27 @@ namespace Comp.Tests
 				() =>
 				{
 					grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((ClassComponent)r.DataBoundItem).ID == 1).Cells[1];
-					Click(f, "toolUsed");
+					ToolStripItem item = Ui.Get<ToolStripDropDownButton>(f, "toolUsed").DropDownItems[0];
+					Later(f, item.PerformClick);
 					return true;
 				},
 				() => Preview(ref used),
+				() =>
+				{
+					ToolStripItem item = Ui.Get<ToolStripDropDownButton>(f, "toolUsed").DropDownItems[1];
+					Later(f, item.PerformClick);
+					return true;
+				},
+				() =>
+				{
+					Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x.Visible);
+					if (dlg == null) return false;
+					print = dlg.Text;
+					dlg.DialogResult = DialogResult.Cancel;
+					return true;
+				},
 				() => Open<PrintPreviewDialog>() == null);
+			Assert.Equal("Print", print);
 			Assert.Equal(1, catalogue);
 			Assert.Equal(1, used);
 		}
@@ -360,7 +438,7 @@ namespace Comp.Tests
 				{
 					FormUser u = Open<FormUser>();
 					if (u == null) return false;
-					Ui.Get<TextBox>(u, "txtName").Text = "Storekeeper";
+					Ui.Get<TextBox>(u, "txtName").Text = "Кладовщик";
 					Ui.Get<TextBox>(u, "txtPassword").Text = "pw";
 					Ui.Get<TextBox>(u, "txtConfirm").Text = "pw";
 					Ui.Get<CheckBox>(u, "cbAdd").Checked = true;
@@ -373,7 +451,7 @@ namespace Comp.Tests
 				() => Answer(DialogResult.Yes),
 				() => Answer(DialogResult.OK));
 
-			ClassUser user = _DB.Users.Items.First(x => x.Name == "Storekeeper");
+			ClassUser user = _DB.Users.Items.First(x => x.Name == "Кладовщик");
 			Assert.Equal(0x21, user.Grants);
 			Assert.Equal("pw", user.Password);
 			Assert.True(_DB.InfoLoad());
@@ -390,9 +468,34 @@ namespace Comp.Tests
 					return true;
 				},
 				() => Answer(DialogResult.Yes),
-				() => _DB.Users.Count == 1);
+				() => _DB.Users.Count == 1 && grid.Rows.Count == 1);
 			_DB.UsersLoad();
 			Assert.Equal(1, _DB.Users.Count);
+		}
+
+		// Неверное значение в строке: сообщение, окно импорта работает дальше
+		[Fact]
+		public void ImportWithABadValueIsReportedAndTheScreenGoesOn()
+		{
+			string bad = Path.GetTempFileName(), good = Path.GetTempFileName();
+			File.WriteAllLines(bad, new[] { "Name;Pins;SMD;Description", "TO-92;three;False;" });
+			File.WriteAllLines(good, new[] { "Name;Pins;SMD;Description", "TO-92;3;False;" });
+			FormImport f = new FormImport(_DB, FormMain.Conf);
+			Script(
+				() =>
+				{
+					f.Show();
+					f.SetFile(bad);
+					Ui.Get<ComboBox>(f, "cbEntity").SelectedIndex = new ClassImport().GetEntityIndexByName("Packages");
+					Click(f, "btnImport");
+					return true;
+				},
+				() => Answer(DialogResult.OK),
+				() => { f.SetFile(good); Click(f, "btnImport"); return true; },
+				() => Answer(DialogResult.OK));
+			File.Delete(bad);
+			File.Delete(good);
+			Assert.Equal(3, Assert.Single(_DB.Bodies, b => b.Name == "TO-92").Pins);
 		}
 
 		[Fact]

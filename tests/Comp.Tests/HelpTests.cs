@@ -14,7 +14,7 @@ using Xunit;
 namespace Comp.Tests
 {
 	// Справка: сведения о лицензии и активация, сведения о системе, проверка обновлений
-	public class HelpTests
+	public class HelpTests : TestDatabase
 	{
 		// Без Lic.xml лицензия "не найдена"; выдуманный ключ не принимается ни из файла, ни при активации
 		[Fact]
@@ -38,6 +38,27 @@ namespace Comp.Tests
 				Assert.Contains(ClassLoc.St("Статус лицензии|License status") + ": " + ClassLoc.St("не действует|not applicable"), LicText());
 			}
 			finally { File.Delete(file); }
+		}
+
+		// Лицензионное соглашение: текст файла рядом с программой в своём окне
+		[Fact]
+		public void LicenseAgreementOpensWithItsText()
+		{
+			// программа под тестами - исполняемый файл среды тестов: файл, выпущенный сборкой, кладётся к нему
+			string file = Path.Combine(Application.StartupPath, "LicenseAgreement.txt");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LicenseAgreement.txt"), file, true);
+			string text = null;
+			try
+			{
+				using (FormLic form = new FormLic())
+				{
+					Ui.Modal(f => { text = Ui.Get<TextBox>(f, "txtInfo").Text; f.Close(); });
+					Ui.Call(form, "toolInfo_Click");
+				}
+			}
+			finally { File.Delete(file); }
+			Assert.Contains("Comp", text);
+			Assert.Contains("activation code", text);
 		}
 
 		private static string LicText()
@@ -100,18 +121,29 @@ namespace Comp.Tests
 			Version v = typeof(ClassUpdate).Assembly.GetName().Version;
 			List<string> asked = new List<string>();
 
+			string newer = new Version(v.Major, v.Minor, v.Build + 1).ToString();
+			bool uiThread;
 			// новее: вопрос об открытии сайта (Да/Нет; ответ Нет)
-			Assert.Equal(2, UpdateDialogButtons(port, new Version(v.Major, v.Minor, v.Build + 1).ToString(), asked));
+			Assert.Equal(2, UpdateDialogButtons(port, newer, asked, out uiThread));
 			// та же версия: "обновление не требуется" (OK)
-			Assert.Equal(1, UpdateDialogButtons(port, v.ToString(), asked));
+			Assert.Equal(1, UpdateDialogButtons(port, v.ToString(), asked, out uiThread));
 			Assert.Equal(2, asked.Count(l => l.Contains("version.txt HTTP")));
 			// никто не отвечает: сообщение об ошибке (OK)
-			Assert.Equal(1, UpdateDialogButtons(port, null, asked));
+			Assert.Equal(1, UpdateDialogButtons(port, null, asked, out uiThread));
+
+			// проверка при запуске: когда главное окно показано, вопрос - в его потоке
+			Open();
+			FormMain.Conf = new ClassConfig();
+			FormMain.Conf.AutoCheckUpdate = true;
+			using (FormMain main = new FormMain())
+				Assert.Equal(2, UpdateDialogButtons(port, newer, asked, out uiThread, main.Show));
+			FormMain.Conf = new ClassConfig();
+			Assert.True(uiThread);
 		}
 
-		// ClassUpdate.Check(false), пока заменитель сайта отдаёт версию (null - сервера нет);
-		// число кнопок окна, которое показала проверка
-		private static int UpdateDialogButtons(int port, string served, List<string> asked)
+		// Проверка (по умолчанию ClassUpdate.Check(false)), пока заменитель сайта отдаёт версию (null -
+		// сервера нет); число кнопок окна, которое показала проверка, и создано ли оно в потоке окон
+		private static int UpdateDialogButtons(int port, string served, List<string> asked, out bool uiThread, Action check = null)
 		{
 			Process server = null;
 			if (served != null)
@@ -129,15 +161,16 @@ namespace Comp.Tests
 			{
 				int buttons = 0;
 				string caption = null;
-				bool closed = false;
+				bool closed = false, ui = false;
 				Ui.Modal(f =>
 				{
+					ui = !f.InvokeRequired;
 					caption = f.Text;
 					buttons = f.Controls.OfType<Button>().Count();
 					f.FormClosed += (s, e) => closed = true;
 					f.DialogResult = buttons == 2 ? DialogResult.No : DialogResult.OK;
 				});
-				ClassUpdate.Check(false);
+				(check ?? (() => ClassUpdate.Check(false)))();
 				// окно показывается из обработчика окончания загрузки: ждём его закрытия
 				DateTime end = DateTime.Now.AddSeconds(30);
 				while (!closed && DateTime.Now < end)
@@ -147,6 +180,7 @@ namespace Comp.Tests
 				}
 				Assert.True(closed);
 				Assert.Equal(ClassLoc.St("Проверка обновлений|Check for Updates"), caption);
+				uiThread = ui;
 				return buttons;
 			}
 			finally

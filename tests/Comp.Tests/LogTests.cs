@@ -165,6 +165,58 @@ namespace Comp.Tests
 			Assert.Equal(Enumerable.Repeat("A1", recs.Count), storage.Skip(storage.Count - recs.Count));
 		}
 
+		// Корпус компонента виден в записях журнала и в строках наличия; у компонента без корпуса - пусто
+		[Fact]
+		public void PackageShowsInTheLogAndInTheStock()
+		{
+			Sql(Seed + "INSERT INTO Body (ID, Name, Pins, SMT, Description) VALUES (1, '0805', 2, 1, ''); UPDATE Component SET Body = 1 WHERE ID = 1;");
+			Open();
+			ClassList<ClassRec> recs = new ClassList<ClassRec>();
+			_DB.RecsLoad(new ClassFilterRec(), recs);
+			Assert.Contains(recs, r => r.Comp.ID == 2);
+			Assert.All(recs, r => Assert.Equal(r.Comp.ID == 1 ? "0805" : "", r.BodyName));
+			System.ComponentModel.BindingList<ClassComponentEx> stocks = new System.ComponentModel.BindingList<ClassComponentEx>();
+			_DB.StocksLoadByFilter(new ClassFilter(), stocks);
+			Assert.Equal("0805", Assert.Single(stocks).BodyName);
+		}
+
+		// Заголовок отчёта журнала по фильтру: компонент фильтра печатается, очищенный в FindLog - нет
+		[Fact]
+		public void ClearedComponentIsNotPrintedInTheLogHeader()
+		{
+			Sql(Seed);
+			Open();
+			using (FormLog form = Show(new FormLog(_DB, FormMain.Conf)))
+			{
+				ClassFilterRec filter = Ui.Get<ClassFilterRec>(form, "Filter");
+				filter.CompID = 1;
+				filter.CompName = "C1";
+				ClassList<ClassRec> recs = Ui.Get<ClassList<ClassRec>>(form, "Recs");
+				Assert.Contains("C1", Header(filter, recs));
+				Ui.Modal(f =>
+				{
+					Ui.Get<Button>(Ui.Get<AGComp.ControlRef>(f, "objRefComp"), "btnDel").PerformClick();
+					Ui.Get<Button>(f, "btnSave").PerformClick();
+				});
+				Click(form, "toolFilter");
+				Assert.DoesNotContain("C1", Header(filter, recs));
+			}
+		}
+
+		// Поля заголовка отчёта журнала (просмотр закрывается)
+		private static string Header(ClassFilterRec filter, ClassList<ClassRec> recs)
+		{
+			ClassPrintLo print = new ClassPrintLo(FormMain.Conf);
+			Lorsarix.ClassDocument doc = Ui.Get<Lorsarix.ClassDocument>(print, "_Doc");
+			string header = "";
+			doc.EventFieldReport += (string field, ref string value) => header += value + ";";
+			Ui.Answer(DialogResult.Cancel);
+			Assert.True(print.Print(true, ClassPrint.LoadReport(FormMain.Conf.ReportEventLog), filter, recs.ToList()));
+			doc.Document.PrintController = new System.Drawing.Printing.PreviewPrintController();
+			doc.Document.Print();
+			return header;
+		}
+
 		// J27: расход на изделия за период
 		[Fact]
 		public void ConsumptionPerProductIsPreviewedAndExported()

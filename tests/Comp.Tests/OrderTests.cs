@@ -65,6 +65,26 @@ namespace Comp.Tests
 			}
 		}
 
+		// Позиции заказа и его сумма видны в каждом состоянии заказа, не только в новом
+		[Fact]
+		public void OrderPositionsShowInEveryState()
+		{
+			Sql(Seed);
+			Open();
+			ClassOrder order = new ClassOrder();
+			order.ID = 1;
+			for (int state = 1; state <= 4; state++)
+			{
+				Sql("UPDATE Orders SET State = " + state + ";");
+				using (FormOrderPos form = new FormOrderPos(order))
+				{
+					form.Show();
+					Assert.Equal(100, Assert.Single(Ui.Get<ClassList<ClassOrderPos>>(form, "Positions")).QtyOrdered);
+					Assert.StartsWith(50f.ToString("0.00"), Ui.Get<ToolStripStatusLabel>(form, "statusSumma").Text);
+				}
+			}
+		}
+
 		// Ведомость покупных на партию из 10 плат, только недостающее: 30 R 10k (70 на складе) и 40 R 1k;
 		// выгрузка в CSV и выбор в позиции заказа
 		[Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
@@ -97,6 +98,43 @@ namespace Comp.Tests
 			stock.Clear();
 			Assert.True(_DB.StocksLoadByFilter(new ClassFilter(), stock));
 			Assert.Equal(100, stock[0].AvailableQty);
+		}
+
+		// Количество позиции резерва правится не выше, чем позволяет добавление: доступное в строке
+		// склада (100, из них 50 в другом резерве) и то, что уже в этой позиции (30)
+		[Fact]
+		public void AReservePositionIsEditedUpToTheAvailableQuantity()
+		{
+			Sql("INSERT INTO Store (ID, Parent, Name, Description, Volume) VALUES (1, 0, 'A1', '', 0);" +
+				"INSERT INTO Component (ID, [Group], Code, Name, Body, Manufact, PartNumber, Store, Description, PriceMethod, PriceValue, MinQty, Multiple, UnitID) " +
+				"VALUES (1, 0, '', 'R 10k', 0, 0, '', 1, '', 0, 0, 0, 1, 0);" +
+				"INSERT INTO Stock (ID, Store, Comp, Num, Price) VALUES (1, 1, 1, 100, 0.5);" +
+				"INSERT INTO Reserve (ID, Data, Num, DataEnd, State, [Note], OrderID) VALUES " +
+				"(1, '2026-12-01 00:00:00', '1', '2026-12-31 00:00:00', 1, '', 0), (2, '2026-12-01 00:00:00', '2', '2026-12-31 00:00:00', 1, '', 0);" +
+				"INSERT INTO ResPos (ResID, StockID, Qty) VALUES (1, 1, 30), (2, 1, 50);");
+			Open();
+			using (FormReserves form = new FormReserves(_DB, new ClassConfig()))
+			{
+				form.Show();
+				// количество в окне ввода; отказ - сообщение, оно закрывается
+				Func<int, bool, int> edit = (qty, refused) =>
+				{
+					Action<Form> enter = f =>
+					{
+						((NumericUpDown)f.Controls.Find("numNum", true)[0]).Value = qty;
+						((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+					};
+					Ui.Modal(refused ? new[] { enter, f => f.DialogResult = DialogResult.OK } : new[] { enter });
+					Ui.Call(form, "toolPosEdit_Click");
+					ClassList<ClassResItem> items = new ClassList<ClassResItem>();
+					ClassFilterRec filter = new ClassFilterRec();
+					filter.ReserveID = 1;
+					_DB.ResPosLoad(filter, items);
+					return Assert.Single(items).Qty;
+				};
+				Assert.Equal(30, edit(51, true));
+				Assert.Equal(50, edit(50, false));
+			}
 		}
 	}
 }

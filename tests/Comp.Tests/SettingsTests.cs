@@ -36,10 +36,14 @@ namespace Comp.Tests
 			_DB.StoreAdd(store);
 			ClassComponentEx comp = new ClassComponentEx();
 			comp.Name = "R1";
-			_DB.ComponentAdd(comp);
+			comp.ID = _DB.ComponentAdd(comp);
 			ClassProvider prov = new ClassProvider();
 			prov.Name = "P1";
 			_DB.ProviderAdd(prov);
+			ClassOrderCode code = new ClassOrderCode();
+			code.Comp.ID = comp.ID;
+			code.Code = "RC-1";
+			_DB.ComSupAdd(code);
 
 			using (FormDelete form = new FormDelete(_DB))
 			{
@@ -53,6 +57,28 @@ namespace Comp.Tests
 			_DB.StoresLoad();
 			Assert.Equal(1, _DB.Stores.Count);
 			Assert.Equal(1, _DB.Providers.Count);
+			// коды заказа удалены с компонентами: база загружается снова
+			_DB.LoadData();
+			Assert.Empty(_DB.Links.GetOrderCodes(comp.ID));
+		}
+
+		// Клавиша закрытия закрывает ту форму, в которой нажата, а не открытую последней
+		[Fact]
+		public void CloseKeyClosesTheFormWhereItIsPressed()
+		{
+			Open();
+			FormMain.Conf = new ClassConfig();
+			Keys close = (Keys)FormMain.Conf.FKeys.MenuClose;
+			var down = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			FormUsers users = new FormUsers(_DB);
+			FormProvider providers = new FormProvider(_DB);
+			users.Show();
+			providers.Show();
+			down.Invoke(users, new object[] { new KeyEventArgs(close) });
+			Assert.True(users.IsDisposed);
+			Assert.False(providers.IsDisposed);
+			down.Invoke(providers, new object[] { new KeyEventArgs(close) });
+			Assert.True(providers.IsDisposed);
 		}
 
 		// Горячая клавиша главного окна открывает справочник, но не во время ввода текста

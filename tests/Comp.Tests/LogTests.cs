@@ -178,6 +178,10 @@ namespace Comp.Tests
 			System.ComponentModel.BindingList<ClassComponentEx> stocks = new System.ComponentModel.BindingList<ClassComponentEx>();
 			_DB.StocksLoadByFilter(new ClassFilter(), stocks);
 			Assert.Equal("0805", Assert.Single(stocks).BodyName);
+			// строки выбытия на партию изделий (Items Issue) берут корпус из строк наличия
+			ClassAuto auto = new ClassAuto();
+			auto.Find(1, 1, 0, 5);
+			Assert.Equal("0805", Assert.Single(auto.Recs).BodyName);
 		}
 
 		// Заголовок отчёта журнала по фильтру: компонент фильтра печатается, очищенный в FindLog - нет

@@ -184,7 +184,7 @@ namespace Comp.Tests
 			Assert.Equal("0805", Assert.Single(auto.Recs).BodyName);
 		}
 
-		// Заголовок отчёта журнала по фильтру: компонент фильтра печатается, очищенный в FindLog - нет
+		// Заголовок отчёта журнала по фильтру: компонент фильтра печатается, очищенный в FormLogFind - нет
 		[Fact]
 		public void ClearedComponentIsNotPrintedInTheLogHeader()
 		{

@@ -119,14 +119,14 @@ namespace Comp
 			colProv.HeaderText = ClassLoc.Str("Vendor");
 			colProv.DataSource = provs;
 			colProv.DisplayMember = "Name";
-			colProv.ValueMember = "ID";
+			colProv.ValueMember = "Name";
 			colProv.Width = 150;
 			DataGridViewComboBoxColumn colCurr = new DataGridViewComboBoxColumn();
 			colCurr.Name = "Curr";
 			colCurr.HeaderText = ClassLoc.St("Валюта|Currency");
 			colCurr.DataSource = new List<ClassCurrency>(DB.Currencies);
 			colCurr.DisplayMember = "Symbol";
-			colCurr.ValueMember = "ID";
+			colCurr.ValueMember = "Symbol";
 			colCurr.Width = 60;
 			gridCodes.Columns.Add("Code", ClassLoc.Str("OrderCode"));
 			gridCodes.Columns.Add(colProv);
@@ -136,19 +136,16 @@ namespace Comp
 			gridCodes.Columns["Code"].Width = 120;
 			gridCodes.Columns["Price"].Width = 70;
 			gridCodes.Columns["Note"].Width = 150;
-			// Mono показывает в ячейке списка сам код (ID): в ней - имя поставщика и символ валюты
-			gridCodes.CellFormatting += (s, e) =>
+			// Mono не выбирает в открытом списке значение ячейки: выбрать его
+			gridCodes.EditingControlShowing += (s, e) =>
 			{
-				if (!(e.Value is int)) return;
-				int id = (int)e.Value;
-				if (e.ColumnIndex == colProv.Index) e.Value = provs.Where(p => p.ID == id).Select(p => p.Name).FirstOrDefault();
-				else if (e.ColumnIndex == colCurr.Index) e.Value = DB.Currencies.Where(c => c.ID == id).Select(c => c.Symbol).FirstOrDefault();
-				else return;
-				e.FormattingApplied = true;
+				ComboBox cb = e.Control as ComboBox;
+				int i = cb == null ? -1 : cb.FindStringExact(Convert.ToString(gridCodes.CurrentCell.Value));
+				if (i >= 0) cb.SelectedIndex = i;
 			};
 			foreach (ClassOrderCode code in DB.Links.GetOrderCodes(Comp.ID))
 			{
-				int i = gridCodes.Rows.Add(code.Code, code.Provider.ID, code.Price.ToString(), code.Curr.ID, code.Note);
+				int i = gridCodes.Rows.Add(code.Code, code.Provider.Name, code.Price.ToString(), code.Curr.Symbol, code.Note);
 				gridCodes.Rows[i].Tag = code.ID;
 			}
 
@@ -259,14 +256,13 @@ namespace Comp
 				code.ID = row.Tag == null ? 0 : (int)row.Tag;
 				code.Comp.ID = Comp.ID;
 				code.Code = Convert.ToString(row.Cells["Code"].Value);
-				// Не выбранные поставщик и валюта: без поставщика, в основной валюте.
-				// Выбранное в списке под Mono приходит текстом (Name, Symbol), под .NET - кодом (ID)
-				object prov = row.Cells["Provider"].Value, curr = row.Cells["Curr"].Value;
-				code.Provider.ID = prov is string ? DB.Providers.Where(p => p.Name == (string)prov).Select(p => p.ID).FirstOrDefault() : Convert.ToInt32(prov);
+				// В ячейках - имя поставщика и символ валюты; не выбранные: без поставщика, в основной валюте
+				string prov = Convert.ToString(row.Cells["Provider"].Value), curr = Convert.ToString(row.Cells["Curr"].Value);
+				code.Provider.ID = DB.Providers.Where(p => p.Name == prov).Select(p => p.ID).FirstOrDefault();
 				float price;
 				float.TryParse(Convert.ToString(row.Cells["Price"].Value), out price);
 				code.Price = price;
-				code.Curr.ID = curr == null ? DB.BaseCurrency.ID : curr is string ? DB.Currencies.First(c => c.Symbol == (string)curr).ID : Convert.ToInt32(curr);
+				code.Curr.ID = curr == "" ? DB.BaseCurrency.ID : DB.Currencies.First(c => c.Symbol == curr).ID;
 				code.Note = Convert.ToString(row.Cells["Note"].Value);
 				if (code.ID == 0) ok &= DB.ComSupAdd(code) != 0;
 				else ok &= DB.ComSupEdit(code);

@@ -202,6 +202,28 @@ namespace Comp.Tests
 			code = Assert.Single(_DB.Links.GetOrderCodes(1));
 			Assert.Equal(acme.ID, code.Provider.ID);
 			Assert.Equal(0.7f, code.Price);
+
+			// у сохранённого кода список открывается на его поставщике и валюте, выбранные другие сохраняются
+			ClassProvider mouser = new ClassProvider();
+			mouser.Name = "Mouser";
+			_DB.ProviderAdd(mouser);
+			card = new FormComponent(_DB, comp);
+			card.Show();
+			codes = Ui.Get<DataGridView>(card, "gridCodes");
+			foreach (string[] pick in new[] { new[] { "Provider", "Acme", "Mouser" }, new[] { "Curr", "EUR", _DB.BaseCurrency.Symbol } })
+			{
+				codes.CurrentCell = codes.Rows[0].Cells[pick[0]];
+				codes.BeginEdit(false);
+				ComboBox list = (ComboBox)codes.EditingControl;
+				Assert.Equal(pick[1], list.Text);
+				list.SelectedIndex = list.FindStringExact(pick[2]);
+				codes.CurrentCell = codes.Rows[0].Cells["Note"];
+				Assert.False(codes.IsCurrentCellInEditMode);
+			}
+			Ui.Get<Button>(card, "btnSave").PerformClick();
+			code = Assert.Single(_DB.Links.GetOrderCodes(1));
+			Assert.Equal(mouser.ID, code.Provider.ID);
+			Assert.Equal(_DB.BaseCurrency.ID, code.Curr.ID);
 		}
 
 		// Кнопки вкладки фото - под снимком, в пределах вкладки

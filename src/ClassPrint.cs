@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Windows.Forms;
 namespace Comp {
     /// <summary>
     /// Базовый класс печати отчетов: загрузка шаблона отчета, а также перья, шрифты и форматы,
@@ -51,6 +53,31 @@ namespace Comp {
         protected static void PrintDoc(PrintDocument doc) {
             if (Mono) doc.PrintController = new MonoPrint();
             doc.Print();
+        }
+
+        /// <summary>
+        /// The preview toolbar (a ToolStrip, Controls[1]) gets its first button swapped for one
+        /// that opens a PrintDialog, reusing the stock icon. Mono's preview has a ToolBar
+        /// (Controls[0]) instead, whose stock print button does nothing: it is swapped likewise.
+        /// </summary>
+        protected static void PrintButton(PrintPreviewDialog dlg, EventHandler click) {
+            ToolStripButton Btn = new ToolStripButton();
+            Btn.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            ToolStrip Bar = dlg.Controls[1] as ToolStrip;
+            ToolBar MonoBar = dlg.Controls[0] as ToolBar;
+            if (Bar != null) Btn.Image = Bar.ImageList.Images[0];
+            Btn.ToolTipText  = ClassLoc.St("Print|Print") + "...";
+            Btn.Click       += click;
+            if (Bar != null) { Bar.Items.RemoveAt(0); Bar.Items.Insert(0,Btn); }
+            else if (MonoBar != null)
+            {
+                ToolBarButton MonoBtn = new ToolBarButton();
+                MonoBtn.ImageIndex = 0;
+                MonoBtn.ToolTipText = Btn.ToolTipText;
+                // Set in place: Mono lays out no button put in by Insert
+                MonoBar.Buttons[0] = MonoBtn;
+                MonoBar.ButtonClick += delegate(object s, ToolBarButtonClickEventArgs ev) { if (ev.Button == MonoBtn) click(s, ev); };
+            }
         }
 
         /// <summary>

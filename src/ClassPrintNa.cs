@@ -82,26 +82,7 @@ namespace Comp
 
             // Кнопка для печати в окне печати
             PrintPreviewDialog dlg = new PrintPreviewDialog();
-            ToolStripButton Btn = new ToolStripButton();
-            Btn.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            // The preview toolbar (a ToolStrip, Controls[1]) gets its first button swapped for one
-            // that opens a PrintDialog, reusing the stock icon. Mono's preview has a ToolBar
-            // (Controls[0]) instead, whose stock print button does nothing: it is swapped likewise.
-            ToolStrip Bar = dlg.Controls[1] as ToolStrip;
-            ToolBar MonoBar = dlg.Controls[0] as ToolBar;
-            if (Bar != null) Btn.Image = Bar.ImageList.Images[0];
-            Btn.ToolTipText  = ClassLoc.St("Print|Print") + "...";
-            Btn.Click       += new EventHandler(btnPrint_Click);
-            if (Bar != null) { Bar.Items.RemoveAt(0); Bar.Items.Insert(0,Btn); }
-            else if (MonoBar != null)
-            {
-                ToolBarButton MonoBtn = new ToolBarButton();
-                MonoBtn.ImageIndex = 0;
-                MonoBtn.ToolTipText = Btn.ToolTipText;
-                // Set in place: Mono lays out no button put in by Insert
-                MonoBar.Buttons[0] = MonoBtn;
-                MonoBar.ButtonClick += delegate(object s, ToolBarButtonClickEventArgs ev) { if (ev.Button == MonoBtn) btnPrint_Click(s, ev); };
-            }
+            PrintButton(dlg, btnPrint_Click);
 
             // PREV
             dlg.Width = 860;

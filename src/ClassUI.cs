@@ -163,6 +163,19 @@ namespace Comp
             }
         }
 
+        // Колонки таблицы: имя, заголовок, свойство, ширина
+        public static void SetColumns(DataGridView g, string[,] cols)
+        {
+            g.AutoGenerateColumns = false;
+            g.RowHeadersVisible = false;
+            for (int i = 0; i < cols.GetLength(0); i++)
+            {
+                g.Columns.Add(cols[i, 0], cols[i, 1]);
+                g.Columns[cols[i, 0]].DataPropertyName = cols[i, 2];
+                g.Columns[cols[i, 0]].Width = int.Parse(cols[i, 3]);
+            }
+        }
+
         /// <summary>
         /// Call before the form is shown so its Load and FormClosing handlers fire.
         /// </summary>

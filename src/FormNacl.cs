@@ -294,14 +294,14 @@ namespace Comp
 		{
 			toolSelect.Visible = SelectMode;
 			bool input = Kind == ClassDoc.enumKind.Input;
-			AddColumns(grid, new string[,] {
+			ClassUI.SetColumns(grid, new string[,] {
 				{ "Data", ClassLoc.Str("Date"), "Data", "80" },
 				{ "DocN", ClassLoc.Str("DocNumber"), "DocN", "70" },
 				{ "Name", input ? ClassLoc.Str("Vendor") : ClassLoc.Str("Product"), input ? "ProviderName" : "ProductName", "200" },
 				{ "Ref", input ? ClassLoc.St("Заказ|Order") : ClassLoc.St("Партия|Batch"), input ? "OrderNum" : "BatchNumber", "80" },
 				{ "Note", ClassLoc.Str("Note"), "Note", "250" } });
 			grid.Columns["Data"].DefaultCellStyle.Format = "d";
-			AddColumns(gridRecs, new string[,] {
+			ClassUI.SetColumns(gridRecs, new string[,] {
 				{ "SN", ClassLoc.Str("NoP"), "SN", "40" },
 				{ "Name", ClassLoc.Str("ComponentName"), "CompName", "200" },
 				{ "Manufact", ClassLoc.Str("Manufacturer"), "Manufact", "100" },
@@ -311,19 +311,6 @@ namespace Comp
 				{ "Price", ClassLoc.Str("Price"), "sPrice", "70" },
 				{ "Summa", ClassLoc.Str("Total"), "sSumma", "70" } });
 			RefreshTable();
-		}
-
-		// Колонки таблицы: имя, заголовок, свойство, ширина
-		private void AddColumns(DataGridView g, string[,] cols)
-		{
-			g.AutoGenerateColumns = false;
-			g.RowHeadersVisible = false;
-			for (int i = 0; i < cols.GetLength(0); i++)
-			{
-				g.Columns.Add(cols[i, 0], cols[i, 1]);
-				g.Columns[cols[i, 0]].DataPropertyName = cols[i, 2];
-				g.Columns[cols[i, 0]].Width = int.Parse(cols[i, 3]);
-			}
 		}
 
 		private void RefreshTable()

@@ -50,7 +50,7 @@ namespace Comp
 		private void FormReserves_Load(object sender, EventArgs e)
 		{
 			toolAdd.Enabled = DB.Users.ActiveUser.GrantAdd;
-			SetColumns(grid, new string[,] {
+			ClassUI.SetColumns(grid, new string[,] {
 				{ "SN", ClassLoc.Str("NoP"), "SN", "40" },
 				{ "Num", ClassLoc.Str("DocNumber"), "Num", "70" },
 				{ "Data", ClassLoc.Str("Date"), "Data", "80" },
@@ -62,7 +62,7 @@ namespace Comp
 			grid.Columns["Data"].DefaultCellStyle.Format = "d";
 			grid.Columns["DataEnd"].DefaultCellStyle.Format = "d";
 			grid.DataSource = Reserves;
-			SetColumns(gridPos, new string[,] {
+			ClassUI.SetColumns(gridPos, new string[,] {
 				{ "SN", ClassLoc.Str("NoP"), "SN", "40" },
 				{ "Name", ClassLoc.Str("ComponentName"), "CompName", "250" },
 				{ "Store", ClassLoc.Str("Storage"), "StoreName", "120" },
@@ -70,19 +70,6 @@ namespace Comp
 				{ "Unit", ClassLoc.St("Ед. изм.|UOM"), "sUnit", "50" } });
 			gridPos.DataSource = Items;
 			RefreshTable(0);
-		}
-
-		// Столбцы: имя, заголовок, свойство, ширина
-		private void SetColumns(DataGridView g, string[,] cols)
-		{
-			g.AutoGenerateColumns = false;
-			g.RowHeadersVisible = false;
-			for (int i = 0; i < cols.GetLength(0); i++)
-			{
-				g.Columns.Add(cols[i, 0], cols[i, 1]);
-				g.Columns[cols[i, 0]].DataPropertyName = cols[i, 2];
-				g.Columns[cols[i, 0]].Width = int.Parse(cols[i, 3]);
-			}
 		}
 
 		// Загрузка резервов (без флажка "Все" - только действующие); ID - резерв, который сделать текущим (иначе первый)

@@ -143,18 +143,11 @@ namespace Comp
 			cbFSort.SelectedIndex = 0;	// загрузка наличия
 		}
 
-		// Колонки таблицы: имя, заголовок, свойство, ширина
+		// Колонки таблицы; порядок их меняется мышью, числа - вправо
 		private static void SetColumns(DataGridView g, string[,] cols)
 		{
-			g.AutoGenerateColumns = false;
-			g.RowHeadersVisible = false;
+			ClassUI.SetColumns(g, cols);
 			g.AllowUserToOrderColumns = true;
-			for (int i = 0; i < cols.GetLength(0); i++)
-			{
-				g.Columns.Add(cols[i, 0], cols[i, 1]);
-				g.Columns[i].DataPropertyName = cols[i, 2];
-				g.Columns[i].Width = int.Parse(cols[i, 3]);
-			}
 			foreach (string name in new string[] { "Num", "Reserved", "Price", "Summa" })
 				if (g.Columns.Contains(name)) g.Columns[name].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 		}

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -115,18 +117,20 @@ namespace Comp
 			provs.Add(new ClassProvider());
 			provs.AddRange(DB.Providers);
 			DataGridViewComboBoxColumn colProv = new DataGridViewComboBoxColumn();
+			colProv.CellTemplate = new CodeCell();
 			colProv.Name = "Provider";
 			colProv.HeaderText = ClassLoc.Str("Vendor");
 			colProv.DataSource = provs;
 			colProv.DisplayMember = "Name";
-			colProv.ValueMember = "Name";
+			colProv.ValueMember = "ID";
 			colProv.Width = 150;
 			DataGridViewComboBoxColumn colCurr = new DataGridViewComboBoxColumn();
+			colCurr.CellTemplate = new CodeCell();
 			colCurr.Name = "Curr";
 			colCurr.HeaderText = ClassLoc.St("Валюта|Currency");
 			colCurr.DataSource = new List<ClassCurrency>(DB.Currencies);
 			colCurr.DisplayMember = "Symbol";
-			colCurr.ValueMember = "Symbol";
+			colCurr.ValueMember = "ID";
 			colCurr.Width = 60;
 			gridCodes.Columns.Add("Code", ClassLoc.Str("OrderCode"));
 			gridCodes.Columns.Add(colProv);
@@ -136,16 +140,9 @@ namespace Comp
 			gridCodes.Columns["Code"].Width = 120;
 			gridCodes.Columns["Price"].Width = 70;
 			gridCodes.Columns["Note"].Width = 150;
-			// Mono не выбирает в открытом списке значение ячейки: выбрать его
-			gridCodes.EditingControlShowing += (s, e) =>
-			{
-				ComboBox cb = e.Control as ComboBox;
-				int i = cb == null ? -1 : cb.FindStringExact(Convert.ToString(gridCodes.CurrentCell.Value));
-				if (i >= 0) cb.SelectedIndex = i;
-			};
 			foreach (ClassOrderCode code in DB.Links.GetOrderCodes(Comp.ID))
 			{
-				int i = gridCodes.Rows.Add(code.Code, code.Provider.Name, code.Price.ToString(), code.Curr.Symbol, code.Note);
+				int i = gridCodes.Rows.Add(code.Code, code.Provider.ID, code.Price.ToString(), code.Curr.ID, code.Note);
 				gridCodes.Rows[i].Tag = code.ID;
 			}
 
@@ -156,6 +153,42 @@ namespace Comp
 				if (DB.ComponentPhotoLoad(Comp.ID, ref img)) Comp.Img.olePhoto = img;
 			}
 			picPhoto.Image = Comp.Img.Photo;
+		}
+
+		// Ячейка списка хранит код (ID) элемента и показывает его имя; открытый список стоит на её элементе,
+		// выбранное берётся из самого списка, а не по тексту: имена поставщиков и символы валют могут совпадать
+		// (Mono к тому же разбирает текст типом значения ячейки и не выбирает её элемент в списке)
+		private class CodeCell : DataGridViewComboBoxCell
+		{
+			private object Member(object item, string name)
+			{
+				return item.GetType().GetProperty(name).GetValue(item, null);
+			}
+
+			private int IndexOf(object value)
+			{
+				IList items = (IList)DataSource;
+				for (int i = 0; i < items.Count; i++) if (Equals(Member(items[i], ValueMember), value)) return i;
+				return -1;
+			}
+
+			public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+			{
+				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+				((ComboBox)DataGridView.EditingControl).SelectedIndex = IndexOf(GetValue(rowIndex));
+			}
+
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				ComboBox cb = (ComboBox)DataGridView.EditingControl;
+				return cb.SelectedIndex < 0 ? Value : Member(cb.SelectedItem, ValueMember);
+			}
+
+			protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+			{
+				int i = IndexOf(value);
+				return i < 0 ? "" : Member(((IList)DataSource)[i], DisplayMember);
+			}
 		}
 
 		// Поставщик или валюта, которых уже нет в справочнике, остаются пустыми
@@ -256,13 +289,13 @@ namespace Comp
 				code.ID = row.Tag == null ? 0 : (int)row.Tag;
 				code.Comp.ID = Comp.ID;
 				code.Code = Convert.ToString(row.Cells["Code"].Value);
-				// В ячейках - имя поставщика и символ валюты; не выбранные: без поставщика, в основной валюте
-				string prov = Convert.ToString(row.Cells["Provider"].Value), curr = Convert.ToString(row.Cells["Curr"].Value);
-				code.Provider.ID = DB.Providers.Where(p => p.Name == prov).Select(p => p.ID).FirstOrDefault();
+				// В ячейках - коды поставщика и валюты; не выбранные: без поставщика, в основной валюте
+				int curr = Convert.ToInt32(row.Cells["Curr"].Value);
+				code.Provider.ID = Convert.ToInt32(row.Cells["Provider"].Value);
 				float price;
 				float.TryParse(Convert.ToString(row.Cells["Price"].Value), out price);
 				code.Price = price;
-				code.Curr.ID = curr == "" ? DB.BaseCurrency.ID : DB.Currencies.First(c => c.Symbol == curr).ID;
+				code.Curr.ID = curr == 0 ? DB.BaseCurrency.ID : curr;
 				code.Note = Convert.ToString(row.Cells["Note"].Value);
 				if (code.ID == 0) ok &= DB.ComSupAdd(code) != 0;
 				else ok &= DB.ComSupEdit(code);

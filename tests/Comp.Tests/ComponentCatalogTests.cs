@@ -164,66 +164,79 @@ namespace Comp.Tests
 			Assert.Empty(_DB.Links.GetOrderCodes(saved.ID));
 		}
 
-		// Код заказа с выбранными поставщиком и валютой сохраняется с их ID, показывается снова
-		// по имени; правка цены поставщика не меняет
+		// Код заказа с выбранными в списках поставщиком и валютой сохраняется с их ID, даже когда имена
+		// совпадают; список сохранённого кода открывается на его поставщике и валюте; правка цены,
+		// переименование поставщика и валюты их не меняют, выбранные другие сохраняются
 		[Fact]
 		public void OrderCodeKeepsThePickedVendorAndCurrency()
 		{
-			ClassProvider acme = new ClassProvider();
-			acme.Name = "Acme";
-			_DB.ProviderAdd(acme);
-			ClassCurrency eur = new ClassCurrency();
-			eur.Name = "Euro";
-			eur.Symbol = "EUR";
-			_DB.CurrencyAdd(eur);
+			ClassProvider[] farnell = { new ClassProvider(), new ClassProvider() };
+			ClassCurrency[] dollar = { new ClassCurrency(), new ClassCurrency() };
+			for (int i = 0; i < 2; i++)
+			{
+				farnell[i].Name = "Farnell";
+				_DB.ProviderAdd(farnell[i]);
+				dollar[i].Name = i == 0 ? "Australian dollar" : "Canadian dollar";
+				dollar[i].Symbol = "$";
+				_DB.CurrencyAdd(dollar[i]);
+			}
 			ClassList<ClassComponent> comps = new ClassList<ClassComponent>();
 			_DB.ComponentsLoad(new ClassFilter(), comps);
 			ClassComponent comp = comps.First(c => c.ID == 1);
-
-			FormComponent card = new FormComponent(_DB, comp);
-			card.Show();
-			DataGridView codes = Ui.Get<DataGridView>(card, "gridCodes");
-			codes.Rows.Add("RC-10K", 0, "0.5", null, "");
-			// выбранное пользователем в списке ячейки Mono отдает текстом
-			codes.Rows[0].Cells["Provider"].Value = "Acme";
-			codes.Rows[0].Cells["Curr"].Value = "EUR";
-			Ui.Get<Button>(card, "btnSave").PerformClick();
-			ClassOrderCode code = Assert.Single(_DB.Links.GetOrderCodes(1));
-			Assert.Equal(acme.ID, code.Provider.ID);
-			Assert.Equal(eur.ID, code.Curr.ID);
-
-			card = new FormComponent(_DB, comp);
-			card.Show();
-			codes = Ui.Get<DataGridView>(card, "gridCodes");
-			Assert.Equal("Acme", codes.Rows[0].Cells["Provider"].FormattedValue);
-			Assert.Equal("EUR", codes.Rows[0].Cells["Curr"].FormattedValue);
-			codes.Rows[0].Cells["Price"].Value = "0.7";
-			Ui.Get<Button>(card, "btnSave").PerformClick();
-			code = Assert.Single(_DB.Links.GetOrderCodes(1));
-			Assert.Equal(acme.ID, code.Provider.ID);
-			Assert.Equal(0.7f, code.Price);
-
-			// у сохранённого кода список открывается на его поставщике и валюте, выбранные другие сохраняются
-			ClassProvider mouser = new ClassProvider();
-			mouser.Name = "Mouser";
-			_DB.ProviderAdd(mouser);
-			card = new FormComponent(_DB, comp);
-			card.Show();
-			codes = Ui.Get<DataGridView>(card, "gridCodes");
-			foreach (string[] pick in new[] { new[] { "Provider", "Acme", "Mouser" }, new[] { "Curr", "EUR", _DB.BaseCurrency.Symbol } })
+			DataGridView codes = null;
+			FormComponent card = null;
+			Action open = () =>
 			{
-				codes.CurrentCell = codes.Rows[0].Cells[pick[0]];
+				card = new FormComponent(_DB, comp);
+				card.Show();
+				codes = Ui.Get<DataGridView>(card, "gridCodes");
+			};
+			// выбрать в списке ячейки элемент; список открывается на коде ячейки
+			Action<string, object, object> pick = (column, saved, item) =>
+			{
+				codes.CurrentCell = codes.Rows[0].Cells[column];
 				codes.BeginEdit(false);
 				ComboBox list = (ComboBox)codes.EditingControl;
-				Assert.Equal(pick[1], list.Text);
-				list.SelectedIndex = list.FindStringExact(pick[2]);
+				if (saved != null) Assert.Same(saved, list.SelectedItem);
+				list.SelectedIndex = list.Items.IndexOf(item);
 				codes.CurrentCell = codes.Rows[0].Cells["Note"];
 				Assert.False(codes.IsCurrentCellInEditMode);
-			}
-			Ui.Get<Button>(card, "btnSave").PerformClick();
-			code = Assert.Single(_DB.Links.GetOrderCodes(1));
-			Assert.Equal(mouser.ID, code.Provider.ID);
-			Assert.Equal(_DB.BaseCurrency.ID, code.Curr.ID);
+			};
+			Action<int, int> save = (prov, curr) =>
+			{
+				Ui.Get<Button>(card, "btnSave").PerformClick();
+				ClassOrderCode code = Assert.Single(_DB.Links.GetOrderCodes(1));
+				Assert.Equal(prov, code.Provider.ID);
+				Assert.Equal(curr, code.Curr.ID);
+			};
+
+			open();
+			codes.Rows.Add("RC-10K", null, "0.5", null, "");
+			pick("Provider", null, farnell[1]);
+			pick("Curr", null, dollar[1]);
+			save(farnell[1].ID, dollar[1].ID);
+
+			open();
+			Assert.Equal("Farnell", codes.Rows[0].Cells["Provider"].FormattedValue);
+			Assert.Equal("$", codes.Rows[0].Cells["Curr"].FormattedValue);
+			pick("Provider", farnell[1], farnell[1]);
+			pick("Curr", dollar[1], dollar[1]);
+			codes.Rows[0].Cells["Price"].Value = "0.7";
+			save(farnell[1].ID, dollar[1].ID);
+			Assert.Equal(0.7f, _DB.Links.GetOrderCodes(1).Single().Price);
+
+			farnell[1].Name = "Farnell CZ";
+			_DB.ProviderEdit(farnell[1]);
+			dollar[1].Symbol = "C$";
+			_DB.CurrencyEdit(dollar[1]);
+			open();
+			Assert.Equal("Farnell CZ", codes.Rows[0].Cells["Provider"].FormattedValue);
+			save(farnell[1].ID, dollar[1].ID);
+
+			open();
+			pick("Provider", farnell[1], farnell[0]);
+			pick("Curr", dollar[1], _DB.Currencies.First(c => c.ID == _DB.BaseCurrency.ID));
+			save(farnell[0].ID, _DB.BaseCurrency.ID);
 		}
 
 		// Кнопки вкладки фото - под снимком, в пределах вкладки

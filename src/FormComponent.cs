@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace Comp
@@ -191,7 +190,7 @@ namespace Comp
 			}
 		}
 
-		// Поставщик или валюта, которых уже нет в справочнике, остаются пустыми
+		// Ошибка значения ячейки не прерывает правку (поставщик или валюта, которых уже нет в справочнике, CodeCell показывает пустыми)
 		private void gridCodes_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
 			e.ThrowException = false;

@@ -273,30 +273,34 @@ namespace Comp
 
         private void objRefAltComp_EventRefClick()
         {
-            FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf);
-            if (components.ShowDialog(this) == DialogResult.OK)
+            using (FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf))
             {
-                this._Alt.AltComp = components.SelectedComponent;
-                this.objRefAltComp.ObjText = this._Alt.AltComp.Name;
-                // Save is enabled only once the other side is chosen too. Picking in either order
-                // ends with Save on.
-                if (this._Alt.BaseComp.ID != 0)
+                if (components.ShowDialog(this) == DialogResult.OK)
                 {
-                    this.btnSave.Enabled = true;
+                    this._Alt.AltComp = components.SelectedComponent;
+                    this.objRefAltComp.ObjText = this._Alt.AltComp.Name;
+                    // Save is enabled only once the other side is chosen too. Picking in either order
+                    // ends with Save on.
+                    if (this._Alt.BaseComp.ID != 0)
+                    {
+                        this.btnSave.Enabled = true;
+                    }
                 }
             }
         }
 
         private void objRefBaseComp_EventRefClick()
         {
-            FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf);
-            if (components.ShowDialog(this) == DialogResult.OK)
+            using (FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf))
             {
-                this._Alt.BaseComp = components.SelectedComponent;
-                this.objRefBaseComp.ObjText = this._Alt.BaseComp.Name;
-                if (this._Alt.AltComp.ID != 0)
+                if (components.ShowDialog(this) == DialogResult.OK)
                 {
-                    this.btnSave.Enabled = true;
+                    this._Alt.BaseComp = components.SelectedComponent;
+                    this.objRefBaseComp.ObjText = this._Alt.BaseComp.Name;
+                    if (this._Alt.AltComp.ID != 0)
+                    {
+                        this.btnSave.Enabled = true;
+                    }
                 }
             }
         }
@@ -311,14 +315,16 @@ namespace Comp
 
         private void objRefPosition_EventRefClick()
         {
-            FormBOM fbom = new FormBOM(FormMain.DBase, FormMain.Conf);
-            if (fbom.ShowDialog(this) == DialogResult.OK)
+            using (FormBOM fbom = new FormBOM(FormMain.DBase, FormMain.Conf))
             {
-                // The label is read back through _Alt.PosName, not from the BOM dialog, so it
-                // matches what Load displays.
-                this._Alt.PosBOM = fbom.SelectedComplect;
-                this.objRefPosition.ObjText = this._Alt.PosName;
-                this.objRefPosition.EnabledDel = true;
+                if (fbom.ShowDialog(this) == DialogResult.OK)
+                {
+                    // The label is read back through _Alt.PosName, not from the BOM dialog, so it
+                    // matches what Load displays.
+                    this._Alt.PosBOM = fbom.SelectedComplect;
+                    this.objRefPosition.ObjText = this._Alt.PosName;
+                    this.objRefPosition.EnabledDel = true;
+                }
             }
         }
 
@@ -332,12 +338,14 @@ namespace Comp
 
         private void objRefProduct_EventRefClick()
         {
-            FormProducts products = new FormProducts(FormMain.DBase);
-            if (products.ShowDialog(this) == DialogResult.OK)
+            using (FormProducts products = new FormProducts(FormMain.DBase))
             {
-                this._Alt.Product = products.SelectedProduct;
-                this.objRefProduct.ObjText = this._Alt.Product.Name;
-                this.objRefProduct.EnabledDel = true;
+                if (products.ShowDialog(this) == DialogResult.OK)
+                {
+                    this._Alt.Product = products.SelectedProduct;
+                    this.objRefProduct.ObjText = this._Alt.Product.Name;
+                    this.objRefProduct.EnabledDel = true;
+                }
             }
         }
     }

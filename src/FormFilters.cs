@@ -215,15 +215,17 @@ namespace Comp
 
 		private void objRef_EventRefClick()
 		{
-			FormComponents form = new FormComponents(FormMain.DBase, FormMain.Conf);
-			DialogResult result = form.ShowDialog(this);
-			// A cancelled picker leaves the previous component in place.
-			if (result == DialogResult.OK)
+			using (FormComponents form = new FormComponents(FormMain.DBase, FormMain.Conf))
 			{
-				ClassComponent item = form.SelectedComponent;
-				_Filter.CompID = item.ID;
-				_Filter.CompName = item.Name;
-				objRef.ObjText = item.Name;
+				DialogResult result = form.ShowDialog(this);
+				// A cancelled picker leaves the previous component in place.
+				if (result == DialogResult.OK)
+				{
+					ClassComponent item = form.SelectedComponent;
+					_Filter.CompID = item.ID;
+					_Filter.CompName = item.Name;
+					objRef.ObjText = item.Name;
+				}
 			}
 		}
 

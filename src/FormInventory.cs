@@ -179,14 +179,16 @@ namespace Comp
 
         private void objRefStore_EventRefClick()
         {
-            FormStore frm = new FormStore(FormMain.DBase);
-            DialogResult res = frm.ShowDialog(this);
-            if (res == DialogResult.OK)
+            using (FormStore frm = new FormStore(FormMain.DBase))
             {
-                // Only an OK result replaces the selection. Cancelling keeps the previous one.
-                _Store = frm.SelectedStore;
-                objRefStore.ObjText = _Store.Name;
-                objRefStore.EnabledDel = true;
+                DialogResult res = frm.ShowDialog(this);
+                if (res == DialogResult.OK)
+                {
+                    // Only an OK result replaces the selection. Cancelling keeps the previous one.
+                    _Store = frm.SelectedStore;
+                    objRefStore.ObjText = _Store.Name;
+                    objRefStore.EnabledDel = true;
+                }
             }
         }
         private void objRefStore_EventDelClick()
@@ -197,13 +199,15 @@ namespace Comp
         }
         private void objRefComp_EventRefClick()
         {
-            FormComponents frm = new FormComponents(FormMain.DBase, FormMain.Conf);
-            DialogResult res = frm.ShowDialog(this);
-            if (res == DialogResult.OK)
+            using (FormComponents frm = new FormComponents(FormMain.DBase, FormMain.Conf))
             {
-                _Comp = frm.SelectedComponent;
-                objRefComp.ObjText = _Comp.Name;
-                objRefComp.EnabledDel = true;
+                DialogResult res = frm.ShowDialog(this);
+                if (res == DialogResult.OK)
+                {
+                    _Comp = frm.SelectedComponent;
+                    objRefComp.ObjText = _Comp.Name;
+                    objRefComp.EnabledDel = true;
+                }
             }
         }
         private void objRefComp_EventDelClick()

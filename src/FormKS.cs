@@ -140,29 +140,31 @@ namespace Comp
 
 		private void toolAdd_Click(object sender, EventArgs e)
 		{
-			FormProducts productsList = new FormProducts(this.DB);
-			productsList.ShowDialog(this);
-			if (productsList.DialogResult == DialogResult.OK)
+			using (FormProducts productsList = new FormProducts(this.DB))
 			{
-				ClassComplex item = new ClassComplex();
-				// Kit is set by the time Add is enabled, because RefreshList selects a kit before
-				// enabling it.
-				item.KitID = this.Kit.ID;
-				item.Product.ID = productsList.SelectedProduct.ID;
-				// 1 is the smallest quantity grid_CellValidating accepts.
-				item.Num = 1;
-				if (!this.DB.ComplexAdd(item))
+				productsList.ShowDialog(this);
+				if (productsList.DialogResult == DialogResult.OK)
 				{
-					MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				}
-				else
-				{
-					// The new item carries only the product ID. Reloading fills in the name and
-					// description shown in the grid.
-					this.DB.ComplexLoad(this.Kit.ID, this.Complex);
-					this.grid.DataSource = this.Complex;
-					this.grid.Refresh();
-					this.statusCount.Text = this.Complex.Count.ToString();
+					ClassComplex item = new ClassComplex();
+					// Kit is set by the time Add is enabled, because RefreshList selects a kit before
+					// enabling it.
+					item.KitID = this.Kit.ID;
+					item.Product.ID = productsList.SelectedProduct.ID;
+					// 1 is the smallest quantity grid_CellValidating accepts.
+					item.Num = 1;
+					if (!this.DB.ComplexAdd(item))
+					{
+						MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					}
+					else
+					{
+						// The new item carries only the product ID. Reloading fills in the name and
+						// description shown in the grid.
+						this.DB.ComplexLoad(this.Kit.ID, this.Complex);
+						this.grid.DataSource = this.Complex;
+						this.grid.Refresh();
+						this.statusCount.Text = this.Complex.Count.ToString();
+					}
 				}
 			}
 		}
@@ -189,8 +191,10 @@ namespace Comp
 
 		private void toolContextBOMDialog_Click(object sender, EventArgs e)
 		{
-			FormBOM frm = new FormBOM(this.DB, this.Config);
-			frm.ShowDialog(this);
+			using (FormBOM frm = new FormBOM(this.DB, this.Config))
+			{
+				frm.ShowDialog(this);
+			}
 		}
 
 		private void toolContextBOMView_Click(object sender, EventArgs e)

@@ -180,16 +180,18 @@ namespace Comp
 
         private void objRefCustomer_EventRefClick()
         {
-            FormProvider frm = new FormProvider(FormMain.DBase);
-            DialogResult res = frm.ShowDialog(this);
-            if(res == DialogResult.OK)
+            using (FormProvider frm = new FormProvider(FormMain.DBase))
             {
-                // An OK result may still carry no selection, and then the current customer is
-                // kept.
-                if(frm.SelectedProvider != null)
+                DialogResult res = frm.ShowDialog(this);
+                if(res == DialogResult.OK)
                 {
-                    _Kit.Customer = frm.SelectedProvider;
-                    objRefCustomer.ObjText = _Kit.CustomerName;
+                    // An OK result may still carry no selection, and then the current customer is
+                    // kept.
+                    if(frm.SelectedProvider != null)
+                    {
+                        _Kit.Customer = frm.SelectedProvider;
+                        objRefCustomer.ObjText = _Kit.CustomerName;
+                    }
                 }
             }
         }

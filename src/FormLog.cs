@@ -260,10 +260,12 @@ namespace Comp
         //Фильтр выборки
         private void toolFilter_Click(object sender, EventArgs e)
         {
-         FormLogFind Find   = new FormLogFind(DB, Config, Filter);              //фильтр поиска компонентов
-         DialogResult Quest = Find.ShowDialog(this);
-         if (Quest == DialogResult.OK)
-          RefreshData();
+         using (FormLogFind Find = new FormLogFind(DB, Config, Filter))         //фильтр поиска компонентов
+         {
+          DialogResult Quest = Find.ShowDialog(this);
+          if (Quest == DialogResult.OK)
+           RefreshData();
+         }
         }
         //------------------------------------------------------------------------------------------
         //Настройка таблицы

@@ -343,16 +343,17 @@ namespace Comp
 
 		private void objRefPeriod_EventRefClick()
 		{
-			DialogPeriod formPer = new DialogPeriod(DTBegin, DTEnd);
-
-			DialogResult result = formPer.ShowDialog(this);
-			if(result == DialogResult.OK)
+			using (DialogPeriod formPer = new DialogPeriod(DTBegin, DTEnd))
 			{
-				IsPeriod = true;
-				DTBegin = formPer.DateBegin;
-				DTEnd = formPer.DateEnd;
-				objRefPeriod.ObjText = DTBegin.ToShortDateString() + " - " + DTEnd.ToShortDateString();
-				objRefPeriod.EnabledDel = true;
+				DialogResult result = formPer.ShowDialog(this);
+				if(result == DialogResult.OK)
+				{
+					IsPeriod = true;
+					DTBegin = formPer.DateBegin;
+					DTEnd = formPer.DateEnd;
+					objRefPeriod.ObjText = DTBegin.ToShortDateString() + " - " + DTEnd.ToShortDateString();
+					objRefPeriod.EnabledDel = true;
+				}
 			}
 		}
 
@@ -364,12 +365,14 @@ namespace Comp
 
 		private void objRefComp_EventRefClick()
 		{
-			FormComponents form = new FormComponents(DB, Config);
-			DialogResult result = form.ShowDialog(this);
-			if(result == DialogResult.OK)
+			using (FormComponents form = new FormComponents(DB, Config))
 			{
-				Comp = form.SelectedComponent;
-				objRefComp.ObjText = Comp.Name;
+				DialogResult result = form.ShowDialog(this);
+				if(result == DialogResult.OK)
+				{
+					Comp = form.SelectedComponent;
+					objRefComp.ObjText = Comp.Name;
+				}
 			}
 		}
 
@@ -380,12 +383,14 @@ namespace Comp
 
 		private void objRefStore_EventRefClick()
 		{
-			FormStore form = new FormStore(DB);
-			DialogResult result = form.ShowDialog(this);
-			if(result == DialogResult.OK)
+			using (FormStore form = new FormStore(DB))
 			{
-				Store = form.SelectedStore;
-				objRefStore.ObjText = Store.Name;
+				DialogResult result = form.ShowDialog(this);
+				if(result == DialogResult.OK)
+				{
+					Store = form.SelectedStore;
+					objRefStore.ObjText = Store.Name;
+				}
 			}
 		}
 
@@ -396,12 +401,14 @@ namespace Comp
 
 		private void objRefUser_EventRefClick()
 		{
-			FormUsers form = new FormUsers(DB);
-			DialogResult result = form.ShowDialog(this);
-			if(result == DialogResult.OK)
+			using (FormUsers form = new FormUsers(DB))
 			{
-				User = form.SelectedUser;
-				objRefUser.ObjText = User.Name;
+				DialogResult result = form.ShowDialog(this);
+				if(result == DialogResult.OK)
+				{
+					User = form.SelectedUser;
+					objRefUser.ObjText = User.Name;
+				}
 			}
 		}
 

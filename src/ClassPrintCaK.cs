@@ -78,27 +78,28 @@ namespace Comp {
 
 
             if (OnlyPreview) {
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
-                dlg.UseAntiAlias = true;
-                dlg.Document = _Doc.Document;
+                using (PrintPreviewDialog dlg = new PrintPreviewDialog()) {
+                    dlg.UseAntiAlias = true;
+                    dlg.Document = _Doc.Document;
 
-                if (objReport.Page.Orientation == ClassPage.ePage.Landscape) {
-                    dlg.Width = 950;
-                    dlg.Height = 670;
-                    dlg.PrintPreviewControl.Zoom = 0.8d;
-                }
-                else {
-                    dlg.Width = 860;
-                    dlg.Height = 660;
-                    dlg.PrintPreviewControl.Zoom = 1d;
-                }
+                    if (objReport.Page.Orientation == ClassPage.ePage.Landscape) {
+                        dlg.Width = 950;
+                        dlg.Height = 670;
+                        dlg.PrintPreviewControl.Zoom = 0.8d;
+                    }
+                    else {
+                        dlg.Width = 860;
+                        dlg.Height = 660;
+                        dlg.PrintPreviewControl.Zoom = 1d;
+                    }
 
-                try {
-                    if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
-                    else return false;
-                }
-                catch {
-                    return false;
+                    try {
+                        if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
+                        else return false;
+                    }
+                    catch {
+                        return false;
+                    }
                 }
 
             }

@@ -74,19 +74,20 @@ namespace Comp {
             if (PriceMax > PriceMin) Delta = PriceMax - PriceMin;
 
             if (OnlyPreview) {
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
-                dlg.Width = 860;
-                dlg.Height = 660;
-                dlg.UseAntiAlias = true;
-                dlg.PrintPreviewControl.Zoom = 1d;
-                dlg.Document = _Doc.Document;
+                using (PrintPreviewDialog dlg = new PrintPreviewDialog()) {
+                    dlg.Width = 860;
+                    dlg.Height = 660;
+                    dlg.UseAntiAlias = true;
+                    dlg.PrintPreviewControl.Zoom = 1d;
+                    dlg.Document = _Doc.Document;
 
-                try {
-                    if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
-                    else return false;
-                }
-                catch {
-                    return false;
+                    try {
+                        if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
+                        else return false;
+                    }
+                    catch {
+                        return false;
+                    }
                 }
 
             }

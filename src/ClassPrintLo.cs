@@ -87,33 +87,35 @@ namespace Comp
             if (OnlyPreview)
             {
                 // PREV:
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
-                dlg.UseAntiAlias = true;
-                dlg.Document = _Doc.Document;
-                // Landscape pages get a wider window and 80% zoom so a full page width fits on
-                // screen.
-                if ((Lorsarix.ClassPage.ePage)objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
+                using (PrintPreviewDialog dlg = new PrintPreviewDialog())
                 {
-                    dlg.Width = 950;
-                    dlg.Height = 670;
-                    dlg.PrintPreviewControl.Zoom = 0.8;
-                }
-                else
-                {
-                    dlg.Width = 860;
-                    dlg.Height = 660;
-                    dlg.PrintPreviewControl.Zoom = 1.0;
-                }
+                    dlg.UseAntiAlias = true;
+                    dlg.Document = _Doc.Document;
+                    // Landscape pages get a wider window and 80% zoom so a full page width fits on
+                    // screen.
+                    if ((Lorsarix.ClassPage.ePage)objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
+                    {
+                        dlg.Width = 950;
+                        dlg.Height = 670;
+                        dlg.PrintPreviewControl.Zoom = 0.8;
+                    }
+                    else
+                    {
+                        dlg.Width = 860;
+                        dlg.Height = 660;
+                        dlg.PrintPreviewControl.Zoom = 1.0;
+                    }
 
-                try
-                {
-                    // With no valid printer the preview cannot lay out pages, so it is not shown.
-                    if (!dlg.Document.PrinterSettings.IsValid) return false;
-                    dlg.ShowDialog();
-                }
-                catch
-                {
-                    return false;
+                    try
+                    {
+                        // With no valid printer the preview cannot lay out pages, so it is not shown.
+                        if (!dlg.Document.PrinterSettings.IsValid) return false;
+                        dlg.ShowDialog();
+                    }
+                    catch
+                    {
+                        return false;
+                    }
                 }
 
             } else

@@ -79,26 +79,28 @@ namespace Comp
             for (int i = 0; i < Recs.Count; i++) Summa += Recs[i].Num * Recs[i].Price;
 
             // Кнопка для печати в окне печати
-            PrintPreviewDialog dlg = new PrintPreviewDialog();
-            PrintButton(dlg, btnPrint_Click);
-
-            // PREV
-            dlg.Width = 860;
-            dlg.Height = 660;
-            dlg.UseAntiAlias = true;
-            dlg.PrintPreviewControl.Zoom = 1.0;
-            dlg.Document = _Doc.Document;
-
-            try
+            using (PrintPreviewDialog dlg = new PrintPreviewDialog())
             {
-                if (!dlg.Document.PrinterSettings.IsValid) return false;
-                // Print returns true once the preview closes; actual printing happens only through
-                // the button.
-                dlg.ShowDialog();
-            }
-            catch
-            {
-                return false;
+                PrintButton(dlg, btnPrint_Click);
+
+                // PREV
+                dlg.Width = 860;
+                dlg.Height = 660;
+                dlg.UseAntiAlias = true;
+                dlg.PrintPreviewControl.Zoom = 1.0;
+                dlg.Document = _Doc.Document;
+
+                try
+                {
+                    if (!dlg.Document.PrinterSettings.IsValid) return false;
+                    // Print returns true once the preview closes; actual printing happens only through
+                    // the button.
+                    dlg.ShowDialog();
+                }
+                catch
+                {
+                    return false;
+                }
             }
 
             return true;

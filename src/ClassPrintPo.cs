@@ -83,21 +83,23 @@ namespace Comp
             if (OnlyPreview)
             {
                 // PREV:
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
-                dlg.Width = 860;
-                dlg.Height = 660;
-                dlg.UseAntiAlias = true;
-                dlg.PrintPreviewControl.Zoom = 1.0;
-                dlg.Document = _Doc.Document;
+                using (PrintPreviewDialog dlg = new PrintPreviewDialog())
+                {
+                    dlg.Width = 860;
+                    dlg.Height = 660;
+                    dlg.UseAntiAlias = true;
+                    dlg.PrintPreviewControl.Zoom = 1.0;
+                    dlg.Document = _Doc.Document;
 
-                try
-                {
-                    if (!dlg.Document.PrinterSettings.IsValid) return false;
-                    dlg.ShowDialog();
-                }
-                catch
-                {
-                    return false;
+                    try
+                    {
+                        if (!dlg.Document.PrinterSettings.IsValid) return false;
+                        dlg.ShowDialog();
+                    }
+                    catch
+                    {
+                        return false;
+                    }
                 }
 
             } else

@@ -50,28 +50,29 @@ namespace Comp
 
             if (OnlyPreview)
             {
-                System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog();
-
-                objPreview.Width = 860;
-                objPreview.Height = 660;
-                objPreview.UseAntiAlias = true;
-                objPreview.PrintPreviewControl.Zoom = 1;
-
-                objPreview.Document = _Doc.Document;
-
-                try
+                using (System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog())
                 {
-                    if (objPreview.Document.PrinterSettings.IsValid)
+                    objPreview.Width = 860;
+                    objPreview.Height = 660;
+                    objPreview.UseAntiAlias = true;
+                    objPreview.PrintPreviewControl.Zoom = 1;
+
+                    objPreview.Document = _Doc.Document;
+
+                    try
                     {
-                        objPreview.ShowDialog();
+                        if (objPreview.Document.PrinterSettings.IsValid)
+                        {
+                            objPreview.ShowDialog();
+                        }
+                        else
+                        {
+                            return false;
+                        }
                     }
-                    else
-                    {
-                        return false;
-                    }
+                    catch
+                    { return false; }
                 }
-                catch
-                { return false; }
             }
             else
             {

@@ -120,40 +120,41 @@ namespace Comp
 
             if (OnlyPreview)
             {
-                System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog();
-
-                objPreview.UseAntiAlias = true;
-
-                objPreview.Document = _Doc.Document;
-
-                // Landscape pages get a wider window and 0.8 zoom so a whole page fits; portrait
-                // pages use 860×660 at full zoom.
-                if (objReport.Page.Orientation == ClassPage.ePage.Landscape)
+                using (System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog())
                 {
-                    objPreview.Width = 950;
-                    objPreview.Height = 670;
-                    objPreview.PrintPreviewControl.Zoom = 0.8;
-                }
-                else
-                {
-                    objPreview.Width = 860;
-                    objPreview.Height = 660;
-                    objPreview.PrintPreviewControl.Zoom = 1;
-                }
+                    objPreview.UseAntiAlias = true;
 
-                try
-                {
-                    if (objPreview.Document.PrinterSettings.IsValid)
+                    objPreview.Document = _Doc.Document;
+
+                    // Landscape pages get a wider window and 0.8 zoom so a whole page fits; portrait
+                    // pages use 860×660 at full zoom.
+                    if (objReport.Page.Orientation == ClassPage.ePage.Landscape)
                     {
-                        objPreview.ShowDialog();
+                        objPreview.Width = 950;
+                        objPreview.Height = 670;
+                        objPreview.PrintPreviewControl.Zoom = 0.8;
                     }
                     else
                     {
-                        return false;
+                        objPreview.Width = 860;
+                        objPreview.Height = 660;
+                        objPreview.PrintPreviewControl.Zoom = 1;
                     }
+
+                    try
+                    {
+                        if (objPreview.Document.PrinterSettings.IsValid)
+                        {
+                            objPreview.ShowDialog();
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    catch
+                    { return false; }
                 }
-                catch
-                { return false; }
             }
             else
             {

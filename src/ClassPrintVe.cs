@@ -88,39 +88,40 @@ namespace Comp
 
             if (OnlyPreview)
             {
-                System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog();
-
-                objPreview.UseAntiAlias = true;
-
-                objPreview.Document = _Doc.Document;
-
-                // Landscape pages use a 950×670 window at zoom 0.8 so the wide table fits.
-                if (objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
+                using (System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog())
                 {
-                    objPreview.Width = 950;
-                    objPreview.Height = 670;
-                    objPreview.PrintPreviewControl.Zoom = 0.8;
-                }
-                else
-                {
-                    objPreview.Width = 860;
-                    objPreview.Height = 660;
-                    objPreview.PrintPreviewControl.Zoom = 1;
-                }
+                    objPreview.UseAntiAlias = true;
 
-                try
-                {
-                    if (objPreview.Document.PrinterSettings.IsValid)
+                    objPreview.Document = _Doc.Document;
+
+                    // Landscape pages use a 950×670 window at zoom 0.8 so the wide table fits.
+                    if (objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
                     {
-                        objPreview.ShowDialog();
+                        objPreview.Width = 950;
+                        objPreview.Height = 670;
+                        objPreview.PrintPreviewControl.Zoom = 0.8;
                     }
                     else
                     {
-                        return false;
+                        objPreview.Width = 860;
+                        objPreview.Height = 660;
+                        objPreview.PrintPreviewControl.Zoom = 1;
                     }
+
+                    try
+                    {
+                        if (objPreview.Document.PrinterSettings.IsValid)
+                        {
+                            objPreview.ShowDialog();
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    catch
+                    { return false; }
                 }
-                catch
-                { return false; }
             }
             else
             {

@@ -317,33 +317,36 @@ namespace Comp
 				Lorsarix.ClassDocument doc = new Lorsarix.ClassDocument();
 				doc.Rep = rep;
 
-				PrintPreviewDialog dlg = new PrintPreviewDialog();
-				dlg.UseAntiAlias = true;
-				dlg.Document = doc.Document;
+				using (PrintPreviewDialog dlg = new PrintPreviewDialog())
+				{
+					dlg.UseAntiAlias = true;
+					dlg.Document = doc.Document;
 
-				// Landscape pages get a wider window and 0.80 zoom so the page fits; portrait uses
-				// 860 x 660 at 1.00.
-				if (rep.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
-				{
-					dlg.Width = 950;
-					dlg.Height = 670;
-					dlg.PrintPreviewControl.Zoom = 0.80;
-				}
-				else
-				{
-					dlg.Width = 860;
-					dlg.Height = 660;
-					dlg.PrintPreviewControl.Zoom = 1.00;
-				}
+					// Landscape pages get a wider window and 0.80 zoom so the page fits; portrait uses
+					// 860 x 660 at 1.00.
+					if (rep.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
+					{
+						dlg.Width = 950;
+						dlg.Height = 670;
+						dlg.PrintPreviewControl.Zoom = 0.80;
+					}
+					else
+					{
+						dlg.Width = 860;
+						dlg.Height = 660;
+						dlg.PrintPreviewControl.Zoom = 1.00;
+					}
 				
-				// Any exception from the printer check or the preview dialog is swallowed. The
-				// preview opens only when the current printer settings are valid; otherwise
-				// nothing is shown.
-				try
-				{
-					if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
+					// Any exception from the printer check or the preview dialog is swallowed. The
+					// preview opens only when the current printer settings are valid; otherwise
+					// nothing is shown.
+					try
+					{
+						if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
+					}
+					catch {}
 				}
-				catch {}
+				doc.Document.Dispose();
 			}
 		}
 	}

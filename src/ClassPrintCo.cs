@@ -25,6 +25,9 @@ namespace Comp {
             _Doc = new ClassDocument();
             _Doc.EventFieldTable += new ClassDocument.EventHandlerFieldTable(_Doc_EventFieldTable);
             _Doc.EventGroupHeader += new ClassDocument.EventHandlerGroupHeader(_Doc_EventGroupHeader);
+            // Reset at the start of every layout pass so the first row again gets a group header; a
+            // print from the preview lays the document out again and would otherwise skip it.
+            _Doc.Document.BeginPrint += delegate { GroupID = -1; };
         }
         void _Doc_EventFieldTable(string Field, int RowIndex, ref string Value) {
             if (Field == "SN") { Value = (RowIndex + 1).ToString(); return; }
@@ -59,9 +62,6 @@ namespace Comp {
             _Doc.Rep = objReport;
             _Doc.RowCount = objComponents.Count;
             Comps = objComponents;
-            // Reset for each print so the first row again gets a group header; a second preview or
-            // print would otherwise skip it.
-            GroupID = -1;
 
             if (OnlyPreview) {
                 using (PrintPreviewDialog dlg = new PrintPreviewDialog()) {

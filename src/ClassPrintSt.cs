@@ -35,6 +35,9 @@ namespace Comp
             _Doc.EventFieldReport += new ClassDocument.EventHandlerFieldReport(_Doc_EventFieldReport);
             _Doc.EventFieldTable += new ClassDocument.EventHandlerFieldTable(_Doc_EventFieldTable);
             _Doc.EventGroupHeader += new ClassDocument.EventHandlerGroupHeader(_Doc_EventGroupHeader);
+            // -1 is taken to be no real group ID, so the first row always opens a group; reset at
+            // the start of every layout pass, since a preview lays the document out again to print it.
+            _Doc.Document.BeginPrint += delegate { GroupID = -1; };
         }
 
         #region Формирование и печать ведомости компонентов
@@ -102,10 +105,6 @@ namespace Comp
             FlagGroup = newFlagGroup;
 
             Components = objComponents;
-
-            // -1 is taken to be no real group ID, so the first row always opens a group. The reset
-            // also matters when the document is laid out again for each print or preview pass.
-            GroupID = -1;
 
             Num = 0;
             Summa = 0.0f;

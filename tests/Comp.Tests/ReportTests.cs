@@ -21,7 +21,7 @@ namespace Comp.Tests
 		}
 
 		// Draws the document again without a dialog; returns the number of pages.
-		static int Render(ClassDocument doc)
+		internal static int Render(ClassDocument doc)
 		{
 			PreviewPrintController pc = new PreviewPrintController();
 			doc.Document.PrintController = pc;
@@ -30,7 +30,7 @@ namespace Comp.Tests
 		}
 
 		// Records the values the document prints: handlers added last see the final Value.
-		static Dictionary<string, string> Record(ClassDocument doc)
+		internal static Dictionary<string, string> Record(ClassDocument doc)
 		{
 			Dictionary<string, string> printed = new Dictionary<string, string>();
 			doc.EventFieldReport += (string field, ref string value) => printed[field] = value;
@@ -85,7 +85,8 @@ namespace Comp.Tests
 				ClassComponentEx comp = new ClassComponentEx();
 				comp.Name = "C" + i;
 				comp.Num = 1;
-				comp.Group.ID = i < 40 ? 1 : 2;
+				// The last row returns to the first row's group
+				comp.Group.ID = i < 40 || i == 79 ? 1 : 2;
 				comp.Group.Name = "Group" + comp.Group.ID;
 				if (i == 0) comp.MinQty = 5;
 				comps.Add(comp);
@@ -97,9 +98,10 @@ namespace Comp.Tests
 			Assert.True(Render(doc) > 1);
 
 			for (int i = 0; i < 80; i++) Assert.Equal("C" + i, printed["CompName" + i]);
-			// A group header is drawn only for the first row of each group.
+			// A group header is drawn only for the first row of each group, in this pass too.
 			Assert.Equal("Group1", printed["GroupName0"]);
 			Assert.Equal("Group2", printed["GroupName40"]);
+			Assert.Equal("Group1", printed["GroupName79"]);
 			Assert.False(printed.ContainsKey("GroupName1"));
 			// A minimum of 0 leaves the template's empty cell rather than "0".
 			Assert.Equal("5", printed["MinQty0"]);

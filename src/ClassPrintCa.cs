@@ -32,8 +32,6 @@ namespace Comp {
             if (Field == "QtyComp") { Value = Product.ElementsQuantity.ToString(); return; }
             if (Field == "CostComp") { Value = Product.ElementsAmount.ToString("0.00"); return; }
             if (Field == "BoardSquare") { Value = Product.PlateSizeESI.ToString("0.00"); return; }
-            // Board cost uses the area in PlateSizeESI, while TotalCost below multiplies
-            // PlateSize, so the two lines agree only when both properties hold the same number.
             if (Field == "BoardCost") { Value = (Product.PlateSizeESI * Config.PricePlate).ToString("0.00"); return; }
             if (Field == "SoldDIP") { Value = Product.PointsDIP.ToString(); return; }
             if (Field == "SoldSMD") { Value = Product.PointsSMD.ToString(); return; }
@@ -41,7 +39,7 @@ namespace Comp {
             // Assembly cost is per solder point: for example 100 DIP points at 0.5 plus 400 SMD
             // points at 0.1 gives 90.00.
             if (Field == "CostAsm") { Value = (Product.PointsDIP * Config.PriceDIP + Product.PointsSMD * Config.PriceSMD).ToString("0.00"); return; }
-            if (Field == "TotalCost") { Value = (Product.ElementsAmount + Product.PlateSize * Config.PricePlate + Product.PointsDIP * Config.PriceDIP + Product.PointsSMD * Config.PriceSMD).ToString("0.00"); return; }
+            if (Field == "TotalCost") { Value = (Product.ElementsAmount + Product.PlateSizeESI * Config.PricePlate + Product.PointsDIP * Config.PriceDIP + Product.PointsSMD * Config.PriceSMD).ToString("0.00"); return; }
         }
         /// <summary>
         /// Печать справки

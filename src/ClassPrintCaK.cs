@@ -67,9 +67,7 @@ namespace Comp {
             Cost = 0f;
             for (int j = 0; j < Kit.Parties.Count; j++) {
             ClassProduct Prod = Kit.Parties[j].Product;
-            // The total uses PlateSize while the table rows use PlateSizeESI, so the printed total
-            // matches the row sum only when both hold the same area.
-            float PlateCost = Prod.PlateSize * Config.PricePlate;
+            float PlateCost = Prod.PlateSizeESI * Config.PricePlate;
             float AsmCost = Prod.PointsDIP * Config.PriceDIP + Prod.PointsSMD * Config.PriceSMD;
             float ProdCost = Prod.ElementsAmount + PlateCost + AsmCost;
             float PartyCost = ProdCost * Kit.Parties[j].Size;

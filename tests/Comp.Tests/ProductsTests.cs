@@ -228,6 +228,52 @@ namespace Comp.Tests
 			}
 		}
 
+		// Итог калькуляции изделия и заказа считает ту же площадь плат (с входящими изделиями),
+		// что и напечатанная стоимость плат
+		[Fact]
+		public void CostingTotalsUseThePrintedBoardArea()
+		{
+			Open();
+			ClassConfig conf = new ClassConfig();
+			conf.PricePlate = 10;
+			ClassProduct unit = new ClassProduct();
+			unit.Name = "Блок";
+			unit.PlateX = 100;
+			unit.PlateY = 50;
+			unit.ID = _DB.ProductAdd(unit);
+			ClassProduct board = new ClassProduct();
+			board.Name = "Плата";
+			board.PlateX = 20;
+			board.PlateY = 50;
+			board.ID = _DB.ProductAdd(board);
+			ClassStructure item = new ClassStructure();
+			item.ParentID = unit.ID;
+			item.Product.ID = board.ID;
+			item.Qty = 3;
+			Assert.NotEqual(0, _DB.ProductStructAdd(item));
+			unit.CalcCost();
+
+			ClassPrintCa print = new ClassPrintCa(conf);
+			Lorsarix.ClassDocument doc = Ui.Get<Lorsarix.ClassDocument>(print, "_Doc");
+			System.Collections.Generic.Dictionary<string, string> printed = ReportTests.Record(doc);
+			Ui.Answer(DialogResult.Cancel);
+			Assert.True(print.Print(true, ClassPrint.LoadReport(Template("ReportProductCosting.xml")), unit));
+			ReportTests.Render(doc);
+			Assert.Equal(8f.ToString("0.00"), printed["BoardCost"]);
+			Assert.Equal(printed["BoardCost"], printed["TotalCost"]);
+
+			ClassKit kit = new ClassKit();
+			kit.Parties.Add(new ClassParty(unit, 2));
+			ClassPrintCaK printK = new ClassPrintCaK(conf);
+			doc = Ui.Get<Lorsarix.ClassDocument>(printK, "_Doc");
+			printed = ReportTests.Record(doc);
+			Ui.Answer(DialogResult.Cancel);
+			Assert.True(printK.Print(true, ClassPrint.LoadReport(Template("ReportKitCosting.xml")), kit));
+			ReportTests.Render(doc);
+			Assert.Equal(16f.ToString("0.00"), printed["PartyCost0"]);
+			Assert.Equal(printed["PartyCost0"], printed["TotalCost"]);
+		}
+
 		// Партия изделия заводится, меняется в таблице и выбирается
 		[Fact]
 		public void BatchIsMadeAndPicked()

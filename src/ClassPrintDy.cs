@@ -59,8 +59,7 @@ namespace Comp {
             CaptionComponent = newCaptionComponent;
             Recs = objRecs;
 
-            // Start values make any real price replace them. With no records PriceMin stays at
-            // Int32.MaxValue and prints as that number, and PriceMax stays 0.
+            // Start values make any real price replace them; with no records both print as 0.
             PriceMin = Int32.MaxValue;
             // Starting the maximum at 0 assumes prices are not negative.
             PriceMax = 0;
@@ -72,6 +71,7 @@ namespace Comp {
             // Spread is positive only when prices differ: prices 3.20 and 4.00 give 0.80; a single
             // record or no records leave 0.
             if (PriceMax > PriceMin) Delta = PriceMax - PriceMin;
+            if (Recs.Count == 0) PriceMin = 0;
 
             if (OnlyPreview) {
                 using (PrintPreviewDialog dlg = new PrintPreviewDialog()) {

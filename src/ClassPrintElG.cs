@@ -223,9 +223,8 @@ namespace Comp {
                 Count = Count + Complects[j].Num;
                 y = y + 8;
                 // Breaks once y reaches 250 mm on page 1 or 275 mm after, keeping rows above the
-                // title block; the next page resumes at j + 1. If the last row ends exactly at the
-                // limit, one more page is requested with only the frame.
-                if (Page == 1 && y >= 250 || (Page != 1 && y >= 275)) {
+                // title block; the next page resumes at j + 1. After the last row no page follows.
+                if (j + 1 < Complects.Count && (Page == 1 && y >= 250 || (Page != 1 && y >= 275))) {
                     Index = j + 1;
                     e.HasMorePages = true;
                     return;

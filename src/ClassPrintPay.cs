@@ -100,6 +100,13 @@ namespace Comp
                 // Состяния платежа
                 if (Payments[i].CostItem != LastCostItem)
                 {
+                    // Заголовок с первой строкой группы не помещается - на следующую страницу
+                    if (AbsY + 7 > 261)
+                    {
+                        Index = i;
+                        e.HasMorePages = true;
+                        break;
+                    }
                     LastCostItem = Payments[i].CostItem;
                     Gp.DrawString(Payments[i].CostItem, f8b, b, new System.Drawing.RectangleF(40f, AbsY, 45f, ShiftY), sfl);
                     AbsY += 7;
@@ -116,7 +123,8 @@ namespace Comp
                 this.Summa+= Summa1; 
                 AbsY += 7;
                 // At 261 mm the page breaks, leaving room for the total line and the footer at 270
-                // mm. Each row is 7 mm, plus 7 mm per heading.
+                // mm. Each row is 7 mm, plus 7 mm per heading, which goes to the next page with its
+                // first row when the two do not fit.
                 if (AbsY > 261) 
                 {
                     Index = i + 1;

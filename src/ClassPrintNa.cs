@@ -118,12 +118,13 @@ namespace Comp
 
             try
             {
-                // Errors here are ignored; the user gets no failure indication.
-                if (dlg.Document.PrinterSettings.IsValid) _Doc.Document.Print();
+                if (dlg.Document.PrinterSettings.IsValid) { _Doc.Document.Print(); return; }
             }
             catch
             {
             }
+            // Принтер недоступен или печать не удалась
+            MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }
 }

@@ -118,12 +118,13 @@ namespace Comp
 
             try
             {
-                // Failures are swallowed; nothing tells the user the print did not happen.
-                if (dlg.Document.PrinterSettings.IsValid) _Doc.Document.Print();
+                if (dlg.Document.PrinterSettings.IsValid) { _Doc.Document.Print(); return; }
             }
             catch
             {
             }
+            // Принтер недоступен или печать не удалась
+            MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }
 }

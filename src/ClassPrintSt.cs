@@ -20,7 +20,8 @@ namespace Comp
         private float Summa;
 
         /// <summary>
-        /// FlagGroup and GroupID are state shared between Print and the group-header callback.
+        /// FlagGroup is set by Print; GroupID is reset on each layout pass and kept by the
+        /// group-header callback.
         /// </summary>
         private bool FlagGroup = false;
         private int GroupID;

@@ -67,9 +67,7 @@ namespace Comp {
             Cost = 0f;
             for (int j = 0; j < Kit.Parties.Count; j++) {
             ClassProduct Prod = Kit.Parties[j].Product;
-            // The total uses PlateSize while the table rows use PlateSizeESI, so the printed total
-            // matches the row sum only when both hold the same area.
-            float PlateCost = Prod.PlateSize * Config.PricePlate;
+            float PlateCost = Prod.PlateSizeESI * Config.PricePlate;
             float AsmCost = Prod.PointsDIP * Config.PriceDIP + Prod.PointsSMD * Config.PriceSMD;
             float ProdCost = Prod.ElementsAmount + PlateCost + AsmCost;
             float PartyCost = ProdCost * Kit.Parties[j].Size;
@@ -78,27 +76,28 @@ namespace Comp {
 
 
             if (OnlyPreview) {
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
-                dlg.UseAntiAlias = true;
-                dlg.Document = _Doc.Document;
+                using (PrintPreviewDialog dlg = new PrintPreviewDialog()) {
+                    dlg.UseAntiAlias = true;
+                    dlg.Document = _Doc.Document;
 
-                if (objReport.Page.Orientation == ClassPage.ePage.Landscape) {
-                    dlg.Width = 950;
-                    dlg.Height = 670;
-                    dlg.PrintPreviewControl.Zoom = 0.8d;
-                }
-                else {
-                    dlg.Width = 860;
-                    dlg.Height = 660;
-                    dlg.PrintPreviewControl.Zoom = 1d;
-                }
+                    if (objReport.Page.Orientation == ClassPage.ePage.Landscape) {
+                        dlg.Width = 950;
+                        dlg.Height = 670;
+                        dlg.PrintPreviewControl.Zoom = 0.8d;
+                    }
+                    else {
+                        dlg.Width = 860;
+                        dlg.Height = 660;
+                        dlg.PrintPreviewControl.Zoom = 1d;
+                    }
 
-                try {
-                    if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
-                    else return false;
-                }
-                catch {
-                    return false;
+                    try {
+                        if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
+                        else return false;
+                    }
+                    catch {
+                        return false;
+                    }
                 }
 
             }

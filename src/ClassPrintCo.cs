@@ -25,6 +25,9 @@ namespace Comp {
             _Doc = new ClassDocument();
             _Doc.EventFieldTable += new ClassDocument.EventHandlerFieldTable(_Doc_EventFieldTable);
             _Doc.EventGroupHeader += new ClassDocument.EventHandlerGroupHeader(_Doc_EventGroupHeader);
+            // Reset at the start of every layout pass so the first row again gets a group header; a
+            // print from the preview lays the document out again and would otherwise skip it.
+            _Doc.Document.BeginPrint += delegate { GroupID = -1; };
         }
         void _Doc_EventFieldTable(string Field, int RowIndex, ref string Value) {
             if (Field == "SN") { Value = (RowIndex + 1).ToString(); return; }
@@ -59,32 +62,30 @@ namespace Comp {
             _Doc.Rep = objReport;
             _Doc.RowCount = objComponents.Count;
             Comps = objComponents;
-            // Reset for each print so the first row again gets a group header; a second preview or
-            // print would otherwise skip it.
-            GroupID = -1;
 
             if (OnlyPreview) {
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
-                dlg.UseAntiAlias = true;
-                dlg.Document = _Doc.Document;
+                using (PrintPreviewDialog dlg = new PrintPreviewDialog()) {
+                    dlg.UseAntiAlias = true;
+                    dlg.Document = _Doc.Document;
 
-                if (objReport.Page.Orientation == ClassPage.ePage.Landscape) {
-                    dlg.Width = 950;
-                    dlg.Height = 670;
-                    dlg.PrintPreviewControl.Zoom = 0.8d;
-                }
-                else {
-                    dlg.Width = 860;
-                    dlg.Height = 660;
-                    dlg.PrintPreviewControl.Zoom = 1d;
-                }
+                    if (objReport.Page.Orientation == ClassPage.ePage.Landscape) {
+                        dlg.Width = 950;
+                        dlg.Height = 670;
+                        dlg.PrintPreviewControl.Zoom = 0.8d;
+                    }
+                    else {
+                        dlg.Width = 860;
+                        dlg.Height = 660;
+                        dlg.PrintPreviewControl.Zoom = 1d;
+                    }
 
-                try {
-                    if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
-                    else return false;
-                }
-                catch {
-                    return false;
+                    try {
+                        if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
+                        else return false;
+                    }
+                    catch {
+                        return false;
+                    }
                 }
 
             }

@@ -59,8 +59,7 @@ namespace Comp {
             CaptionComponent = newCaptionComponent;
             Recs = objRecs;
 
-            // Start values make any real price replace them. With no records PriceMin stays at
-            // Int32.MaxValue and prints as that number, and PriceMax stays 0.
+            // Start values make any real price replace them; with no records both print as 0.
             PriceMin = Int32.MaxValue;
             // Starting the maximum at 0 assumes prices are not negative.
             PriceMax = 0;
@@ -72,21 +71,23 @@ namespace Comp {
             // Spread is positive only when prices differ: prices 3.20 and 4.00 give 0.80; a single
             // record or no records leave 0.
             if (PriceMax > PriceMin) Delta = PriceMax - PriceMin;
+            if (Recs.Count == 0) PriceMin = 0;
 
             if (OnlyPreview) {
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
-                dlg.Width = 860;
-                dlg.Height = 660;
-                dlg.UseAntiAlias = true;
-                dlg.PrintPreviewControl.Zoom = 1d;
-                dlg.Document = _Doc.Document;
+                using (PrintPreviewDialog dlg = new PrintPreviewDialog()) {
+                    dlg.Width = 860;
+                    dlg.Height = 660;
+                    dlg.UseAntiAlias = true;
+                    dlg.PrintPreviewControl.Zoom = 1d;
+                    dlg.Document = _Doc.Document;
 
-                try {
-                    if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
-                    else return false;
-                }
-                catch {
-                    return false;
+                    try {
+                        if (dlg.Document.PrinterSettings.IsValid) dlg.ShowDialog();
+                        else return false;
+                    }
+                    catch {
+                        return false;
+                    }
                 }
 
             }

@@ -20,7 +20,8 @@ namespace Comp
         private float Summa;
 
         /// <summary>
-        /// FlagGroup and GroupID are state shared between Print and the group-header callback.
+        /// FlagGroup is set by Print; GroupID is reset on each layout pass and kept by the
+        /// group-header callback.
         /// </summary>
         private bool FlagGroup = false;
         private int GroupID;
@@ -35,6 +36,9 @@ namespace Comp
             _Doc.EventFieldReport += new ClassDocument.EventHandlerFieldReport(_Doc_EventFieldReport);
             _Doc.EventFieldTable += new ClassDocument.EventHandlerFieldTable(_Doc_EventFieldTable);
             _Doc.EventGroupHeader += new ClassDocument.EventHandlerGroupHeader(_Doc_EventGroupHeader);
+            // -1 is taken to be no real group ID, so the first row always opens a group; reset at
+            // the start of every layout pass, since a preview lays the document out again to print it.
+            _Doc.Document.BeginPrint += delegate { GroupID = -1; };
         }
 
         #region Формирование и печать ведомости компонентов
@@ -103,10 +107,6 @@ namespace Comp
 
             Components = objComponents;
 
-            // -1 is taken to be no real group ID, so the first row always opens a group. The reset
-            // also matters when the document is laid out again for each print or preview pass.
-            GroupID = -1;
-
             Num = 0;
             Summa = 0.0f;
 
@@ -120,40 +120,41 @@ namespace Comp
 
             if (OnlyPreview)
             {
-                System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog();
-
-                objPreview.UseAntiAlias = true;
-
-                objPreview.Document = _Doc.Document;
-
-                // Landscape pages get a wider window and 0.8 zoom so a whole page fits; portrait
-                // pages use 860×660 at full zoom.
-                if (objReport.Page.Orientation == ClassPage.ePage.Landscape)
+                using (System.Windows.Forms.PrintPreviewDialog objPreview = new System.Windows.Forms.PrintPreviewDialog())
                 {
-                    objPreview.Width = 950;
-                    objPreview.Height = 670;
-                    objPreview.PrintPreviewControl.Zoom = 0.8;
-                }
-                else
-                {
-                    objPreview.Width = 860;
-                    objPreview.Height = 660;
-                    objPreview.PrintPreviewControl.Zoom = 1;
-                }
+                    objPreview.UseAntiAlias = true;
 
-                try
-                {
-                    if (objPreview.Document.PrinterSettings.IsValid)
+                    objPreview.Document = _Doc.Document;
+
+                    // Landscape pages get a wider window and 0.8 zoom so a whole page fits; portrait
+                    // pages use 860×660 at full zoom.
+                    if (objReport.Page.Orientation == ClassPage.ePage.Landscape)
                     {
-                        objPreview.ShowDialog();
+                        objPreview.Width = 950;
+                        objPreview.Height = 670;
+                        objPreview.PrintPreviewControl.Zoom = 0.8;
                     }
                     else
                     {
-                        return false;
+                        objPreview.Width = 860;
+                        objPreview.Height = 660;
+                        objPreview.PrintPreviewControl.Zoom = 1;
                     }
+
+                    try
+                    {
+                        if (objPreview.Document.PrinterSettings.IsValid)
+                        {
+                            objPreview.ShowDialog();
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                    catch
+                    { return false; }
                 }
-                catch
-                { return false; }
             }
             else
             {

@@ -83,8 +83,8 @@ namespace Comp
 
                 if (c.HasChildren)
                 {
-                    // The recursive call also runs the hotkey checks for its own level, so the
-                    // close action can run once per container that has children.
+                    // The recursive call also runs the button checks for its own level; the close
+                    // action runs only at the form's own level.
                     FindControls(c.Controls);
                 }
             }
@@ -108,7 +108,8 @@ namespace Comp
             {
                 btnSelect.PerformClick();
             }
-            if (ClassFuncKeys.CheckKey(config.FKeys, key) == enumFunction.eFuncMenuClose)
+            if (ClassFuncKeys.CheckKey(config.FKeys, key) == enumFunction.eFuncMenuClose &&
+                Controls.Owner == _Form)
             {
                 _Form.Close();
             }

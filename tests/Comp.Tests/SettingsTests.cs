@@ -81,6 +81,30 @@ namespace Comp.Tests
 			Assert.True(providers.IsDisposed);
 		}
 
+		// Клавиша закрытия на форме с вложенными панелями закрывает ее один раз: вопрос о
+		// несохраненных строках задается на каждое нажатие один раз
+		[Fact]
+		public void CloseKeyAsksOnceOnAFormWithNestedPanels()
+		{
+			Open();
+			FormMain.Conf = new ClassConfig();
+			Keys close = (Keys)FormMain.Conf.FKeys.MenuClose;
+			var down = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			using (FormOutputs form = new FormOutputs(_DB, FormMain.Conf))
+			{
+				form.Show();
+				Ui.Get<System.ComponentModel.BindingList<ClassRec>>(form, "Recs").Add(new ClassRec());
+				int asked = 0;
+				Ui.Modal(f => { asked++; f.DialogResult = DialogResult.No; }, f => { asked++; f.DialogResult = DialogResult.Yes; });
+				down.Invoke(form, new object[] { new KeyEventArgs(close) });
+				Assert.Equal(1, asked);
+				Assert.False(form.IsDisposed);
+				down.Invoke(form, new object[] { new KeyEventArgs(close) });
+				Assert.Equal(2, asked);
+				Assert.True(form.IsDisposed);
+			}
+		}
+
 		// Горячая клавиша главного окна открывает справочник, но не во время ввода текста
 		[Fact]
 		public void MainHotKeyOpensCatalogueButNotWhileTyping()

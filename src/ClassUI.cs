@@ -246,6 +246,7 @@ namespace Comp
         {
             // Creates the entry on the first close of a form.
             ClassForm frm = FindForm(obj);
+            bool isNew = frm == null;
             if (frm == null)
             {
                 frm = new ClassForm();
@@ -253,10 +254,15 @@ namespace Comp
                 UI.Forms.Add(frm);
             }
 
-            frm.Left = obj.Left;
-            frm.Top = obj.Top;
-            frm.Width = obj.Width;
-            frm.Height = obj.Height;
+            // A form closed minimized or maximized keeps the saved place and size of its normal
+            // window; only a new entry takes the current ones.
+            if (isNew || obj.WindowState == FormWindowState.Normal)
+            {
+                frm.Left = obj.Left;
+                frm.Top = obj.Top;
+                frm.Width = obj.Width;
+                frm.Height = obj.Height;
+            }
 
             List<SplitContainer> ctrlSplit = new List<SplitContainer>();
             List<ClassColumn> Columns = new List<ClassColumn>();

@@ -105,6 +105,31 @@ namespace Comp.Tests
 			}
 		}
 
+		// Окно, закрытое развернутым, оставляет сохраненными место и размер обычного окна
+		[Fact]
+		public void FormClosedMaximizedKeepsItsNormalBounds()
+		{
+			Open();
+			FormMain.Conf = new ClassConfig();
+			using (FormMain main = new FormMain())
+			{
+				main.Show();
+				FormUsers form = new FormUsers(_DB);
+				form.MdiParent = main;
+				form.Show();
+				form.SetBounds(40, 30, 500, 400);
+				form.Close();
+				form = new FormUsers(_DB);
+				form.MdiParent = main;
+				form.Show();
+				form.WindowState = FormWindowState.Maximized;
+				form.Close();
+			}
+			ClassUI.Load();
+			ClassForm saved = ClassUI.UI.Forms.Find(f => f.Name == "FormUsers");
+			Assert.Equal(new System.Drawing.Rectangle(40, 30, 500, 400), new System.Drawing.Rectangle(saved.Left, saved.Top, saved.Width, saved.Height));
+		}
+
 		// Горячая клавиша главного окна открывает справочник, но не во время ввода текста
 		[Fact]
 		public void MainHotKeyOpensCatalogueButNotWhileTyping()

@@ -130,7 +130,7 @@ namespace Comp {
         private void cbComps_CheckedChanged(object sender, EventArgs e) {
             // The component catalog cannot be wiped alone. Invoices, products and stock are
             // checked and locked with it. Unchecking clears and unlocks all three, even if they
-            // were ticked by hand before.
+            // were ticked by hand before; invoices stay locked while suppliers are checked.
             if (cbComps.Checked) {
                 cbDoc.Checked = true;
                 cbDoc.Enabled = false;
@@ -141,8 +141,8 @@ namespace Comp {
                 cbStock.Enabled = false;
             }
             else {
-                cbDoc.Checked = false;
-                cbDoc.Enabled = true;
+                cbDoc.Checked = cbVendor.Checked;
+                cbDoc.Enabled = !cbVendor.Checked;
                 cbProduct.Checked = false;
                 cbProduct.Enabled = true;
 
@@ -168,14 +168,14 @@ namespace Comp {
         // Поставщики
         private void cbVendor_CheckedChanged(object sender, EventArgs e) {
             // Choosing suppliers forces invoices to be deleted too. Unchecking unticks invoices
-            // and makes them editable again.
+            // and makes them editable again, unless the component catalog still holds them.
             if (cbVendor.Checked) {
                 cbDoc.Checked = true;
                 cbDoc.Enabled = false;
             }
             else {
-                cbDoc.Checked = false;
-                cbDoc.Enabled = true;
+                cbDoc.Checked = cbComps.Checked;
+                cbDoc.Enabled = !cbComps.Checked;
             }
         }
 

@@ -50,6 +50,11 @@ namespace Comp.Tests
 				form.Show();
 				Ui.Get<CheckBox>(form, "cbComps").Checked = true;
 				Assert.True(Ui.Get<CheckBox>(form, "cbStock").Checked);
+				// поставщики отмечены и сняты: накладные остаются отмеченными со справочником
+				Ui.Get<CheckBox>(form, "cbVendor").Checked = true;
+				Ui.Get<CheckBox>(form, "cbVendor").Checked = false;
+				Assert.True(Ui.Get<CheckBox>(form, "cbDoc").Checked);
+				Assert.False(Ui.Get<CheckBox>(form, "cbDoc").Enabled);
 				Ui.Answer(DialogResult.Yes, DialogResult.OK);
 				Ui.Call(form, "btnDelete_Click");
 			}

@@ -84,38 +84,39 @@ namespace Comp {
             // Any answer other than No goes ahead with the deletion. No is the default button, so
             // pressing Enter cancels.
             if (DR != DialogResult.No) {
+                // Every chosen step runs; one failed step makes the whole result a failure.
                 Boolean Res = true;
                 if (cbLogin.Checked) {
                     Res = DB.ProvidersEmpty();
                 }
                 if (cbDoc.Checked) {
-                    Res = DB.DocsDel();
+                    Res &= DB.DocsDel();
                 }
                 if (cbProduct.Checked) {
                     // Kits are deleted before products whenever products are chosen.
-                    Res = DB.KitsDel();
-                    Res = DB.ProductsDel();
+                    Res &= DB.KitsDel();
+                    Res &= DB.ProductsDel();
                 }
                 if (cbStock.Checked) {
-                    Res = DB.StocksDel();
+                    Res &= DB.StocksDel();
                 }
                 if (cbStore.Checked) {
-                    Res = DB.StoresDel();
+                    Res &= DB.StoresDel();
                 }
                 if (cbComps.Checked) {
-                    Res = DB.ComponentsDel();
+                    Res &= DB.ComponentsDel();
                 }
                 if (cbGroup.Checked) {
-                    Res = DB.GroupsDel();
+                    Res &= DB.GroupsDel();
                 }
                 if (cbBody.Checked) {
-                    Res = DB.BodyDelAll();
+                    Res &= DB.BodyDelAll();
                 }
                 if (cbVendor.Checked) {
-                    Res = DB.ProvidersDel();
+                    Res &= DB.ProvidersDel();
                 }
                 if (cbManufact.Checked) {
-                    Res = DB.ManufacturersDel();
+                    Res &= DB.ManufacturersDel();
                 }
                 if (Res) {
                     MessageBox.Show(ClassLoc.Str("OperationComplete"), ClassLoc.Str("Delete"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -251,14 +251,15 @@ namespace Comp
 
 		private void btnDefault_Click(object sender, System.EventArgs e)
 		{
-			// Default discards the pending keys but does not clear the sub-item tags, so Save
-			// still applies any key pressed before.
+			// Default discards the pending keys and clears the sub-item tags, so Save keeps the
+			// defaults.
 			newFKeys = new ClassFKeys();
 				
 			for (int i = 0; i < view.Items.Count; i++)
 			{
 				ListViewItem curitem = view.Items[i];
 				curitem.SubItems["key"].Text = ClassFuncKeys.GetSymbolByFunction(newFKeys, (enumFunction)curitem.Tag);
+				curitem.SubItems["key"].Tag = null;
 				curitem.SubItems["key"].ForeColor = Color.Blue;
 			}
 			

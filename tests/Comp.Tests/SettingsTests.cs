@@ -26,6 +26,26 @@ namespace Comp.Tests
 			Assert.Equal(enumFunction.eFuncOpenLog, ClassFuncKeys.CheckKey(saved.FKeys, Keys.F9 | Keys.Control));
 		}
 
+		// «По умолчанию» после смены клавиши возвращает при сохранении клавишу по умолчанию
+		[Fact]
+		public void DefaultKeysAreSavedAfterAChangedKey()
+		{
+			ClassConfig conf = new ClassConfig();
+			using (FormFuncKeys form = new FormFuncKeys(conf))
+			{
+				form.Show();
+				ListView view = Ui.Get<ListView>(form, "view");
+				view.Items[2].Selected = true;
+				Ui.Call(form, "FormFuncKeys_KeyUp", new KeyEventArgs(Keys.F9 | Keys.Control));
+				Ui.Call(form, "btnDefault_Click");
+				Ui.Call(form, "btnSave_Click");
+			}
+			ClassConfig saved = new ClassConfig();
+			Assert.True(saved.Load(Application.StartupPath + @"\Comp.xml"));
+			File.Delete(Application.StartupPath + @"\Comp.xml");
+			Assert.Equal(new ClassConfig().FKeys.OpenLog, saved.FKeys.OpenLog);
+		}
+
 		// Удаление данных очищает то, что отмечено, и то, что с ним связано
 		[Fact]
 		public void DeleteDataEmptiesWhatItNames()

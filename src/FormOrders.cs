@@ -93,8 +93,8 @@ namespace Comp
             //обработка клавиши ESC
             ClassKeyPressed.ControlForm(FormMain.Conf, this);
 
-            // Both handlers are subscribed on a shared database object and never unsubscribed in
-            // the code shown, so the handlers keep running RefreshTable after this form is closed.
+            // Both handlers are subscribed on a shared database object; FormOrders_FormClosed
+            // unsubscribes them, so a closed form is not refreshed.
             FormMain.DBase.EventPayOrderRefresh += DBase_Refresh;
             FormMain.DBase.EventOrderPosRefresh += DBase_Refresh;
         }
@@ -102,6 +102,13 @@ namespace Comp
         private void DBase_Refresh()
         {
             RefreshTable();
+        }
+
+        // Закрытое окно отписывается от событий общей базы
+        private void FormOrders_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            FormMain.DBase.EventPayOrderRefresh -= DBase_Refresh;
+            FormMain.DBase.EventOrderPosRefresh -= DBase_Refresh;
         }
 
         private void FormOrders_Load(object sender, System.EventArgs e)
@@ -831,6 +838,7 @@ namespace Comp
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Заказы поставщикам";
             this.Load += new System.EventHandler(this.FormOrders_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormOrders_FormClosed);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.statusStrip1.ResumeLayout(false);

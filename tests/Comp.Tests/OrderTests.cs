@@ -62,6 +62,14 @@ namespace Comp.Tests
 				Assert.Equal("1", order.sInvoicesQty);
 				Assert.Equal(100, order.OrderedQty);
 				Assert.Equal(40, order.ReceivedQty);
+				form.Close();
+				// закрытый список от событий БД отписан: новое поручение его не перечитывает
+				ClassList<ClassOrder> orders = Ui.Get<ClassList<ClassOrder>>(form, "Orders");
+				orders.Clear();
+				ClassPayOrder pay = new ClassPayOrder();
+				pay.Order.ID = 1;
+				Assert.NotEqual(0, _DB.PayOrderAdd(pay));
+				Assert.Empty(orders);
 			}
 		}
 

@@ -474,12 +474,13 @@ namespace Comp
 
                 try
                 {
-                    // The file opens with whatever program the shell links to its type. Errors
-                    // from starting it are swallowed, so a failure is silent.
+                    // The file opens with whatever program the shell links to its type; a failure
+                    // to start it is shown.
                     System.Diagnostics.Process.Start(fileName);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, ClassLoc.St("Счет|Invoice"));
                 }
             }
 

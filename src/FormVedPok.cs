@@ -737,10 +737,10 @@ namespace Comp
                 // прибавляем минимальный запас
                 Comps[i].Num += Comps[i].MinQty;
 
-                // With "only absent" checked, parts fully covered by stock are dropped, and the
-                // rest are cut to the missing amount. With "all" checked, Num stays as the full
-                // demand regardless of stock.
-                if (rbOnly.Checked)
+                // Parts fully covered by stock are dropped, and the rest are cut to the missing
+                // amount; the components group is off in plan mode, so this holds whichever
+                // option it shows.
+                if (rbOnly.Checked || rbPlan.Checked)
                 {
                     // оставляем только отсутствующие
                     if (Comps[i].Num <= StockQty)

@@ -450,9 +450,9 @@ namespace Comp {
         }
 
         private void FormDiagram_Paint(Object sender, PaintEventArgs e) {
-            Brush brush = new SolidBrush(Color.White);
+            Brush brush = Brushes.White;
             e.Graphics.FillRectangle(brush, 0, 0, Width, Height);
-            Brush brushB = new SolidBrush(Color.Black);
+            Brush brushB = Brushes.Black;
             int Delta = 12; // Расстояние между краями формы и графиком
             // The pie is a square that fits the shorter client side with a Delta margin. For a
             // 448x243 client area, 243 - 2*12 = 219.
@@ -474,14 +474,15 @@ namespace Comp {
                 // 360 / 100 = 90 degrees.
                 Single SpanAngleator = DataSum * 360 / Summa;
                 e.Graphics.FillPie(brushB, rect, spanAngle + spanAngle2, SpanAngleator);
-                e.Graphics.DrawPie(new Pen(Color.Black), rect, spanAngle + spanAngle2, SpanAngleator);
+                e.Graphics.DrawPie(Pens.Black, rect, spanAngle + spanAngle2, SpanAngleator);
+                brushB.Dispose();
                 // Each slice starts where the previous one ended, so the sweeps together cover 360
                 // degrees.
                 spanAngle2 = spanAngle2 + SpanAngleator;
             }
        
             // Делаем легенду
-            brush = new SolidBrush(Color.Black);
+            brush = Brushes.Black;
             // The legend starts 2 px to the right of the pie's square plus both margins. With a
             // 219 px diameter, 219 + 24 + 2 = 245.
             int X = Diametr + 2 * Delta + 2;
@@ -491,6 +492,7 @@ namespace Comp {
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             e.Graphics.DrawString(ClassLoc.St("Легенда|Legend"), this.Font, brush, rect1, sf);
+            sf.Dispose();
             for (int i = 0; i < DiagramData.Count; i++) {
                 // The legend lists only entries that have their own colour. Silver slices get no
                 // legend row.
@@ -500,11 +502,11 @@ namespace Comp {
                 // With a 13 px font, row i sits at 26 + 11 + i*16.
                 int z = rect1.Height + 11 + i * (this.Font.Height + 3);
                 Rectangle rect2 = new Rectangle(X, z, this.Font.Height, this.Font.Height - 1);
-                e.Graphics.FillRectangle(new SolidBrush(c[i]), rect2);
+                using (Brush swatch = new SolidBrush(c[i])) e.Graphics.FillRectangle(swatch, rect2);
                 String SumVal = DiagramData[i].Name + " - " + DiagramData[i].Summa.ToString("0.00");
                 // The label starts one swatch width to the right of the swatch, leaving a gap the
                 // size of the swatch.
-                e.Graphics.DrawString(SumVal, this.Font, new SolidBrush(Color.Black), rect2.Left + rect2.Width * 2, z);
+                e.Graphics.DrawString(SumVal, this.Font, brush, rect2.Left + rect2.Width * 2, z);
             }
         }
 

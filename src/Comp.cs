@@ -84,38 +84,39 @@ namespace Comp {
             // Any answer other than No goes ahead with the deletion. No is the default button, so
             // pressing Enter cancels.
             if (DR != DialogResult.No) {
+                // Every chosen step runs; one failed step makes the whole result a failure.
                 Boolean Res = true;
                 if (cbLogin.Checked) {
                     Res = DB.ProvidersEmpty();
                 }
                 if (cbDoc.Checked) {
-                    Res = DB.DocsDel();
+                    Res &= DB.DocsDel();
                 }
                 if (cbProduct.Checked) {
                     // Kits are deleted before products whenever products are chosen.
-                    Res = DB.KitsDel();
-                    Res = DB.ProductsDel();
+                    Res &= DB.KitsDel();
+                    Res &= DB.ProductsDel();
                 }
                 if (cbStock.Checked) {
-                    Res = DB.StocksDel();
+                    Res &= DB.StocksDel();
                 }
                 if (cbStore.Checked) {
-                    Res = DB.StoresDel();
+                    Res &= DB.StoresDel();
                 }
                 if (cbComps.Checked) {
-                    Res = DB.ComponentsDel();
+                    Res &= DB.ComponentsDel();
                 }
                 if (cbGroup.Checked) {
-                    Res = DB.GroupsDel();
+                    Res &= DB.GroupsDel();
                 }
                 if (cbBody.Checked) {
-                    Res = DB.BodyDelAll();
+                    Res &= DB.BodyDelAll();
                 }
                 if (cbVendor.Checked) {
-                    Res = DB.ProvidersDel();
+                    Res &= DB.ProvidersDel();
                 }
                 if (cbManufact.Checked) {
-                    Res = DB.ManufacturersDel();
+                    Res &= DB.ManufacturersDel();
                 }
                 if (Res) {
                     MessageBox.Show(ClassLoc.Str("OperationComplete"), ClassLoc.Str("Delete"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -130,7 +131,7 @@ namespace Comp {
         private void cbComps_CheckedChanged(object sender, EventArgs e) {
             // The component catalog cannot be wiped alone. Invoices, products and stock are
             // checked and locked with it. Unchecking clears and unlocks all three, even if they
-            // were ticked by hand before.
+            // were ticked by hand before; invoices stay locked while suppliers are checked.
             if (cbComps.Checked) {
                 cbDoc.Checked = true;
                 cbDoc.Enabled = false;
@@ -141,8 +142,8 @@ namespace Comp {
                 cbStock.Enabled = false;
             }
             else {
-                cbDoc.Checked = false;
-                cbDoc.Enabled = true;
+                cbDoc.Checked = cbVendor.Checked;
+                cbDoc.Enabled = !cbVendor.Checked;
                 cbProduct.Checked = false;
                 cbProduct.Enabled = true;
 
@@ -168,14 +169,14 @@ namespace Comp {
         // Поставщики
         private void cbVendor_CheckedChanged(object sender, EventArgs e) {
             // Choosing suppliers forces invoices to be deleted too. Unchecking unticks invoices
-            // and makes them editable again.
+            // and makes them editable again, unless the component catalog still holds them.
             if (cbVendor.Checked) {
                 cbDoc.Checked = true;
                 cbDoc.Enabled = false;
             }
             else {
-                cbDoc.Checked = false;
-                cbDoc.Enabled = true;
+                cbDoc.Checked = cbComps.Checked;
+                cbDoc.Enabled = !cbComps.Checked;
             }
         }
 
@@ -449,9 +450,9 @@ namespace Comp {
         }
 
         private void FormDiagram_Paint(Object sender, PaintEventArgs e) {
-            Brush brush = new SolidBrush(Color.White);
+            Brush brush = Brushes.White;
             e.Graphics.FillRectangle(brush, 0, 0, Width, Height);
-            Brush brushB = new SolidBrush(Color.Black);
+            Brush brushB = Brushes.Black;
             int Delta = 12; // Расстояние между краями формы и графиком
             // The pie is a square that fits the shorter client side with a Delta margin. For a
             // 448x243 client area, 243 - 2*12 = 219.
@@ -473,14 +474,15 @@ namespace Comp {
                 // 360 / 100 = 90 degrees.
                 Single SpanAngleator = DataSum * 360 / Summa;
                 e.Graphics.FillPie(brushB, rect, spanAngle + spanAngle2, SpanAngleator);
-                e.Graphics.DrawPie(new Pen(Color.Black), rect, spanAngle + spanAngle2, SpanAngleator);
+                e.Graphics.DrawPie(Pens.Black, rect, spanAngle + spanAngle2, SpanAngleator);
+                brushB.Dispose();
                 // Each slice starts where the previous one ended, so the sweeps together cover 360
                 // degrees.
                 spanAngle2 = spanAngle2 + SpanAngleator;
             }
        
             // Делаем легенду
-            brush = new SolidBrush(Color.Black);
+            brush = Brushes.Black;
             // The legend starts 2 px to the right of the pie's square plus both margins. With a
             // 219 px diameter, 219 + 24 + 2 = 245.
             int X = Diametr + 2 * Delta + 2;
@@ -490,6 +492,7 @@ namespace Comp {
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             e.Graphics.DrawString(ClassLoc.St("Легенда|Legend"), this.Font, brush, rect1, sf);
+            sf.Dispose();
             for (int i = 0; i < DiagramData.Count; i++) {
                 // The legend lists only entries that have their own colour. Silver slices get no
                 // legend row.
@@ -499,11 +502,11 @@ namespace Comp {
                 // With a 13 px font, row i sits at 26 + 11 + i*16.
                 int z = rect1.Height + 11 + i * (this.Font.Height + 3);
                 Rectangle rect2 = new Rectangle(X, z, this.Font.Height, this.Font.Height - 1);
-                e.Graphics.FillRectangle(new SolidBrush(c[i]), rect2);
+                using (Brush swatch = new SolidBrush(c[i])) e.Graphics.FillRectangle(swatch, rect2);
                 String SumVal = DiagramData[i].Name + " - " + DiagramData[i].Summa.ToString("0.00");
                 // The label starts one swatch width to the right of the swatch, leaving a gap the
                 // size of the swatch.
-                e.Graphics.DrawString(SumVal, this.Font, new SolidBrush(Color.Black), rect2.Left + rect2.Width * 2, z);
+                e.Graphics.DrawString(SumVal, this.Font, brush, rect2.Left + rect2.Width * 2, z);
             }
         }
 

@@ -9,8 +9,7 @@ namespace Comp
 {
     /// <summary>
     /// CSV export of documents to an ANSI file. Z is the field separator and is normally the
-    /// configured SymbolCSV. Field values are written without quoting, so a name containing Z or a
-    /// quote shifts the columns.
+    /// configured SymbolCSV. A value holding Z, a quote or a line break is written in quotes (see Field).
     /// </summary>
     public static class ClassCSV
     {
@@ -42,7 +41,13 @@ namespace Comp
             }
         }
 
-        
+        //Поле CSV: текст с разделителем, кавычкой или переводом строки берется в кавычки, кавычки внутри удваиваются
+        private static string Field(string Text, string Z)
+        {
+            if (Text == null || !(Text.Contains(Z) || Text.Contains("\"") || Text.Contains("\n") || Text.Contains("\r"))) return Text;
+            return "\"" + Text.Replace("\"", "\"\"") + "\"";
+        }
+
         //Накладная на приход
         public static bool ExportNaP(string Z, ClassDoc Doc, List<ClassRec> Recs)
         {
@@ -70,9 +75,9 @@ namespace Comp
 
             fs.WriteLine();
             // Leading empty fields push the title text to the right in a spreadsheet.
-            fs.WriteLine(Z + ClassLoc.Str("IncomingInvoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Doc.DocN);
+            fs.WriteLine(Z + ClassLoc.Str("IncomingInvoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Field(Doc.DocN, Z));
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.Str("Vendor") + ": " + Z + Doc.ProviderName + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
+            fs.WriteLine(Z + ClassLoc.Str("Vendor") + ": " + Z + Field(Doc.ProviderName, Z) + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
             fs.WriteLine();
             fs.WriteLine(ClassLoc.Str("NoP") + Z + ClassLoc.Str("ComponentName") + Z + ClassLoc.Str("Manufacturer") + Z + ClassLoc.Str("Qty") + Z + ClassLoc.Str("Price") + Z + ClassLoc.Str("Total"));
             float S = 0;
@@ -86,11 +91,11 @@ namespace Comp
                 float Sum = Recs[i].Num * Recs[i].Price;
                 fs.WriteLine(
                             Recs[i].SN.ToString()          + Z + 
-                            Recs[i].Comp.Name              + Z + 
-                            Recs[i].Comp.ManufactName      + Z + 
+                            Field(Recs[i].Comp.Name, Z)    + Z + 
+                            Field(Recs[i].Comp.ManufactName, Z) + Z + 
                             Recs[i].Num.ToString()         + Z + 
-                            Recs[i].Price.ToString("0.00") + Z + 
-                            Sum.ToString("0.00")); 
+                            Field(Recs[i].Price.ToString("0.00"), Z) + Z + 
+                            Field(Sum.ToString("0.00"), Z)); 
                 S += Sum;
             }
 
@@ -98,7 +103,7 @@ namespace Comp
             fs.WriteLine();
             // The number of Z separators places the total under the Total column: six columns, so
             // four separators after the label.
-            fs.WriteLine(Z + ClassLoc.Str("TotalAmount") + ":"+ Z + Z + Z + Z + S.ToString("0.00"));
+            fs.WriteLine(Z + ClassLoc.Str("TotalAmount") + ":"+ Z + Z + Z + Z + Field(S.ToString("0.00"), Z));
 
             // закрытие файла
             fs.Close(); 
@@ -133,9 +138,9 @@ namespace Comp
             fs.AutoFlush = true;
 
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.Str("OutgoingInvoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Doc.DocN);
+            fs.WriteLine(Z + ClassLoc.Str("OutgoingInvoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Field(Doc.DocN, Z));
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Doc.ProductName + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
+            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Field(Doc.ProductName, Z) + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
             fs.WriteLine();
             fs.WriteLine(ClassLoc.Str("NoP") + Z + ClassLoc.Str("ComponentName") + Z + ClassLoc.Str("Manufacturer") + Z + ClassLoc.Str("Store") + Z + ClassLoc.Str("Qty") + Z + ClassLoc.Str("Price") + Z + ClassLoc.Str("Total"));
             float S = 0;
@@ -146,19 +151,19 @@ namespace Comp
                 float Sum = Recs[i].Num * Recs[i].Price;
                 fs.WriteLine(
                             Recs[i].SN.ToString()          + Z + 
-                            Recs[i].Comp.Name              + Z + 
-                            Recs[i].Comp.ManufactName      + Z + 
-                            Recs[i].Comp.StoreName         + Z + 
+                            Field(Recs[i].Comp.Name, Z)    + Z + 
+                            Field(Recs[i].Comp.ManufactName, Z) + Z + 
+                            Field(Recs[i].Comp.StoreName, Z) + Z + 
                             Recs[i].Num.ToString()         + Z + 
-                            Recs[i].Price.ToString("0.00") + Z + 
-                            Sum.ToString("0.00")); 
+                            Field(Recs[i].Price.ToString("0.00"), Z) + Z + 
+                            Field(Sum.ToString("0.00"), Z)); 
                 S += Sum;
             }
 
 
             fs.WriteLine();
             // Five separators here because the table has seven columns.
-            fs.WriteLine(Z + ClassLoc.Str("TotalAmount") + ":"+ Z + Z + Z + Z + Z + S.ToString("0.00"));
+            fs.WriteLine(Z + ClassLoc.Str("TotalAmount") + ":"+ Z + Z + Z + Z + Z + Field(S.ToString("0.00"), Z));
 
             // закрытие файла
             fs.Close(); 
@@ -193,9 +198,9 @@ namespace Comp
             fs.AutoFlush = true;
 
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.St("Накладная на возврат|Restocking Invoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Doc.DocN);
+            fs.WriteLine(Z + ClassLoc.St("Накладная на возврат|Restocking Invoice").ToUpper() + " " + ClassLoc.Str("N") + Z + Field(Doc.DocN, Z));
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Doc.ProductName + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
+            fs.WriteLine(Z + ClassLoc.Str("Product") + ": " + Z + Field(Doc.ProductName, Z) + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + Doc.Data.ToShortDateString());
             fs.WriteLine();
             fs.WriteLine(ClassLoc.Str("NoP") + Z + ClassLoc.Str("ComponentName") + Z + ClassLoc.Str("Manufacturer") + Z + ClassLoc.Str("Store") + Z + ClassLoc.Str("Qty") + Z + ClassLoc.Str("Price") + Z + ClassLoc.Str("Total"));
             float S = 0;
@@ -206,18 +211,18 @@ namespace Comp
                 float Sum = Recs[i].Num * Recs[i].Price;
                 fs.WriteLine(
                             Recs[i].SN.ToString()          + Z + 
-                            Recs[i].Comp.Name              + Z + 
-                            Recs[i].Comp.ManufactName      + Z + 
-                            Recs[i].Comp.StoreName         + Z + 
+                            Field(Recs[i].Comp.Name, Z)    + Z + 
+                            Field(Recs[i].Comp.ManufactName, Z) + Z + 
+                            Field(Recs[i].Comp.StoreName, Z) + Z + 
                             Recs[i].Num.ToString()         + Z + 
-                            Recs[i].Price.ToString("0.00") + Z + 
-                            Sum.ToString("0.00")); 
+                            Field(Recs[i].Price.ToString("0.00"), Z) + Z + 
+                            Field(Sum.ToString("0.00"), Z)); 
                 S += Sum;
             }
 
 
             fs.WriteLine();
-            fs.WriteLine(Z + ClassLoc.Str("TotalAmount") + ":"+ Z + Z + Z + Z + Z + S.ToString("0.00"));
+            fs.WriteLine(Z + ClassLoc.Str("TotalAmount") + ":"+ Z + Z + Z + Z + Z + Field(S.ToString("0.00"), Z));
 
             // закрытие файла
             fs.Close(); 
@@ -254,7 +259,7 @@ namespace Comp
             fs.WriteLine();
             fs.WriteLine(Z + Z + ClassLoc.Str("StockSheet").ToUpper());
             fs.WriteLine();
-            fs.WriteLine(Z + sCriteria + Z + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + DateTime.Now.ToShortDateString());
+            fs.WriteLine(Z + Field(sCriteria, Z) + Z + Z + Z + Z + ClassLoc.Str("Date") + ":" + Z + DateTime.Now.ToShortDateString());
             fs.WriteLine();
             fs.WriteLine(ClassLoc.Str("NoP") + Z + 
                          ClassLoc.Str("ComponentName") + Z + 
@@ -272,13 +277,13 @@ namespace Comp
             {
                 float Sum = Comp[i].Num * Comp[i].Price;
                 fs.WriteLine((i + 1).ToString() + Z + 
-                             Comp[i].Name                     + Z + 
-                             Comp[i].BodyName                 + Z + 
-                             Comp[i].ManufactName             + Z + 
+                             Field(Comp[i].Name, Z)           + Z + 
+                             Field(Comp[i].BodyName, Z)       + Z + 
+                             Field(Comp[i].ManufactName, Z)   + Z + 
                              Comp[i].Num.ToString()           + Z + 
-                             Comp[i].Price.ToString("0.00")   + Z +
-                             Sum.ToString("0.00")             + Z +
-                             Comp[i].StoreName);
+                             Field(Comp[i].Price.ToString("0.00"), Z) + Z +
+                             Field(Sum.ToString("0.00"), Z)   + Z +
+                             Field(Comp[i].StoreName, Z));
 
                 TotNum += Comp[i].Num;
                 S += Sum;
@@ -288,7 +293,7 @@ namespace Comp
             fs.WriteLine();
             // Puts TotNum under Qty and S under Total: the label is in column 2, Qty in column 5,
             // Total in column 7.
-            fs.WriteLine(Z + ClassLoc.Str("Total_BOM") + ":"+ Z + Z +  Z + TotNum.ToString() + Z + Z + S.ToString("0.00"));
+            fs.WriteLine(Z + ClassLoc.Str("Total_BOM") + ":"+ Z + Z +  Z + TotNum.ToString() + Z + Z + Field(S.ToString("0.00"), Z));
 
             // закрытие файла
             fs.Close(); 
@@ -330,7 +335,7 @@ namespace Comp
             fs.WriteLine();
             fs.WriteLine(Z + Z + Z + ClassLoc.Str("PurchaseOrder").ToUpper());
             fs.WriteLine();
-            fs.WriteLine(Z + sCriteria);
+            fs.WriteLine(Z + Field(sCriteria, Z));
             fs.WriteLine();
             fs.WriteLine(ClassLoc.Str("NoP") + Z + 
                          ClassLoc.Str("ComponentName") + Z + 
@@ -350,15 +355,15 @@ namespace Comp
             {
                 float Sum = Comp[i].PurchaseNum * Comp[i].Price;
                 fs.WriteLine((i + 1).ToString() + Z + 
-                             Comp[i].Name                     + Z + 
-                             Comp[i].BodyName                 + Z + 
-                             Comp[i].ManufactName             + Z + 
-                             Comp[i].PartNumber               + Z + 
-                             Comp[i].ProviderName             + Z +
-                             Comp[i].GetOrderCodeByProvName(Comp[i].ProviderName)             + Z +
+                             Field(Comp[i].Name, Z)           + Z + 
+                             Field(Comp[i].BodyName, Z)       + Z + 
+                             Field(Comp[i].ManufactName, Z)   + Z + 
+                             Field(Comp[i].PartNumber, Z)     + Z + 
+                             Field(Comp[i].ProviderName, Z)   + Z +
+                             Field(Comp[i].GetOrderCodeByProvName(Comp[i].ProviderName), Z)   + Z +
                              Comp[i].PurchaseNum.ToString()   + Z + 
-                             Comp[i].Price.ToString("0.00")   + Z +
-                             Sum.ToString("0.00"));
+                             Field(Comp[i].Price.ToString("0.00"), Z) + Z +
+                             Field(Sum.ToString("0.00"), Z));
                 
                 TotNum += Comp[i].PurchaseNum;
                 S += Sum;
@@ -367,7 +372,7 @@ namespace Comp
 
             fs.WriteLine();
             // Puts TotNum under Qty, which is column 8, and S under Total, which is column 10.
-            fs.WriteLine(Z + ClassLoc.Str("Total_BOM") + ":"+ Z + Z + Z + Z + Z + Z + TotNum.ToString() + Z + Z + S.ToString("0.00"));
+            fs.WriteLine(Z + ClassLoc.Str("Total_BOM") + ":"+ Z + Z + Z + Z + Z + Z + TotNum.ToString() + Z + Z + Field(S.ToString("0.00"), Z));
 
             // закрытие файла
             fs.Close(); 
@@ -408,8 +413,8 @@ namespace Comp
                     string sFieldValue = sRecord.Substring(StartIndex, EndIndex);
                     //Удаляем внешние пробелы
                     sFieldValue = sFieldValue.Trim();
-                    //Удаляем кавычки, ограничивающие текст
-                    sFieldValue = sFieldValue.Trim('\"');
+                    //Удаляем кавычки, ограничивающие текст (по одной с каждой стороны)
+                    if (sFieldValue.Length > 1 && sFieldValue.StartsWith("\"") && sFieldValue.EndsWith("\"")) sFieldValue = sFieldValue.Substring(1, sFieldValue.Length - 2);
                     //Заменяем убранные внутренние кавычки
                     sFieldValue = sFieldValue.Replace("\"\"", "\"");
                     //Добавляем значение в массив

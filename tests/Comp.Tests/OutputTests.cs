@@ -148,6 +148,9 @@ namespace Comp.Tests
 		public void InvoiceIsExportedToCsvAndXml()
 		{
 			Sql(Seed);
+			// название с разделителем CSV остаётся одним полем строки
+			string z = FormMain.Conf.SymbolCSV;
+			Sql("UPDATE Component SET Name = 'R 10k" + z + " 1%' WHERE ID = 1");
 			Open();
 			string csv = Path.Combine(_Dir, "out.csv");
 			string xml = Path.Combine(_Dir, "out.xml");
@@ -162,6 +165,7 @@ namespace Comp.Tests
 			string[] lines = File.ReadAllLines(csv, Encoding.Default);
 			Assert.Contains(lines, l => l.Contains("Плата"));
 			Assert.Contains(lines, l => l.StartsWith("2" + FormMain.Conf.SymbolCSV + "R 1k" + FormMain.Conf.SymbolCSV + "Yageo" + FormMain.Conf.SymbolCSV + "A2"));
+			Assert.Contains(lines, l => ClassCSV.GetFieldValues(l, z).SequenceEqual(new[] { "1", "R 10k" + z + " 1%", "Yageo", "A1", "4", 0.5f.ToString("0.00"), 2f.ToString("0.00") }));
 			string text = File.ReadAllText(xml);
 			Assert.Contains("<Number>5</Number>", text);
 			Assert.Contains("<PartNumber>RC-1K</PartNumber>", text);

@@ -212,8 +212,8 @@ namespace Comp
             }
             string s = file.ReadLine();
 
-            // Заполняем список полей импортируемого файла
-            _FieldNames = ClassCSV.GetFieldValues(s, Separator);
+            // Заполняем список полей импортируемого файла (у пустого файла полей нет)
+            _FieldNames = ClassCSV.GetFieldValues(s ?? "", Separator);
 
             // Кол-во записей в файле
             _RecCount = 0;
@@ -309,89 +309,95 @@ namespace Comp
             string s = file.ReadLine();
 
             _RecSaved = 0;           
-            while (!file.EndOfStream)
+            try
             {
-                s = file.ReadLine();
-
-                // колонки файла
-                List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
-                // Rows whose column count differs from the header, blank lines among them, are
-                // skipped silently.
-                if (VarFields.Count != _FieldNames.Count)
+                while (!file.EndOfStream)
                 {
-                    continue;
-                }
+                    s = file.ReadLine();
 
-                ClassBody ObjBody = new ClassBody();
-                // Sets Name explicitly so that the empty-name check below also works when the file
-                // has no Name column.
-                ObjBody.Name = "";
-
-                for (int j = 0; j < _FieldNames.Count; j++)
-                {
-                    string tmpValue = VarFields[j];
-                    // Headers that match no case are ignored, so extra columns in the file do no
-                    // harm.
-                    switch (_FieldNames[j])
+                    // колонки файла
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    // Rows whose column count differs from the header, blank lines among them, are
+                    // skipped silently.
+                    if (VarFields.Count != _FieldNames.Count)
                     {
-                        case "Name":
-                            ObjBody.Name = tmpValue;
-                            break;
-                        case "Pins":
-                            // Convert.ToInt32 and ToBoolean throw FormatException on bad text,
-                            // which ends the import with the file still open; an empty string also
-                            // throws FormatException.
-                            ObjBody.Pins = Convert.ToInt32(tmpValue);
-                            break;
-                        case "SMD":
-                            ObjBody.SMD = Convert.ToBoolean(tmpValue);
-                            break;
-                        case "Description":
-                            ObjBody.Description = tmpValue;
-                            break;
+                        continue;
                     }
-                }
 
-                if (ObjBody.Name == "")
-                {
-                    continue;
-                }
+                    ClassBody ObjBody = new ClassBody();
+                    // Sets Name explicitly so that the empty-name check below also works when the file
+                    // has no Name column.
+                    ObjBody.Name = "";
 
-                // Проверка существования информации в БД
-                int EditItemID = DB.BodyFindIDByName(ObjBody.Name);
-
-                // An ID of 0 from the lookup means no record with this name exists.
-                if (EditItemID == 0)
-                {// В БД записи не существет, делаем запись
-                    int BodyID = DB.BodyAdd(ObjBody);
-                    if (BodyID != 0)
+                    for (int j = 0; j < _FieldNames.Count; j++)
                     {
-                        _RecSaved++;
+                        string tmpValue = VarFields[j];
+                        // Headers that match no case are ignored, so extra columns in the file do no
+                        // harm.
+                        switch (_FieldNames[j])
+                        {
+                            case "Name":
+                                ObjBody.Name = tmpValue;
+                                break;
+                            case "Pins":
+                                // Convert.ToInt32 and ToBoolean throw FormatException on bad text,
+                                // which ends the import (the file is closed in finally); an empty
+                                // string also throws FormatException.
+                                ObjBody.Pins = Convert.ToInt32(tmpValue);
+                                break;
+                            case "SMD":
+                                ObjBody.SMD = Convert.ToBoolean(tmpValue);
+                                break;
+                            case "Description":
+                                ObjBody.Description = tmpValue;
+                                break;
+                        }
                     }
-                }
-                else
-                {// В БД запись существует
-                    DialogResult result = MessageBox.Show(ClassLoc.St("В БД уже существует объект|DB already includes object") + " '" + ObjBody.Name + "'" +
-                        Environment.NewLine +
-                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
-                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
-                    if (result == DialogResult.Yes)
-                    {// перезапись записи
-                        // Edit needs the existing ID so that the record is updated in place rather
-                        // than added again.
-                        ObjBody.ID = EditItemID;
-                        if (DB.BodyEdit(ObjBody))
+
+                    if (ObjBody.Name == "")
+                    {
+                        continue;
+                    }
+
+                    // Проверка существования информации в БД
+                    int EditItemID = DB.BodyFindIDByName(ObjBody.Name);
+
+                    // An ID of 0 from the lookup means no record with this name exists.
+                    if (EditItemID == 0)
+                    {// В БД записи не существет, делаем запись
+                        int BodyID = DB.BodyAdd(ObjBody);
+                        if (BodyID != 0)
                         {
                             _RecSaved++;
                         }
                     }
-                    if (result == DialogResult.Cancel)
-                    {// отменяем импорт
-                        break;
-                    }
-                }// В БД запись существует
+                    else
+                    {// В БД запись существует
+                        DialogResult result = MessageBox.Show(ClassLoc.St("В БД уже существует объект|DB already includes object") + " '" + ObjBody.Name + "'" +
+                            Environment.NewLine +
+                            ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
+                            MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                        if (result == DialogResult.Yes)
+                        {// перезапись записи
+                            // Edit needs the existing ID so that the record is updated in place rather
+                            // than added again.
+                            ObjBody.ID = EditItemID;
+                            if (DB.BodyEdit(ObjBody))
+                            {
+                                _RecSaved++;
+                            }
+                        }
+                        if (result == DialogResult.Cancel)
+                        {// отменяем импорт
+                            break;
+                        }
+                    }// В БД запись существует
+                }
             }
-            file.Close();
+            finally
+            {
+                file.Close();
+            }
 
             // Reloads the cached list only when something changed.
             if (_RecSaved > 0)
@@ -514,85 +520,91 @@ namespace Comp
             string s = file.ReadLine();
 
             _RecSaved = 0;
-            while (!file.EndOfStream)
+            try
             {
-                s = file.ReadLine();
-
-                // колонки файла
-                List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
-                if (VarFields.Count != _FieldNames.Count)
+                while (!file.EndOfStream)
                 {
-                    continue;
-                }
+                    s = file.ReadLine();
 
-                ClassProvider ObjProvider = new ClassProvider();
-                ObjProvider.Name = "";
-
-                for (int j = 0; j < _FieldNames.Count; j++)
-                {
-                    string tmpValue = VarFields[j];
-                    switch (_FieldNames[j])
+                    // колонки файла
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    if (VarFields.Count != _FieldNames.Count)
                     {
-                        case "Name":
-                            ObjProvider.Name = tmpValue;
-                            break;
-                        case "FullName":
-                            ObjProvider.FullName = tmpValue;
-                            break;
-                        case "City":
-                            ObjProvider.City = tmpValue;
-                            break;
-                        case "Address":
-                            ObjProvider.Address = tmpValue;
-                            break;
-                        case "Site":
-                            ObjProvider.Site = tmpValue;
-                            break;
-                        case "Summa":
-                            // An empty or non-numeric Summa throws FormatException rather than
-                            // being treated as zero.
-                            ObjProvider.Summa = Convert.ToInt32(tmpValue);
-                            break;
+                        continue;
                     }
-                }
 
-                if (ObjProvider.Name == "")
-                {
-                    continue;
-                }
+                    ClassProvider ObjProvider = new ClassProvider();
+                    ObjProvider.Name = "";
 
-                // Проверка существования информации в БД
-                int EditItemID = DB.ProviderFindIDByName(ObjProvider.Name);
-
-                if (EditItemID == 0)
-                {// В БД записи не существет, делаем запись
-                    int ProviderID = DB.ProviderAdd(ObjProvider);
-                    if (ProviderID != 0)
+                    for (int j = 0; j < _FieldNames.Count; j++)
                     {
-                        _RecSaved++;
+                        string tmpValue = VarFields[j];
+                        switch (_FieldNames[j])
+                        {
+                            case "Name":
+                                ObjProvider.Name = tmpValue;
+                                break;
+                            case "FullName":
+                                ObjProvider.FullName = tmpValue;
+                                break;
+                            case "City":
+                                ObjProvider.City = tmpValue;
+                                break;
+                            case "Address":
+                                ObjProvider.Address = tmpValue;
+                                break;
+                            case "Site":
+                                ObjProvider.Site = tmpValue;
+                                break;
+                            case "Summa":
+                                // An empty or non-numeric Summa throws FormatException rather than
+                                // being treated as zero.
+                                ObjProvider.Summa = Convert.ToInt32(tmpValue);
+                                break;
+                        }
                     }
-                }
-                else
-                {// В БД запись существует
-                    DialogResult result = MessageBox.Show(ClassLoc.St("В БД уже существует объект|DB already includes object") + " '" + ObjProvider.Name + "'" +
-                        Environment.NewLine +
-                        ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
-                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
-                    if (result == DialogResult.Yes)
-                    {// перезапись записи
-                        ObjProvider.ID = EditItemID;
-                        if (DB.ProviderEdit(ObjProvider))
+
+                    if (ObjProvider.Name == "")
+                    {
+                        continue;
+                    }
+
+                    // Проверка существования информации в БД
+                    int EditItemID = DB.ProviderFindIDByName(ObjProvider.Name);
+
+                    if (EditItemID == 0)
+                    {// В БД записи не существет, делаем запись
+                        int ProviderID = DB.ProviderAdd(ObjProvider);
+                        if (ProviderID != 0)
                         {
                             _RecSaved++;
                         }
                     }
-                    if (result == DialogResult.Cancel)
-                    {// отменяем импорт
-                        break;
-                    }
-                }// В БД запись существует
+                    else
+                    {// В БД запись существует
+                        DialogResult result = MessageBox.Show(ClassLoc.St("В БД уже существует объект|DB already includes object") + " '" + ObjProvider.Name + "'" +
+                            Environment.NewLine +
+                            ClassLoc.St("Перезаписать информацию в БД?|Rewrite the information in the DB?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
+                            MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                        if (result == DialogResult.Yes)
+                        {// перезапись записи
+                            ObjProvider.ID = EditItemID;
+                            if (DB.ProviderEdit(ObjProvider))
+                            {
+                                _RecSaved++;
+                            }
+                        }
+                        if (result == DialogResult.Cancel)
+                        {// отменяем импорт
+                            break;
+                        }
+                    }// В БД запись существует
+                }
             }
-            file.Close();
+            finally
+            {
+                file.Close();
+            }
 
             if (_RecSaved > 0)
             {
@@ -716,128 +728,134 @@ namespace Comp
             string s = file.ReadLine();
 
             _RecSaved = 0;
-            while (!file.EndOfStream)
+            try
             {
-                s = file.ReadLine();
-
-                // колонки файла
-                List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
-                if (VarFields.Count != _FieldNames.Count)
+                while (!file.EndOfStream)
                 {
-                    continue;
-                }
+                    s = file.ReadLine();
 
-                ClassComponent ObjComponent = new ClassComponent();
-
-                // These defaults let the empty checks below work when the matching column is
-                // absent.
-                ObjComponent.Name = "";
-                ObjComponent.Body.Name = "";
-                ObjComponent.ManufactName = "";
-                ObjComponent.Group.Name = "";
-
-                for (int j = 0; j < _FieldNames.Count; j++)
-                {
-                    string tmpValue = VarFields[j];
-                    switch (_FieldNames[j])
-                    {
-                        case "Name":
-                            ObjComponent.Name = tmpValue;
-                            break;
-                        case "Code":
-                            ObjComponent.Code = tmpValue;
-                            break;
-                        case "BodyName":
-                            ObjComponent.Body.Name = tmpValue;
-                            break;
-                        case "ManufactName":
-                            ObjComponent.ManufactName = tmpValue;
-                            break;
-                        case "PartNumber":
-                            ObjComponent.PartNumber = tmpValue;
-                            break;
-                        case "Multiple":
-                            ObjComponent.Multiple = Convert.ToInt32(tmpValue);
-                            break;
-                        case "MinQty":
-                            ObjComponent.MinQty = Convert.ToInt32(tmpValue);
-                            break;
-                        case "Description":
-                            ObjComponent.Description = tmpValue;
-                            break;
-                        case "GroupName":
-                            ObjComponent.Group.Name = tmpValue;
-                            break;
-                    }
-                }
-
-                if (ObjComponent.Name == "" || ObjComponent.Group.Name == "")
-                {
-                    continue;
-                }
-
-                // Если производителя не существует, то создаем его
-                if (ObjComponent.ManufactName != "")
-                {
-                    ObjComponent.ManufacturerID = DB.ManufacturerFindIDByName(ObjComponent.ManufactName);
-                    if (ObjComponent.ManufacturerID == 0)
-                    {// В БД производителя нет
-                        ClassManufacturer ObjManufact = new ClassManufacturer();
-                        ObjManufact.Name = ObjComponent.ManufactName;
-                        // A maker created automatically gets its short name as its full name too.
-                        ObjManufact.FullName = ObjComponent.ManufactName;
-                        int ManufactId = DB.ManufacturerAdd(ObjManufact);
-                        if (ManufactId == 0)
-                        {
-                            continue;
-                        }
-                        ObjComponent.ManufacturerID = ManufactId;
-                    }// В БД производителя нет
-                }
-                //----------------------------
-
-                // Если корпуса не существует, то создаем его
-                if (ObjComponent.Body.Name != "")
-                {
-                    ObjComponent.Body.ID = DB.BodyFindIDByName(ObjComponent.Body.Name);
-                    if (ObjComponent.Body.ID == 0)
-                    {// В БД корпуса нет
-                        // A package created here gets only the name from the file; its pins, SMD
-                        // flag and description keep their default values.
-                        int BodyId = DB.BodyAdd(ObjComponent.Body);
-                        if (BodyId == 0)
-                        {
-                            continue;
-                        }
-                        ObjComponent.Body.ID = BodyId;
-                    }// В БД корпуса нет
-                }
-                //----------------------------
-
-                // Если группы не существует, то создаем ее
-                if (!DB.GroupFindByName(ObjComponent.Group))
-                {
-                    int GroupId = DB.GroupAdd(ObjComponent.Group);
-                    if (GroupId == 0)
+                    // колонки файла
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    if (VarFields.Count != _FieldNames.Count)
                     {
                         continue;
                     }
-                    ObjComponent.Group.ID = GroupId;
-                }
-                //----------------------------
 
-                // Проверка существования информации в БД
-                // Если в БД такого компонента нет, то сохраняем
-                if (!DB.ComponentFind(ObjComponent))
-                {// В БД записи нет
-                    int ComponentId = DB.ComponentAdd(ObjComponent);
-                    if (ComponentId != 0)
+                    ClassComponent ObjComponent = new ClassComponent();
+
+                    // These defaults let the empty checks below work when the matching column is
+                    // absent.
+                    ObjComponent.Name = "";
+                    ObjComponent.Body.Name = "";
+                    ObjComponent.ManufactName = "";
+                    ObjComponent.Group.Name = "";
+
+                    for (int j = 0; j < _FieldNames.Count; j++)
                     {
-                        _RecSaved++;
+                        string tmpValue = VarFields[j];
+                        switch (_FieldNames[j])
+                        {
+                            case "Name":
+                                ObjComponent.Name = tmpValue;
+                                break;
+                            case "Code":
+                                ObjComponent.Code = tmpValue;
+                                break;
+                            case "BodyName":
+                                ObjComponent.Body.Name = tmpValue;
+                                break;
+                            case "ManufactName":
+                                ObjComponent.ManufactName = tmpValue;
+                                break;
+                            case "PartNumber":
+                                ObjComponent.PartNumber = tmpValue;
+                                break;
+                            case "Multiple":
+                                ObjComponent.Multiple = Convert.ToInt32(tmpValue);
+                                break;
+                            case "MinQty":
+                                ObjComponent.MinQty = Convert.ToInt32(tmpValue);
+                                break;
+                            case "Description":
+                                ObjComponent.Description = tmpValue;
+                                break;
+                            case "GroupName":
+                                ObjComponent.Group.Name = tmpValue;
+                                break;
+                        }
                     }
-                }
-            }// while
-            file.Close();
+
+                    if (ObjComponent.Name == "" || ObjComponent.Group.Name == "")
+                    {
+                        continue;
+                    }
+
+                    // Если производителя не существует, то создаем его
+                    if (ObjComponent.ManufactName != "")
+                    {
+                        ObjComponent.ManufacturerID = DB.ManufacturerFindIDByName(ObjComponent.ManufactName);
+                        if (ObjComponent.ManufacturerID == 0)
+                        {// В БД производителя нет
+                            ClassManufacturer ObjManufact = new ClassManufacturer();
+                            ObjManufact.Name = ObjComponent.ManufactName;
+                            // A maker created automatically gets its short name as its full name too.
+                            ObjManufact.FullName = ObjComponent.ManufactName;
+                            int ManufactId = DB.ManufacturerAdd(ObjManufact);
+                            if (ManufactId == 0)
+                            {
+                                continue;
+                            }
+                            ObjComponent.ManufacturerID = ManufactId;
+                        }// В БД производителя нет
+                    }
+                    //----------------------------
+
+                    // Если корпуса не существует, то создаем его
+                    if (ObjComponent.Body.Name != "")
+                    {
+                        ObjComponent.Body.ID = DB.BodyFindIDByName(ObjComponent.Body.Name);
+                        if (ObjComponent.Body.ID == 0)
+                        {// В БД корпуса нет
+                            // A package created here gets only the name from the file; its pins, SMD
+                            // flag and description keep their default values.
+                            int BodyId = DB.BodyAdd(ObjComponent.Body);
+                            if (BodyId == 0)
+                            {
+                                continue;
+                            }
+                            ObjComponent.Body.ID = BodyId;
+                        }// В БД корпуса нет
+                    }
+                    //----------------------------
+
+                    // Если группы не существует, то создаем ее
+                    if (!DB.GroupFindByName(ObjComponent.Group))
+                    {
+                        int GroupId = DB.GroupAdd(ObjComponent.Group);
+                        if (GroupId == 0)
+                        {
+                            continue;
+                        }
+                        ObjComponent.Group.ID = GroupId;
+                    }
+                    //----------------------------
+
+                    // Проверка существования информации в БД
+                    // Если в БД такого компонента нет, то сохраняем
+                    if (!DB.ComponentFind(ObjComponent))
+                    {// В БД записи нет
+                        int ComponentId = DB.ComponentAdd(ObjComponent);
+                        if (ComponentId != 0)
+                        {
+                            _RecSaved++;
+                        }
+                    }
+                }// while
+            }
+            finally
+            {
+                file.Close();
+            }
 
             // Reloads groups even when nothing was saved, because makers, packages and groups may
             // have been added along the way.
@@ -852,21 +870,7 @@ namespace Comp
         {
             System.IO.StreamReader file;
 
-            // Проверка есть ли уже набор элементов
-            if (DB.ComplectFindByProductID(product.ID))
-            {
-                DialogResult result = MessageBox.Show(ClassLoc.St("Для изделия уже создан перечень элементов.|There is the BOM for this product in the DB.") + Environment.NewLine +
-                    ClassLoc.St("Заменить перечень элементов?|Replace the BOM?"), 
-                    ClassLoc.St("Импорт данных|Import"), MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
-                if (result == DialogResult.No)
-                {
-                    return false;
-                }
-
-                // удаляем старый перечень
-                DB.ComplectsDel(product.ID);
-            }
-
+            // Файл открывается до удаления старого перечня: неоткрытый файл перечень не стирает
             try
             {
                 file = new System.IO.StreamReader(FileName, System.Text.Encoding.Default);
@@ -875,82 +879,105 @@ namespace Comp
             {
                 return false;
             }
+
+            // Проверка есть ли уже набор элементов
+            if (DB.ComplectFindByProductID(product.ID))
+            {
+                DialogResult result = MessageBox.Show(ClassLoc.St("Для изделия уже создан перечень элементов.|There is the BOM for this product in the DB.") + Environment.NewLine +
+                    ClassLoc.St("Заменить перечень элементов?|Replace the BOM?"), 
+                    ClassLoc.St("Импорт данных|Import"), MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
+                if (result == DialogResult.No)
+                {
+                    file.Close();
+                    return false;
+                }
+
+                // удаляем старый перечень
+                DB.ComplectsDel(product.ID);
+            }
+
             string s = file.ReadLine();
 
             _RecSaved = 0;
-            while (!file.EndOfStream)
+            try
             {
-                s = file.ReadLine();
-
-                // колонки файла
-                List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
-                if (VarFields.Count != _FieldNames.Count)
+                while (!file.EndOfStream)
                 {
-                    continue;
-                }
+                    s = file.ReadLine();
 
-                ClassBOM ObjBOM = new ClassBOM();
-
-                for (int j = 0; j < _FieldNames.Count; j++)
-                {
-                    string tmpValue = VarFields[j];
-                    switch (_FieldNames[j])
+                    // колонки файла
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    if (VarFields.Count != _FieldNames.Count)
                     {
-                        case "SN":
-                            // An empty SN or quantity keeps its default value; a quantity left at
-                            // 0 then drops the row in the check below.
-                            if (tmpValue != "")
-                            {
-                                ObjBOM.SN = Convert.ToInt32(tmpValue);
-                            }
-                            break;
-                        case "Position":
-                            ObjBOM.Position = tmpValue;
-                            break;
-                        case "PartName":
-                            ObjBOM.Comp.Name = tmpValue;
-                            break;
-                        case "Num":
-                            if (tmpValue != "")
-                            {
-                                ObjBOM.Num = Convert.ToInt32(tmpValue);
-                            }
-                            break;
-                        case "Note":
-                            ObjBOM.Note = tmpValue;
-                            break;
+                        continue;
                     }
-                }
 
-                if (ObjBOM.Comp.Name == "" || ObjBOM.Num == 0)
-                {
-                    continue;
-                }
+                    ClassBOM ObjBOM = new ClassBOM();
 
-                // Проверка существования информации в БД
-                int IdComp = DB.ComponentFindIDByName(ObjBOM.Comp.Name);
-                // A BOM line can only point to an existing component and is never created here.
-                // Yes aborts the import, while No and Cancel both skip just this line.
-                if (IdComp == 0)
-                {// В БД записи не существет, сделать нельзя
-                    DialogResult result = MessageBox.Show(ClassLoc.St("В БД отсутствует компонент|In the DB there is no information about the component") + " '" + ObjBOM.Comp.Name + "'" + Environment.NewLine +
-                        ClassLoc.St("Прервать импорт?|Abort import?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
-                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                    if (result == DialogResult.Yes)
-                    {// отменяем импорт
-                        break;
+                    for (int j = 0; j < _FieldNames.Count; j++)
+                    {
+                        string tmpValue = VarFields[j];
+                        switch (_FieldNames[j])
+                        {
+                            case "SN":
+                                // An empty SN or quantity keeps its default value; a quantity left at
+                                // 0 then drops the row in the check below.
+                                if (tmpValue != "")
+                                {
+                                    ObjBOM.SN = Convert.ToInt32(tmpValue);
+                                }
+                                break;
+                            case "Position":
+                                ObjBOM.Position = tmpValue;
+                                break;
+                            case "PartName":
+                                ObjBOM.Comp.Name = tmpValue;
+                                break;
+                            case "Num":
+                                if (tmpValue != "")
+                                {
+                                    ObjBOM.Num = Convert.ToInt32(tmpValue);
+                                }
+                                break;
+                            case "Note":
+                                ObjBOM.Note = tmpValue;
+                                break;
+                        }
                     }
-                    continue;
-                }
 
-                ObjBOM.Product = product.ID;
-                ObjBOM.Comp.ID = IdComp;
-                if (DB.ComplectAdd(ObjBOM))
-                {
-                    _RecSaved++;
-                }
-            }// while
-            file.Close();
+                    if (ObjBOM.Comp.Name == "" || ObjBOM.Num == 0)
+                    {
+                        continue;
+                    }
+
+                    // Проверка существования информации в БД
+                    int IdComp = DB.ComponentFindIDByName(ObjBOM.Comp.Name);
+                    // A BOM line can only point to an existing component and is never created here.
+                    // Yes aborts the import, while No and Cancel both skip just this line.
+                    if (IdComp == 0)
+                    {// В БД записи не существет, сделать нельзя
+                        DialogResult result = MessageBox.Show(ClassLoc.St("В БД отсутствует компонент|In the DB there is no information about the component") + " '" + ObjBOM.Comp.Name + "'" + Environment.NewLine +
+                            ClassLoc.St("Прервать импорт?|Abort import?") + Environment.NewLine, ClassLoc.St("Сохранить в БД|Save to DB"),
+                            MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                        if (result == DialogResult.Yes)
+                        {// отменяем импорт
+                            break;
+                        }
+                        continue;
+                    }
+
+                    ObjBOM.Product = product.ID;
+                    ObjBOM.Comp.ID = IdComp;
+                    if (DB.ComplectAdd(ObjBOM))
+                    {
+                        _RecSaved++;
+                    }
+                }// while
+            }
+            finally
+            {
+                file.Close();
+            }
 
             return true;
         }
@@ -971,65 +998,71 @@ namespace Comp
             string s = file.ReadLine();
 
             _RecSaved = 0;
-            while (!file.EndOfStream)
+            try
             {
-                s = file.ReadLine();
-
-                // колонки файла
-                List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
-                if (VarFields.Count != _FieldNames.Count)
+                while (!file.EndOfStream)
                 {
-                    continue;
-                }
+                    s = file.ReadLine();
 
-                ClassTask objTask = new ClassTask();
-                objTask.Name = "";
-
-                for (int j = 0; j < _FieldNames.Count; j++)
-                {
-                    string tmpValue = VarFields[j];
-                    switch (_FieldNames[j])
+                    // колонки файла
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    if (VarFields.Count != _FieldNames.Count)
                     {
-                        // Both header spellings map to the task date.
-                        case "Data":
-                        case "Date":
-                            // Convert.ToDateTime parses using the current culture and throws on an
-                            // empty or unparsable value.
-                            objTask.Data = Convert.ToDateTime(tmpValue);
-                            break;
-                        case "Name":
-                            objTask.Name = tmpValue;
-                            break;
-                        case "Duration":
-                            objTask.Duration = Convert.ToInt32(tmpValue);
-                            break;
-                        case "Topic":
-                            objTask.Topic = tmpValue;
-                            break;
-                        case "Priority":
-                            objTask.Priority = Convert.ToInt32(tmpValue);
-                            break;
-                        case "Note":
-                            objTask.Note = tmpValue;
-                            break;
-                        case "State":
-                            objTask.State = Convert.ToInt32(tmpValue);
-                            break;
+                        continue;
+                    }
+
+                    ClassTask objTask = new ClassTask();
+                    objTask.Name = "";
+
+                    for (int j = 0; j < _FieldNames.Count; j++)
+                    {
+                        string tmpValue = VarFields[j];
+                        switch (_FieldNames[j])
+                        {
+                            // Both header spellings map to the task date.
+                            case "Data":
+                            case "Date":
+                                // Convert.ToDateTime parses using the current culture and throws on an
+                                // empty or unparsable value.
+                                objTask.Data = Convert.ToDateTime(tmpValue);
+                                break;
+                            case "Name":
+                                objTask.Name = tmpValue;
+                                break;
+                            case "Duration":
+                                objTask.Duration = Convert.ToInt32(tmpValue);
+                                break;
+                            case "Topic":
+                                objTask.Topic = tmpValue;
+                                break;
+                            case "Priority":
+                                objTask.Priority = Convert.ToInt32(tmpValue);
+                                break;
+                            case "Note":
+                                objTask.Note = tmpValue;
+                                break;
+                            case "State":
+                                objTask.State = Convert.ToInt32(tmpValue);
+                                break;
+                        }
+                    }
+
+                    if (objTask.Name == "")
+                    {
+                        continue;
+                    }
+
+                    // Сохранем
+                    if (DB.TaskAdd(objTask) != 0)
+                    {
+                        _RecSaved++;
                     }
                 }
-
-                if (objTask.Name == "")
-                {
-                    continue;
-                }
-
-                // Сохранем
-                if (DB.TaskAdd(objTask) != 0)
-                {
-                    _RecSaved++;
-                }
             }
-            file.Close();
+            finally
+            {
+                file.Close();
+            }
 
             return true;
         }

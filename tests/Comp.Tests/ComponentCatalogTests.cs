@@ -533,6 +533,37 @@ namespace Comp.Tests
 			Assert.Equal(3, Assert.Single(_DB.Bodies, b => b.Name == "TO-92").Pins);
 		}
 
+		// Файл перечня, который уже не открыть, не стирает прежний перечень изделия
+		[Fact]
+		public void BOMStaysWhenTheImportFileCannotBeOpened()
+		{
+			string csv = Path.GetTempFileName();
+			File.WriteAllLines(csv, new[] { "PartName;Num", "R 22k;1" });
+			FormImport f = new FormImport(_DB, FormMain.Conf);
+			Script(
+				() =>
+				{
+					f.Show();
+					f.SetFile(csv);
+					Ui.Get<ComboBox>(f, "cbEntity").SelectedIndex = new ClassImport().GetEntityIndexByName("BOM");
+					Click(f, "btnProduct");
+					return true;
+				},
+				() =>
+				{
+					FormProducts p = Open<FormProducts>();
+					if (p == null) return false;
+					TreeView tree = Ui.Get<TreeView>(p, "tree");
+					tree.SelectedNode = tree.Nodes.Find("z1", true)[0];
+					Ui.Get<ToolStripButton>(p, "toolSelect").PerformClick();
+					return true;
+				},
+				() => { if (!Ui.Get<Button>(f, "btnImport").Enabled) return false; File.Delete(csv); Click(f, "btnImport"); return true; },
+				// сообщение о неудаче (и вопрос о замене перечня, если он задан) закрываются
+				() => { Answer(DialogResult.Yes); return Pending == 0; });
+			Assert.True(_DB.ComplectFindByProductID(1));
+		}
+
 		[Fact]
 		public void ComponentsAreImportedFromCsv()
 		{

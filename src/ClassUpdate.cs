@@ -71,7 +71,18 @@ namespace Comp
 			else
 			{
 				string NewVersion = e.Result;		// полученная информация
-				Version V = new Version ( NewVersion );	// номер полученной версии
+				Version V;	// номер полученной версии
+				try
+				{
+					V = new Version ( NewVersion );
+				}
+				catch ( Exception ex )
+				{
+					// получен не номер версии (страница ошибки, пустой ответ): сообщение, как при ошибке сети
+					if ( !_SilentMode )
+						MessageBox.Show ( ex.Message, ClassLoc.St ( "Проверка обновлений|Check for Updates" ), m );
+					return;
+				}
 
 				if ( V > Ver )	// полученный номер выше чем текущий
 				{

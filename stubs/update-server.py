@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 # A stand-in for the program's update site (ClassUpdate.cs), which can't be had: a small HTTP
 # proxy-style server that answers every request for a ".../version.txt" file (both the en and ru
-# URLs) with the version number it is given, and 404 for anything else. The program reaches it
-# through http_proxy, which Mono's WebClient honours:
+# URLs) with the version number it is given (any other text tries an answer that is not a version),
+# and 404 for anything else. The program reaches it through http_proxy, which Mono's WebClient honours:
 #   python3 stubs/update-server.py 9.9.9 [port]        (port 8088 by default)
 #   http_proxy=http://127.0.0.1:8088 MONO_IOMAP=all mono src/bin/Debug/net48/Comp.exe
 import sys

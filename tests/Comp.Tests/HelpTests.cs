@@ -130,6 +130,8 @@ namespace Comp.Tests
 			Assert.Equal(2, asked.Count(l => l.Contains("version.txt HTTP")));
 			// никто не отвечает: сообщение об ошибке (OK)
 			Assert.Equal(1, UpdateDialogButtons(port, null, asked, out uiThread));
+			// ответ - не номер версии: то же сообщение об ошибке (OK)
+			Assert.Equal(1, UpdateDialogButtons(port, "oops", asked, out uiThread));
 
 			// проверка при запуске: когда главное окно показано, вопрос - в его потоке
 			Open();

@@ -317,19 +317,19 @@ namespace Comp
         }
 
         /// <summary>
-        /// Always returns true, even when SaveAs fails. The static copies are refreshed whether or
-        /// not the write succeeded.
+        /// Returns false when SaveAs fails. The static copies are refreshed whether or not the
+        /// write succeeded.
         /// </summary>
         public bool Save()
         {
-            SaveAs(_FileName);
+            bool Saved = SaveAs(_FileName);
             SetStatic();
-            return true;
+            return Saved;
         }
 
         /// <summary>
-        /// Returns false on any serialization or I/O error. If serialization throws, the writer is
-        /// left unclosed, and the file may be left truncated or locked until it is collected.
+        /// Returns false on any serialization or I/O error; the writer is closed either way, and
+        /// the file may then be left truncated.
         /// </summary>
         public bool SaveAs(string FileName)
         {
@@ -338,11 +338,12 @@ namespace Comp
                 // Объявляем сериализатор
                 XmlSerializer formatter = new XmlSerializer(typeof(ClassConfig));
                 // Получаем поток, куда будем записывать сериализованный объект
-                TextWriter file = new StreamWriter(FileName);
-                // _FileName is protected and has no public property, so it is not written to the
-                // XML.
-                formatter.Serialize(file, this);
-                file.Close();
+                using (TextWriter file = new StreamWriter(FileName))
+                {
+                    // _FileName is protected and has no public property, so it is not written to the
+                    // XML.
+                    formatter.Serialize(file, this);
+                }
             }
             catch
             {
@@ -359,9 +360,12 @@ namespace Comp
         public bool Load(string FileName)
         {
             ClassConfig cfg = ClassConfig.Create(FileName);
-            // A missing or unreadable file leaves every current value unchanged.
+            // A missing or unreadable file leaves every current value unchanged. The deserializer
+            // runs the constructor, which resets the static copies, so they are set from this
+            // instance again.
             if (cfg == null)
             {
+                SetStatic();
                 return false;
             }
             else
@@ -421,8 +425,8 @@ namespace Comp
 
 
         /// <summary>
-        /// Returns null when the file is missing or the XML cannot be deserialized. On a
-        /// deserialization error the reader is not closed, so the file can stay open.
+        /// Returns null when the file is missing, cannot be opened or the XML cannot be
+        /// deserialized; the reader is closed either way.
         /// </summary>
         public static ClassConfig Create(string FileName)
         {
@@ -434,21 +438,22 @@ namespace Comp
             {
                 // Объявляем сериализатор
                 XmlSerializer formatter = new XmlSerializer(typeof(ClassConfig));
-                // Получаем поток, откуда будет считываться документ
-                TextReader file = new StreamReader(FileName);
                 ClassConfig cfg;
 
                 try
                 {
-                    // The "as" cast yields null rather than throwing if the root object is of
-                    // another type.
-                    cfg = formatter.Deserialize(file) as ClassConfig;
+                    // Получаем поток, откуда будет считываться документ
+                    using (TextReader file = new StreamReader(FileName))
+                    {
+                        // The "as" cast yields null rather than throwing if the root object is of
+                        // another type.
+                        cfg = formatter.Deserialize(file) as ClassConfig;
+                    }
                 }
                 catch
                 {
                     return null;
                 }
-                file.Close();
 
                 return cfg;
             }

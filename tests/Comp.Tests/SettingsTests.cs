@@ -26,6 +26,24 @@ namespace Comp.Tests
 			Assert.Equal(enumFunction.eFuncOpenLog, ClassFuncKeys.CheckKey(saved.FKeys, Keys.F9 | Keys.Control));
 		}
 
+		// Comp.xml, занятый другой программой: настройки не загружаются и не считаются сохранёнными
+		[Fact]
+		public void LockedSettingsFileIsNeitherLoadedNorSaved()
+		{
+			string fileConf = Application.StartupPath + @"\Comp.xml";
+			ClassConfig conf = new ClassConfig();
+			Assert.True(conf.SaveAs(fileConf));
+			try
+			{
+				using (new FileStream(fileConf, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+				{
+					Assert.False(conf.Load(fileConf));
+					Assert.False(conf.Save());
+				}
+			}
+			finally { File.Delete(fileConf); }
+		}
+
 		// Удаление данных очищает то, что отмечено, и то, что с ним связано
 		[Fact]
 		public void DeleteDataEmptiesWhatItNames()

@@ -40,10 +40,11 @@ namespace Comp
             // the chosen path.
             if( !ClassCSV.SelectSaveFile(ref FullPath)) return false;
 
+            StreamWriter sw = null;
             try
             {
                 // Encoding.Default writes in the system ANSI code page, not UTF-8.
-                StreamWriter sw = new StreamWriter(FullPath, false, Encoding.Default);
+                sw = new StreamWriter(FullPath, false, Encoding.Default);
                 sw.AutoFlush = true;
                 Type objType = objList[0].GetType();
                 PropertyInfo[] propInfo = objType.GetProperties();
@@ -95,8 +96,8 @@ namespace Comp
             }
             catch
             {
-                // The writer is not closed on this path, so the file may stay open until
-                // collected.
+                // Файл, открытый до ошибки, закрывается
+                if (sw != null) sw.Close();
                 return false;
             }
             return true;

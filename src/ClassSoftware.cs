@@ -25,12 +25,15 @@ namespace Comp
             get 
             {
                 string st = "";
-                ManagementObjectSearcher winInfo = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
-                // Win32_OperatingSystem normally returns one instance; if several come back, the
-                // last one wins, and none leaves an empty string.
-                foreach (ManagementObject obj in winInfo.Get())
+                using (ManagementObjectSearcher winInfo = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem"))
+                using (ManagementObjectCollection objs = winInfo.Get())
                 {
-                    st = obj["Caption"].ToString();
+                    // Win32_OperatingSystem normally returns one instance; if several come back, the
+                    // last one wins, and none leaves an empty string.
+                    foreach (ManagementObject obj in objs)
+                    {
+                        st = obj["Caption"].ToString();
+                    }
                 }
                 return st;
             }
@@ -41,10 +44,13 @@ namespace Comp
             get
             {
                 string st = "";
-                ManagementObjectSearcher winInfo = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
-                foreach (ManagementObject obj in winInfo.Get())
+                using (ManagementObjectSearcher winInfo = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem"))
+                using (ManagementObjectCollection objs = winInfo.Get())
                 {
-                    st = obj["Version"].ToString();
+                    foreach (ManagementObject obj in objs)
+                    {
+                        st = obj["Version"].ToString();
+                    }
                 }
                 return st;
             }
@@ -55,11 +61,14 @@ namespace Comp
             get
             {
                 string st = "";
-                ManagementObjectSearcher winInfo = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
-                foreach (ManagementObject obj in winInfo.Get())
+                using (ManagementObjectSearcher winInfo = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem"))
+                using (ManagementObjectCollection objs = winInfo.Get())
                 {
-                    // ToString throws if the property is null.
-                    st = obj["SerialNumber"].ToString();
+                    foreach (ManagementObject obj in objs)
+                    {
+                        // ToString throws if the property is null.
+                        st = obj["SerialNumber"].ToString();
+                    }
                 }
                 return st;
             }

@@ -63,10 +63,11 @@ namespace Comp
                 XmlSerializer xmlFormat = new XmlSerializer(objType);
 
                 // StreamWriter overwrites an existing file and writes UTF-8.
-                TextWriter FS = new StreamWriter(FileName);
-                // Сериализуем объект
-                xmlFormat.Serialize(FS, obj);
-                FS.Close();
+                using (TextWriter FS = new StreamWriter(FileName))
+                {
+                    // Сериализуем объект
+                    xmlFormat.Serialize(FS, obj);
+                }
             }
             catch
             {
@@ -109,7 +110,7 @@ namespace Comp
         public static ClassList<ClassBody> Load(string FileName)
         {
             // A missing file gives null. Other failures, such as malformed XML or a wrong root
-            // element, propagate as exceptions, so callers handle both.
+            // element, propagate as exceptions (the file is closed), so callers handle both.
             if (!File.Exists(FileName))
                 return null; // Файла для загрузки нет
 
@@ -125,9 +126,16 @@ namespace Comp
             Settings.XmlResolver = null;
             XmlReader Reader = XmlReader.Create(FS, Settings);
 
-            ClassList<ClassBody> XMLList = xmlFormat.Deserialize(Reader) as ClassList<ClassBody>;
-            Reader.Close();
-            FS.Close();
+            ClassList<ClassBody> XMLList;
+            try
+            {
+                XMLList = xmlFormat.Deserialize(Reader) as ClassList<ClassBody>;
+            }
+            finally
+            {
+                Reader.Close();
+                FS.Close();
+            }
             return XMLList;
         }
 

@@ -18,7 +18,7 @@ namespace System.Management
 	/// <summary>
 	/// Runs "SELECT * FROM Class [WHERE Prop = value AND ...]"; the scope is always root\CIMV2.
 	/// </summary>
-	public class ManagementObjectSearcher
+	public class ManagementObjectSearcher : IDisposable
 	{
 		private string _Query;
 
@@ -30,6 +30,10 @@ namespace System.Management
 		public ManagementObjectSearcher(string scope, string query)
 		{
 			_Query = query;
+		}
+
+		public void Dispose()
+		{
 		}
 
 		public ManagementObjectCollection Get()
@@ -54,7 +58,7 @@ namespace System.Management
 		}
 	}
 
-	public class ManagementObjectCollection : IEnumerable
+	public class ManagementObjectCollection : IEnumerable, IDisposable
 	{
 		private List<ManagementObject> _List;
 
@@ -68,6 +72,10 @@ namespace System.Management
 		public IEnumerator GetEnumerator()
 		{
 			return _List.GetEnumerator();
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 

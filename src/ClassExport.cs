@@ -86,7 +86,7 @@ namespace Comp
                         // Quotes are doubled before the check below, so any value that had a quote
                         // always gets wrapped: say "5" becomes ""5"" then """5""".
                         s = s.Replace("\"", "\"\"");
-                        if (s.Contains("\"") || s.Contains(FormMain.Conf.SymbolCSV)) s = '\"' + s + '\"';
+                        if (s.Contains("\"") || s.Contains(FormMain.Conf.SymbolCSV) || s.Contains("\n") || s.Contains("\r")) s = '\"' + s + '\"';
                         lineNames += s;
                     }
                     sw.WriteLine(lineNames);

@@ -618,9 +618,8 @@ namespace Comp
             if (Connection.State != ConnectionState.Open)
                 return false;
 
-            // The query names Unit and UnitKoef again in FROM beside the join, so the result can
-            // repeat rows; the columns read below are taken by qualified name.
-            string SQL = "SELECT [Unit.ID], [Unit.Name], [Unit.Symbol], [UnitKoef.ID], [UnitKoef.Koef] FROM [Unit], [UnitKoef], [UnitKoef] LEFT JOIN [Unit] ON (UnitKoef.AltUnitID = Unit.ID) WHERE [UnitKoef.BaseUnitID] = @BaseUnitID ORDER BY [Unit.Symbol]";
+            // The columns read below are taken by qualified name.
+            string SQL = "SELECT [Unit.ID], [Unit.Name], [Unit.Symbol], [UnitKoef.ID], [UnitKoef.Koef] FROM [UnitKoef] LEFT JOIN [Unit] ON (UnitKoef.AltUnitID = Unit.ID) WHERE [UnitKoef.BaseUnitID] = @BaseUnitID ORDER BY [Unit.Symbol]";
             OleDbCommand Command = new OleDbCommand(SQL, Connection);
             Command.Parameters.AddWithValue("@BaseUnitID", objUnit.ID);
             Adapter.SelectCommand = Command;
@@ -1200,16 +1199,14 @@ namespace Comp
 
             // Each joined table is aliased only by its name, so columns are read below with
             // table-qualified names like Groups.Name.
-            string SQL = "SELECT Component.*, Groups.Name, [Unit.Symbol], Manufact.Name, Body.Name, Store.Name FROM Component, " +
-                "Groups, Unit, Manufact, Body, Store, " +
-                "Component LEFT JOIN Groups ON (Component.Group = Groups.ID), " +
-                "Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID), " +
-                "Component LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID), " +
-                "Component LEFT JOIN Body ON (Component.Body = Body.ID), " +
-                "Component LEFT JOIN Store ON (Component.Store = Store.ID)";
+            string SQL = "SELECT Component.*, Groups.Name, [Unit.Symbol], Manufact.Name, Body.Name, Store.Name FROM ((((Component " +
+                "LEFT JOIN Groups ON (Component.Group = Groups.ID)) " +
+                "LEFT JOIN Unit ON (Component.UnitID = Unit.ID)) " +
+                "LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) " +
+                "LEFT JOIN Body ON (Component.Body = Body.ID)) " +
+                "LEFT JOIN Store ON (Component.Store = Store.ID)";
 
-            // Both filters add their own WHERE, so setting IsName and IsGroup together gives a
-            // statement with two WHERE clauses that will not run.
+            // With both filters set, the group condition joins the name condition with AND.
             if (Filter.IsName)
             {
                 SQL = SQL + " WHERE [Component.Name] LIKE @Name";
@@ -1217,7 +1214,7 @@ namespace Comp
             if (Filter.IsGroup)
             {
                 // GroupID is an int, so concatenating it cannot inject text.
-                SQL = SQL + " WHERE [Group] = " + Filter.GroupID.ToString();
+                SQL = SQL + (Filter.IsName ? " AND" : " WHERE") + " [Group] = " + Filter.GroupID.ToString();
             }
 
             SQL	= SQL + " ORDER BY [Component.Name]";

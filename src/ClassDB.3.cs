@@ -688,19 +688,17 @@ namespace Comp
 				SQL += " WHERE [Product] = @Product";
 			}
 
-			// When SortByPos is set, the GROUP BY is never appended, so FlagSum together with
-			// SortByPos puts SUM over ungrouped columns. Summing takes effect only when the list
-			// is sorted by name.
+			// Summed rows are sorted by position through the first position of each group.
+			if (FlagSum)
+			{
+				SQL += " GROUP BY [Complect.Component], Complect.Block, [Component.Name], [Body.Name], [Body.Pins], [Body.SMT], [Unit.ID], [Unit.Symbol]";
+			}
 			if (SortByPos)
 			{
-				SQL += " ORDER BY [Complect.Position], [Component.Name]";
+				SQL += FlagSum ? " ORDER BY MIN ([Complect.Position]), [Component.Name]" : " ORDER BY [Complect.Position], [Component.Name]";
 			}
 			else
 			{
-				if (FlagSum)
-				{
-					SQL += " GROUP BY [Complect.Component], Complect.Block, [Component.Name], [Body.Name], [Body.Pins], [Body.SMT], [Unit.ID], [Unit.Symbol]";
-				}
 				SQL += " ORDER BY [Component.Name]";
 			}
 			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);

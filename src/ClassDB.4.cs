@@ -314,7 +314,7 @@ namespace Comp
             //Загрузка данных
             ClassKit Kit;
             sql = "SELECT Kit.*, [Providers.Name]" +
-                  " FROM Kit, Providers, Kit" +
+                  " FROM Kit" +
                   " LEFT JOIN Providers ON (Kit.ClientID = Providers.ID)" +
                   " ORDER BY [Kit.Name]";
             cmd = new OleDbCommand(sql, this.Connection);

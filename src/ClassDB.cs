@@ -1055,7 +1055,7 @@ namespace Comp
 				return false;
 
 			// SQL-команда с Join и её привязка к открытому соединению
-			string SQLstr = "SELECT ComSupLink.*, Component.Name, Providers.Name, [Unit.ID], [Unit.Symbol], [Curr.Symbol] FROM ComSupLink, Component, Providers, Unit, Curr, ComSupLink LEFT JOIN Component ON (ComSupLink.CompID = Component.ID), ComSupLink LEFT JOIN Providers ON (ComSupLink.SuppID = Providers.ID), ComSupLink LEFT JOIN Curr ON (ComSupLink.CurrID = Curr.ID), Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID) WHERE [ComSupLink.ID] > 0";
+			string SQLstr = "SELECT ComSupLink.*, Component.Name, Providers.Name, [Unit.ID], [Unit.Symbol], [Curr.Symbol] FROM (((ComSupLink LEFT JOIN Component ON (ComSupLink.CompID = Component.ID)) LEFT JOIN Providers ON (ComSupLink.SuppID = Providers.ID)) LEFT JOIN Curr ON (ComSupLink.CurrID = Curr.ID)) LEFT JOIN Unit ON (Component.UnitID = Unit.ID) WHERE [ComSupLink.ID] > 0";
 			// Either ID set to 0 or below is left out of the filter; both can be given together to
 			// narrow the result to one component from one supplier.
 			if (CompID > 0)

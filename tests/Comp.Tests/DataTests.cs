@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using Comp;
 using Xunit;
 
@@ -154,6 +155,41 @@ namespace Comp.Tests
 			BindingList<ClassRec> recs = new BindingList<ClassRec>();
 			Assert.True(_DB.RecsLoad(new ClassFilterRec(), recs));
 			Assert.Single(recs);
+		}
+
+		// Резисторы R 10k (R1, R5) и R 22k, конденсатор C 10n (X1); изделие 1 из R 10k и C 10n
+		const string SeedParts =
+			"INSERT INTO Groups (ID, Parent, Name, Description) VALUES (1, 0, 'Резисторы', ''), (2, 0, 'Конденсаторы', '');" +
+			"INSERT INTO Component (ID, [Group], Code, Name, Body, Manufact, PartNumber, Description) VALUES (1, 1, '', 'R 10k', 0, 0, '', ''), (2, 2, '', 'C 10n', 0, 0, '', ''), (3, 1, '', 'R 22k', 0, 0, '', '');" +
+			"INSERT INTO Product (ID, Parent, Name, Description) VALUES (1, 0, 'Плата', '');" +
+			"INSERT INTO Complect (Product, Component, [Position], PositionEx, Num, [Note]) VALUES (1, 1, 'R1', '', 2, ''), (1, 2, 'X1', '', 1, ''), (1, 1, 'R5', '', 3, '');";
+
+		// Поиск по части имени внутри категории
+		[Fact]
+		public void ComponentsAreFoundByNameInACategory()
+		{
+			Sql(SeedParts);
+			Open();
+			ClassFilter filter = new ClassFilter();
+			filter.IsName = true;
+			filter.CompName = "10";
+			filter.IsGroup = true;
+			filter.GroupID = 1;
+			ClassList<ClassComponent> comps = new ClassList<ClassComponent>();
+			Assert.True(_DB.ComponentsLoad(filter, comps));
+			Assert.Equal("R 10k", Assert.Single(comps).Name);
+		}
+
+		// Состав изделия с суммой по компоненту, по порядку позиций
+		[Fact]
+		public void SummedBillOfMaterialsIsSortedByPosition()
+		{
+			Sql(SeedParts);
+			Open();
+			BindingList<ClassBOM> bom = new BindingList<ClassBOM>();
+			Assert.True(_DB.ComplectLoadByProduct(1, false, true, true, bom));
+			Assert.Equal(new[] { "R 10k", "C 10n" }, bom.Select(b => b.Comp.Name));
+			Assert.Equal(new[] { 5, 1 }, bom.Select(b => b.Num));
 		}
 
 		[Fact]

@@ -1245,7 +1245,8 @@ namespace Comp
                 if (!(Row.IsNull("Unit.Symbol")))
                     obj.Unit.Symbol = (string)Row["Unit.Symbol"];
 
-                obj.Description = (string)Row["Description"];
+                if (!(Row.IsNull("Description")))
+                    obj.Description = (string)Row["Description"];
                 obj.Body.ID = (int)Row["Body"];
                 if (!(Row.IsNull("Body.Name")))
                     obj.Body.Name = (string)Row["Body.Name"];

@@ -4,8 +4,8 @@ namespace Comp
 	{
 		/// <summary>
 		/// Fills obj from the Component row with obj.ID. Returns false when the connection is not
-		/// open or no row matches, and obj is then left unchanged. Group, Description, Body and
-		/// Manufact are cast without null checks, so a NULL in any of them throws.
+		/// open or no row matches, and obj is then left unchanged. Group, Body and Manufact are
+		/// cast without null checks, so a NULL in any of them throws.
 		/// </summary>
 		public bool ComponentLoad(ClassComponent obj)
 		{
@@ -35,7 +35,7 @@ namespace Comp
 			obj.Name = (string)DataRow["Component.Name"];
 			if (!DataRow.IsNull("UnitID")) obj.Unit.ID = (int)DataRow["UnitID"];
 			if (!DataRow.IsNull("Unit.Symbol")) obj.Unit.Symbol = (string)DataRow["Unit.Symbol"];
-			obj.Description = (string)DataRow["Description"];
+			if (!DataRow.IsNull("Description")) obj.Description = (string)DataRow["Description"];
 			obj.Body.ID = (int)DataRow["Body"];
 			if (!DataRow.IsNull("Body.Name")) obj.Body.Name = (string)DataRow["Body.Name"];
 			obj.ManufacturerID = (int)DataRow["Manufact"];

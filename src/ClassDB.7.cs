@@ -449,7 +449,7 @@ namespace Comp
                 obj.StockID = (int)R["Stock.ID"];
                 obj.ID = (int)R["Component.ID"];
                 obj.Name = (string)R["Component.Name"];
-                obj.Description = (string)R["Component.Description"];
+                if (!R.IsNull("Component.Description")) obj.Description = (string)R["Component.Description"];
                 if (!R.IsNull("Groups.ID")) obj.Group.ID = (int)R["Groups.ID"];
                 if (!R.IsNull("Groups.Name")) obj.Group.Name = (string)R["Groups.Name"];
                 if (!R.IsNull("Unit.ID")) obj.Unit.ID = (int)R["Unit.ID"];

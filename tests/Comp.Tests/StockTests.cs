@@ -203,6 +203,18 @@ namespace Comp.Tests
 			}
 		}
 
+		// Компонент без описания в базе (NULL) есть в наличии
+		[Fact]
+		public void ComponentWithoutDescriptionIsListed()
+		{
+			Seed("INSERT INTO Stock (Store, Comp, Num, Price) VALUES (1, 1, 10, 2); UPDATE Component SET Description = NULL;");
+			using (FormStocks form = new FormStocks(_DB, FormMain.Conf))
+			{
+				form.Show();
+				Assert.Equal(10, Assert.Single(Stocks(form)).Num);
+			}
+		}
+
 		[Fact]
 		public void StockSheetIsPreviewed()
 		{

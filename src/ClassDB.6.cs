@@ -542,10 +542,8 @@ namespace Comp
             OleDbCommand Cmd = new OleDbCommand(q, Connection);
             if (Filter.IsPeriod)
             {
-                Cmd.Parameters.AddWithValue("@Begin", Filter.DTBegin);
-                // The time of day of DTEnd is kept here, so the bound is exactly 24 hours after
-                // DTEnd.
-                Cmd.Parameters.AddWithValue("@End", Filter.DTEnd.AddDays(1));
+                Cmd.Parameters.AddWithValue("@Begin", Filter.DTBegin.Date);
+                Cmd.Parameters.AddWithValue("@End", Filter.DTEnd.AddDays(1).Date);
             }
             if (Filter.CompID != 0)
                 Cmd.Parameters.AddWithValue("@Comp", Filter.CompID);

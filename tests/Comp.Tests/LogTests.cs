@@ -144,6 +144,16 @@ namespace Comp.Tests
 				Ui.Modal(Preview(seen));
 				Click(form, "toolView");
 				Assert.Equal(new[] { "PrintPreviewDialog" }, seen);
+
+				// Время дня в датах периода (как из DateTimePicker) не сдвигает границы: первый день
+				// берётся целиком, день после последнего - нет
+				filter.DTBegin = Day.AddHours(12);
+				Click(form, "toolRefresh");
+				Assert.Equal(5, Ui.Get<DataGridView>(form, "grid").Rows.Count);
+				filter.DTBegin = Day.AddDays(-1);
+				filter.DTEnd = Day.AddDays(-1).AddHours(12);
+				Click(form, "toolRefresh");
+				Assert.Equal(0, Ui.Get<DataGridView>(form, "grid").Rows.Count);
 			}
 		}
 

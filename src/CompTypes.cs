@@ -229,6 +229,9 @@ namespace Comp
         /// </summary>
         public void Find(int CompID, int ProductID, int PosID, int QtyBOM)
         {
+            // Запасы аналогов и признак замены - только для этого компонента
+            _AllStocks.Clear();
+            _FlagAlt = false;
             FindStocks(CompID);
 
             // Comparison is against available stock, which is on-hand quantity minus reserved, not
@@ -242,8 +245,10 @@ namespace Comp
                 if (_Alts.Count > 0)
                 {
                     // Starts the running total from the base component's own availability so
-                    // partial substitutes only need to cover the remainder.
+                    // partial substitutes only need to cover the remainder; its stock is issued first.
                     int QtyTotalAvailable = _QtyAvailable;
+                    if (_QtyAvailable > 0)
+                        AddStocks();
 
                     // Если есть аналоги
 
@@ -276,16 +281,15 @@ namespace Comp
                             // The flag is raised as soon as a partial substitute is taken, even if
                             // the total later stays short.
                             _FlagAlt = true;
-                            // Partial substitutes accumulate into _AllStocks. The base component's
-                            // own stock is never added to it, so its availability counts in
-                            // QtyTotalAvailable but issue records are drawn only from substitutes.
+                            // Partial substitutes accumulate into _AllStocks after the base
+                            // component's own stock.
                             AddStocks();
                             QtyTotalAvailable += _QtyAvailable;
 
                             if (QtyTotalAvailable >= QtyBOM)
                             {
                                 // Swapping the list makes AddRecs spread the quantity across every
-                                // accumulated substitute stock in the order they were added.
+                                // accumulated stock in the order it was added.
                                 _Stocks = _AllStocks;
                                 AddRecs(QtyBOM);
                                 _Result = enumResult.Enough;

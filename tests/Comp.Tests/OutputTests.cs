@@ -115,6 +115,38 @@ namespace Comp.Tests
 			Assert.Equal(new[] { 5, 20, 10, 6, 3 }, recs.Select(r => r.Num));
 		}
 
+		// Партия плат: R 10k на складе мало (100 из 120), аналог R 10k* (без «весь объём») добирает
+		// остальное; выдаётся сначала свой запас, потом аналог
+		[Fact]
+		public void LotTakesOwnStockFirstAndTheAlternativeForTheRest()
+		{
+			Sql(Seed + SeedBOM +
+				"INSERT INTO Component (ID, [Group], Code, Name, Body, Manufact, PartNumber, Store, Description, PriceMethod, PriceValue, MinQty, Multiple, UnitID) " +
+				"VALUES (3, 0, '', 'R 10k*', 0, 1, 'RC-10K*', 1, '', 0, 0, 0, 1, 0);" +
+				"INSERT INTO Stock (ID, Store, Comp, Num, Price) VALUES (3, 1, 3, 30, 0.6);" +
+				"INSERT INTO AltComps (BaseComp, AltComp, AllQty, Priority) VALUES (1, 3, 0, 1);");
+			Open();
+			using (FormOutputs form = new FormOutputs(_DB, FormMain.Conf))
+			{
+				form.Show();
+				Ui.Modal(f => { Ui.Get<TextBox>(f, "txtDocN").Text = "8"; Ui.Get<Button>(f, "btnSave").PerformClick(); });
+				Ui.Get<ToolStripButton>(form, "toolNew").PerformClick();
+				// Партия из 60 плат: 120 × R 10k; сообщение о замене аналогом
+				Ui.Modal(f =>
+				{
+					TreeView tree = Ui.Get<TreeView>(f, "tree");
+					tree.SelectedNode = tree.Nodes.Find("z1", true)[0];
+					Ui.Get<ToolStripButton>(f, "toolSelect").PerformClick();
+				}, Number(60), f => f.DialogResult = DialogResult.OK);
+				Ui.Get<ToolStripMenuItem>(form, "toolAddProduct").PerformClick();
+				BindingList<ClassRec> recs = Ui.Get<BindingList<ClassRec>>(form, "Recs");
+				ClassRec[] r10k = recs.Where(r => r.Comp.Name.StartsWith("R 10k")).ToArray();
+				recs.Clear();
+				Assert.Equal(new[] { 100, 20 }, r10k.Select(r => r.Num));
+				Assert.Equal(new[] { 1, 3 }, r10k.Select(r => r.Comp.ID));
+			}
+		}
+
 		// Список показывает накладную и её строки; шапка правится через FormDocOut, накладная удаляется
 		[Fact]
 		public void InvoiceListShowsEditsAndDeletesInvoices()

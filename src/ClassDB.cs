@@ -14,13 +14,13 @@ namespace Comp
 	{
 		// База данных совместима с Version
 		public const int Version = 40;
-		// Префикс и суффикс строки подключения
+		// Префикс строки подключения и ключ пароля
 		private const string ConnectionStringPrefix = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=";
 		/// <summary>
-		/// The password is appended after this suffix as is, so a password containing a semicolon
-		/// ends the connection-string value early and the rest is parsed as further keywords.
+		/// The password is added under this key through a connection-string builder, which quotes
+		/// it where needed, so a semicolon in it does not start further keywords.
 		/// </summary>
-		private const string ConnectionStringSuffix = ";Jet OLEDB:Database Password=";
+		private const string PasswordKey = "Jet OLEDB:Database Password";
 		// Последняя ошибка
 		private string _LastError;
 		/// <summary>
@@ -101,7 +101,9 @@ namespace Comp
 		public bool Open(string PathDB, string Password)
 		{
 			// Строка соединения
-			string sConnection = ConnectionStringPrefix + PathDB + ConnectionStringSuffix + Password;
+			System.Data.Common.DbConnectionStringBuilder Pwd = new System.Data.Common.DbConnectionStringBuilder();
+			Pwd[PasswordKey] = Password;
+			string sConnection = ConnectionStringPrefix + PathDB + ";" + Pwd.ConnectionString;
 
 			// Соединение
 			Connection = new OleDbConnection(sConnection);

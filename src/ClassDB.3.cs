@@ -4,8 +4,8 @@ namespace Comp
 	{
 		/// <summary>
 		/// Fills obj from the Component row with obj.ID. Returns false when the connection is not
-		/// open or no row matches, and obj is then left unchanged. Group, Description, Body and
-		/// Manufact are cast without null checks, so a NULL in any of them throws.
+		/// open or no row matches, and obj is then left unchanged. Group, Body and Manufact are
+		/// cast without null checks, so a NULL in any of them throws.
 		/// </summary>
 		public bool ComponentLoad(ClassComponent obj)
 		{
@@ -35,7 +35,7 @@ namespace Comp
 			obj.Name = (string)DataRow["Component.Name"];
 			if (!DataRow.IsNull("UnitID")) obj.Unit.ID = (int)DataRow["UnitID"];
 			if (!DataRow.IsNull("Unit.Symbol")) obj.Unit.Symbol = (string)DataRow["Unit.Symbol"];
-			obj.Description = (string)DataRow["Description"];
+			if (!DataRow.IsNull("Description")) obj.Description = (string)DataRow["Description"];
 			obj.Body.ID = (int)DataRow["Body"];
 			if (!DataRow.IsNull("Body.Name")) obj.Body.Name = (string)DataRow["Body.Name"];
 			obj.ManufacturerID = (int)DataRow["Manufact"];
@@ -688,19 +688,17 @@ namespace Comp
 				SQL += " WHERE [Product] = @Product";
 			}
 
-			// When SortByPos is set, the GROUP BY is never appended, so FlagSum together with
-			// SortByPos puts SUM over ungrouped columns. Summing takes effect only when the list
-			// is sorted by name.
+			// Summed rows are sorted by position through the first position of each group.
+			if (FlagSum)
+			{
+				SQL += " GROUP BY [Complect.Component], Complect.Block, [Component.Name], [Body.Name], [Body.Pins], [Body.SMT], [Unit.ID], [Unit.Symbol]";
+			}
 			if (SortByPos)
 			{
-				SQL += " ORDER BY [Complect.Position], [Component.Name]";
+				SQL += FlagSum ? " ORDER BY MIN ([Complect.Position]), [Component.Name]" : " ORDER BY [Complect.Position], [Component.Name]";
 			}
 			else
 			{
-				if (FlagSum)
-				{
-					SQL += " GROUP BY [Complect.Component], Complect.Block, [Component.Name], [Body.Name], [Body.Pins], [Body.SMT], [Unit.ID], [Unit.Symbol]";
-				}
 				SQL += " ORDER BY [Component.Name]";
 			}
 			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);

@@ -15,10 +15,10 @@ namespace Comp
 		// База данных совместима с Version
 		public const int Version = 40;
 		// Префикс строки подключения и ключ пароля
-		private const string ConnectionStringPrefix = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=";
+		private const string ConnectionStringPrefix = "Provider=Microsoft.Jet.OLEDB.4.0;";
 		/// <summary>
-		/// The password is added under this key through a connection-string builder, which quotes
-		/// it where needed, so a semicolon in it does not start further keywords.
+		/// The path and the password are added through a connection-string builder, which quotes
+		/// them where needed, so a semicolon in either does not start further keywords.
 		/// </summary>
 		private const string PasswordKey = "Jet OLEDB:Database Password";
 		// Последняя ошибка
@@ -101,9 +101,10 @@ namespace Comp
 		public bool Open(string PathDB, string Password)
 		{
 			// Строка соединения
-			System.Data.Common.DbConnectionStringBuilder Pwd = new System.Data.Common.DbConnectionStringBuilder();
-			Pwd[PasswordKey] = Password;
-			string sConnection = ConnectionStringPrefix + PathDB + ";" + Pwd.ConnectionString;
+			System.Data.Common.DbConnectionStringBuilder Values = new System.Data.Common.DbConnectionStringBuilder();
+			Values["Data Source"] = PathDB;
+			Values[PasswordKey] = Password;
+			string sConnection = ConnectionStringPrefix + Values.ConnectionString;
 
 			// Соединение
 			Connection = new OleDbConnection(sConnection);

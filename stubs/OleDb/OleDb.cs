@@ -9,12 +9,14 @@
 //   a C# null value fails, as in OleDb; DateTime values are kept as the text 'yyyy-MM-dd HH:mm:ss';
 //   text compares, sorts (collation NOCASE, see src/Comp.sql) and LIKEs without regard to case, Cyrillic too;
 //   LIKE knows only % and _ (Jet's [...] sets inside a pattern are taken literally);
-//   Data Source is the path as the code builds it, with backslashes; a missing file is an error and no empty
+//   Data Source is the path as the code builds it, with backslashes, read by the connection-string rules (a quoted
+//   value keeps its semicolons); a missing file is an error and no empty
 //   database is made in its place;
 //   a command must carry the pending transaction; a completed transaction on a command counts as none;
 //   Commit or Rollback of a completed transaction and a second BeginTransaction throw, as in .NET.
 // Not as Jet: SQLite has no password, so "Jet OLEDB:Database Password" is not checked at all.
 using System.Collections.Generic;
+using System.Data.Common;
 using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -47,10 +49,9 @@ namespace System.Data.OleDb
 		public void Open()
 		{
 			// Data Source=...; пароль не проверяется (у SQLite его нет)
-			string source = "";
-			foreach (string part in _ConnectionString.Split(';'))
-				if (part.TrimStart().StartsWith("Data Source=", StringComparison.OrdinalIgnoreCase))
-					source = part.Substring(part.IndexOf('=') + 1).Trim();
+			DbConnectionStringBuilder values = new DbConnectionStringBuilder();
+			values.ConnectionString = _ConnectionString;
+			string source = values.ContainsKey("Data Source") ? ((string)values["Data Source"]).Trim() : "";
 			string path = Path.DirectorySeparatorChar == '\\' ? source : source.Replace('\\', Path.DirectorySeparatorChar);
 			if (!File.Exists(path))
 				throw new FileNotFoundException("Could not find file '" + source + "'.", source);

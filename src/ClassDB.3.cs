@@ -13,10 +13,10 @@ namespace Comp
 
 			// The joined columns share names such as Name, so they are read back by their
 			// table-qualified names, for example "Groups.Name" and "Component.Name".
-			string SQL = "SELECT Component.*, Groups.Name, [Unit.Symbol], Manufact.Name, Body.Name FROM Component, Groups, Unit, Manufact, Body, "
-						+ "Component LEFT JOIN Groups ON (Component.Group = Groups.ID), Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID), "
-						+ "Component LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID), "
-						+ "Component LEFT JOIN Body ON (Component.Body = Body.ID) "
+			string SQL = "SELECT Component.*, Groups.Name, [Unit.Symbol], Manufact.Name, Body.Name FROM (((Component "
+						+ "LEFT JOIN Groups ON (Component.Group = Groups.ID)) LEFT JOIN Unit ON (Component.UnitID = Unit.ID)) "
+						+ "LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) "
+						+ "LEFT JOIN Body ON (Component.Body = Body.ID) "
 						+ "WHERE [Component.ID] = @ID";
 			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ID", obj.ID);
@@ -146,8 +146,8 @@ namespace Comp
 		/// </summary>
 		public bool ComponentFind(ClassComponent obj)
 		{
-			string SQL = "SELECT Component.*, Manufact.Name, Body.Name FROM Component, Manufact, Body, "
-				+ "Component LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID), Component LEFT JOIN Body ON (Component.Body = Body.ID) "
+			string SQL = "SELECT Component.*, Manufact.Name, Body.Name FROM (Component "
+				+ "LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) LEFT JOIN Body ON (Component.Body = Body.ID) "
 				+ "WHERE [Component.ID] <> @ID AND [Component.Name] = @Name AND [Component.Manufact] = @Manufact AND [Component.Body] = @Body";
 			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ID", obj.ID);
@@ -670,9 +670,8 @@ namespace Comp
 			// are skipped through the Columns.Contains checks, and each row stands for one
 			// component and block pair.
 			string SQL = !FlagSum ? "SELECT Complect.*," : "SELECT Complect.Component, Complect.Block, SUM (Complect.Num) AS X,";
-			SQL += " Component.Name, Body.Name, Body.Pins, Body.SMT, [Unit.ID], [Unit.Symbol] FROM Complect, "
-			+ "Component, Body, Unit, "
-			+ "Complect LEFT JOIN Component ON (Complect.Component = Component.ID), Component LEFT JOIN Body ON (Component.Body = Body.ID), Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID)";
+			SQL += " Component.Name, Body.Name, Body.Pins, Body.SMT, [Unit.ID], [Unit.Symbol] FROM ((Complect "
+			+ "LEFT JOIN Component ON (Complect.Component = Component.ID)) LEFT JOIN Body ON (Component.Body = Body.ID)) LEFT JOIN Unit ON (Component.UnitID = Unit.ID)";
 
 			// The subtree list is built as text and spliced into IN (...), because one parameter
 			// cannot carry a list. Only integer IDs go into it, for example "7,12,15" for product

@@ -24,7 +24,7 @@ namespace Comp
             }
 
             sql = "SELECT Complect.*, Product.Name" +
-                  " FROM Complect, Product, Complect" +
+                  " FROM Complect" +
                   " LEFT JOIN Product ON (Complect.Product = Product.ID)" +
                   " WHERE [Component] = @ComponentID" +
                   " ORDER BY [Product.Name]";
@@ -71,10 +71,10 @@ namespace Comp
 
             //Загрузка данных
             sql = "SELECT COUNT(Complect.Product) AS X, SUM(Complect.Num) AS Y, Component.Name, Body.Name, [Unit.Symbol]" +
-                  " FROM Complect, Component, Body, Unit, Complect" +
-                  " LEFT JOIN Component ON (Complect.Component = Component.ID)," +
-                  " Component LEFT JOIN Body ON (Component.Body = Body.ID)," +
-                  " Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID)" +
+                  " FROM ((Complect" +
+                  " LEFT JOIN Component ON (Complect.Component = Component.ID))" +
+                  " LEFT JOIN Body ON (Component.Body = Body.ID))" +
+                  " LEFT JOIN Unit ON (Component.UnitID = Unit.ID)" +
                   " GROUP BY [Component.Name], [Body.Name], [Unit.Symbol]" +
                   " ORDER BY [Component.Name]";
             cmd = new OleDbCommand(sql, Connection);
@@ -540,7 +540,7 @@ namespace Comp
 
             //Загрузка данных
             sql = "SELECT Kits.*, Product.Name, Product.Description" +
-                  " FROM Kits, Product, Kits" +
+                  " FROM Kits" +
                   " LEFT JOIN Product ON (Kits.Product = Product.ID)" +
                   " WHERE [Kit] = @KitID ORDER BY [Product.Name]";
             cmd = new OleDbCommand(sql, this.Connection);
@@ -876,9 +876,9 @@ namespace Comp
                   " (SELECT SUM(Amount) FROM PayOrder WHERE PayOrder.OrderID = Orders.ID) AS AmountPay," +
                   " (SELECT SUM(Qty) FROM OrderPos WHERE OrderPos.OrderID = Orders.ID) AS OrderedQty," +
                   " (SELECT SUM(Num) FROM Rec, Doc WHERE Doc.OrderID = Orders.ID AND Rec.Doc = Doc.ID) AS ReceivedQty" +
-                  " FROM Orders, Providers, Curr, OrderPos, Orders LEFT JOIN Providers ON (Orders.Provider = Providers.ID)," +
-                  " Orders LEFT JOIN OrderPos ON (Orders.ID = OrderPos.OrderID)," +
-                  " Orders LEFT JOIN Curr ON (Orders.CurrID = Curr.ID)" +
+                  " FROM ((Orders LEFT JOIN Providers ON (Orders.Provider = Providers.ID))" +
+                  " LEFT JOIN OrderPos ON (Orders.ID = OrderPos.OrderID))" +
+                  " LEFT JOIN Curr ON (Orders.CurrID = Curr.ID)" +
                   " WHERE [Orders.ID] > 0";
             // Filters are active only for a positive provider ID, a positive state, or a non-empty
             // CompName. CompName is matched against the order number as a substring, wrapped in %

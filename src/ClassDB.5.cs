@@ -19,7 +19,7 @@ namespace Comp
                 // The received quantity is the sum of Rec.Num over every document tied to this
                 // position's order for the same component. Without such records SUM yields NULL,
                 // which is why QtyReceived is read only when present.
-                string SQL = "SELECT OrderPos.*, [Component.Name], [Orders.State], [Orders.DataD], [Orders.InvoiceNum], [Orders.InvoicePath], [Orders.Num], [Manufact.Name], [Providers.ID], [Providers.Name], [Unit.ID], [Unit.Symbol], [Curr.ID], [Curr.Symbol], [Store.ID], [Store.Name], (SELECT SUM(Num) FROM Rec, Doc WHERE Rec.Comp = OrderPos.CompID AND Doc.OrderID = OrderPos.OrderID AND Rec.Doc = Doc.ID) AS QtyReceived FROM OrderPos, Component, Orders, Manufact, Providers, Unit, Curr, Store, OrderPos LEFT JOIN Component ON (OrderPos.CompID = Component.ID), OrderPos LEFT JOIN Orders ON (OrderPos.OrderID = Orders.ID), Orders LEFT JOIN Providers ON (Orders.Provider = Providers.ID), Orders LEFT JOIN Curr ON (Orders.CurrID = Curr.ID), Component LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID), Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID), Component LEFT JOIN Store ON (Component.Store = Store.ID) WHERE [OrderPos.ID] > 0";
+                string SQL = "SELECT OrderPos.*, [Component.Name], [Orders.State], [Orders.DataD], [Orders.InvoiceNum], [Orders.InvoicePath], [Orders.Num], [Manufact.Name], [Providers.ID], [Providers.Name], [Unit.ID], [Unit.Symbol], [Curr.ID], [Curr.Symbol], [Store.ID], [Store.Name], (SELECT SUM(Num) FROM Rec, Doc WHERE Rec.Comp = OrderPos.CompID AND Doc.OrderID = OrderPos.OrderID AND Rec.Doc = Doc.ID) AS QtyReceived FROM ((((((OrderPos LEFT JOIN Component ON (OrderPos.CompID = Component.ID)) LEFT JOIN Orders ON (OrderPos.OrderID = Orders.ID)) LEFT JOIN Providers ON (Orders.Provider = Providers.ID)) LEFT JOIN Curr ON (Orders.CurrID = Curr.ID)) LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) LEFT JOIN Unit ON (Component.UnitID = Unit.ID)) LEFT JOIN Store ON (Component.Store = Store.ID) WHERE [OrderPos.ID] > 0";
                 // A filter value of 0 or below means "no restriction". Each clause added here has
                 // a matching parameter added further down under the same condition.
                 if (Filter.CompID > 0)
@@ -166,10 +166,8 @@ namespace Comp
                 return false;
             else
             {
-                // The comma list plus LEFT JOINs is the Access/Jet query form this file uses
-                // throughout. Missing customers or products come back as NULL columns, not dropped
-                // rows.
-                string SQL = "SELECT Batch.*, [Product.Name], [Providers.Name] FROM Batch, Product, Providers, Batch LEFT JOIN Product ON (Batch.ProductID = Product.ID), Batch LEFT JOIN Providers ON (Batch.CustomerID = Providers.ID)";
+                // Missing customers or products come back as NULL columns, not dropped rows.
+                string SQL = "SELECT Batch.*, [Product.Name], [Providers.Name] FROM (Batch LEFT JOIN Product ON (Batch.ProductID = Product.ID)) LEFT JOIN Providers ON (Batch.CustomerID = Providers.ID)";
                 SQL += " WHERE [Batch.ID] > 0";
                 if (Filter.Product.ID > 0)
                     SQL += " AND [ProductID] = @ProductID";
@@ -316,7 +314,7 @@ namespace Comp
             {
                 // The LEFT JOIN to ResPos with COUNT(ResPos.ID) gives 0 for a reserve that has no
                 // items, instead of omitting that reserve.
-                string SQL = "SELECT Reserve.ID, Reserve.Data, Reserve.Num, Reserve.DataEnd, Reserve.State, Reserve.Note, [Kit.ID], [Kit.Name], COUNT(ResPos.ID) AS PosQty FROM Reserve, Kit, ResPos, Reserve LEFT JOIN Kit ON (Reserve.OrderID = Kit.ID), Reserve LEFT JOIN ResPos ON (Reserve.ID = ResPos.ResID) WHERE [Reserve.ID] > 0";
+                string SQL = "SELECT Reserve.ID, Reserve.Data, Reserve.Num, Reserve.DataEnd, Reserve.State, Reserve.Note, [Kit.ID], [Kit.Name], COUNT(ResPos.ID) AS PosQty FROM (Reserve LEFT JOIN Kit ON (Reserve.OrderID = Kit.ID)) LEFT JOIN ResPos ON (Reserve.ID = ResPos.ResID) WHERE [Reserve.ID] > 0";
                 if (Filter.State > 0)
                     SQL += " AND [State] = @State";
                 if (Filter.Order > 0)
@@ -436,7 +434,7 @@ namespace Comp
             {
                 // Items reach the component only through their stock row, so the component filter
                 // below works on the joined Component.ID.
-                string SQL = "SELECT ResPos.*, [Reserve.ID], [Reserve.Data], [Reserve.Num], [Reserve.DataEnd], [Stock.Num], [Component.ID], [Component.Name], [Store.ID], [Store.Name], [Unit.ID], [Unit.Symbol] FROM ResPos, Reserve, Stock, Component, Store, Unit, ResPos LEFT JOIN Reserve ON (ResPos.ResID = Reserve.ID), ResPos LEFT JOIN Stock ON (ResPos.StockID = Stock.ID), Stock LEFT JOIN Store ON (Stock.Store = Store.ID), Stock LEFT JOIN Component ON (Stock.Comp = Component.ID), Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID) WHERE [ResPos.ID] > 0";
+                string SQL = "SELECT ResPos.*, [Reserve.ID], [Reserve.Data], [Reserve.Num], [Reserve.DataEnd], [Stock.Num], [Component.ID], [Component.Name], [Store.ID], [Store.Name], [Unit.ID], [Unit.Symbol] FROM ((((ResPos LEFT JOIN Reserve ON (ResPos.ResID = Reserve.ID)) LEFT JOIN Stock ON (ResPos.StockID = Stock.ID)) LEFT JOIN Store ON (Stock.Store = Store.ID)) LEFT JOIN Component ON (Stock.Comp = Component.ID)) LEFT JOIN Unit ON (Component.UnitID = Unit.ID) WHERE [ResPos.ID] > 0";
 
                 if (Filter.CompID > 0)
                     SQL += " AND [Component.ID] = @CompID";
@@ -692,7 +690,7 @@ namespace Comp
                 return false;
             else
             {
-                string SQL = "SELECT Payment.*, Curr.Symbol FROM Payment, Curr, Payment LEFT JOIN Curr ON (Payment.CurrID = Curr.ID) WHERE [Payment.ID] > 0";
+                string SQL = "SELECT Payment.*, Curr.Symbol FROM Payment LEFT JOIN Curr ON (Payment.CurrID = Curr.ID) WHERE [Payment.ID] > 0";
                 if (Filter.IsName)
                     SQL += " AND [Payment.Name] LIKE @Name";
                 

@@ -64,9 +64,9 @@ namespace Comp
             if (Connection.State != ConnectionState.Open)
                 return false;
 
-            // The comma-joined tables followed by LEFT JOINs are kept as one block; Orders.Num is
-            // read from the joined Orders row and is null when a payment order has no order.
-            string q = "SELECT PayOrder.*, [Orders.Num] FROM PayOrder, Orders, PayOrder " +
+            // Orders.Num is read from the joined Orders row and is null when a payment order has no
+            // order.
+            string q = "SELECT PayOrder.*, [Orders.Num] FROM PayOrder " +
                 "LEFT JOIN Orders ON (PayOrder.OrderID = Orders.ID) WHERE [PayOrder.ID] > 0";
             if (Filter.IsPeriod)
                 q = q + " AND ([PayOrder.Data] >= @Begin AND [PayOrder.Data] < @End)";
@@ -212,13 +212,13 @@ namespace Comp
             {
                 case 1:
                     q = "SELECT Doc.*, Providers.Name, [Providers.Address], [Providers.INN], [Providers.KPP], [Providers.VAT], " +
-                    "[Orders.Num] FROM Doc, Providers, Orders, Doc LEFT JOIN Providers ON (Doc.Provider = Providers.ID), Doc " +
+                    "[Orders.Num] FROM (Doc LEFT JOIN Providers ON (Doc.Provider = Providers.ID)) " +
                     "LEFT JOIN Orders ON (Doc.OrderID = Orders.ID)";
                     break;
                 case 2:
                 case 3:
-                    q = "SELECT Doc.*, Product.Name, [Batch.ID], [Batch.Num] FROM Doc, Product, Batch, Doc " +
-                    "LEFT JOIN Product ON (Doc.Product = Product.ID), Doc LEFT JOIN Batch ON (Doc.Batch = Batch.ID)";
+                    q = "SELECT Doc.*, Product.Name, [Batch.ID], [Batch.Num] FROM (Doc " +
+                    "LEFT JOIN Product ON (Doc.Product = Product.ID)) LEFT JOIN Batch ON (Doc.Batch = Batch.ID)";
                     break;
             }
             q += " WHERE [Kind] = @Kind";
@@ -515,12 +515,11 @@ namespace Comp
 
             string q = "SELECT Rec.*, Component.Name, [Component.Code], Manufact.Name, Body.Name, [Unit.ID], " +
                 "[Unit.Symbol], [Curr.ID], [Curr.Symbol], Store.Name, Users.Name, Doc.DocN, [Doc.Data] FROM " +
-                "Rec, Component, Manufact, Body, Unit, Curr, Store, " +
-                "Users, Doc, Rec LEFT JOIN Component ON (Rec.Comp = Component.ID), Component LEFT JOIN Manufact ON " +
-                "(Component.Manufact = Manufact.ID), Component LEFT JOIN Body ON (Component.Body = Body.ID), Rec LEFT " +
-                "JOIN Unit ON (Rec.UnitID = Unit.ID), Rec LEFT JOIN Curr ON (Rec.CurrID = Curr.ID), " +
-                "Rec LEFT JOIN Store ON (Rec.Store = Store.ID), Rec LEFT JOIN Users ON (Rec.UserID = Users.ID), " +
-                "Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID) WHERE [Rec.ID] > 0";
+                "(((((((Rec LEFT JOIN Component ON (Rec.Comp = Component.ID)) LEFT JOIN Manufact ON " +
+                "(Component.Manufact = Manufact.ID)) LEFT JOIN Body ON (Component.Body = Body.ID)) LEFT " +
+                "JOIN Unit ON (Rec.UnitID = Unit.ID)) LEFT JOIN Curr ON (Rec.CurrID = Curr.ID)) " +
+                "LEFT JOIN Store ON (Rec.Store = Store.ID)) LEFT JOIN Users ON (Rec.UserID = Users.ID)) " +
+                "LEFT JOIN Doc ON (Rec.Doc = Doc.ID) WHERE [Rec.ID] > 0";
             if (Filter.IsPeriod)
                 q = q + " AND [Rec.DT] >= @Begin AND [Rec.DT] < @End";
             if (Filter.CompID != 0)
@@ -613,10 +612,10 @@ namespace Comp
             if (Connection.State != ConnectionState.Open)
                 return false;
             string q = "SELECT Rec.*, Component.ID, Component.Name, [Component.PartNumber], Manufact.Name, " +
-                "[Unit.ID], [Unit.Symbol], Store.Name FROM Rec, Component, Manufact, Unit, Store, " +
-                "Rec LEFT JOIN Component ON (Rec.Comp = Component.ID), Component LEFT JOIN Manufact ON " +
-                "(Component.Manufact = Manufact.ID), Rec LEFT JOIN Unit ON (Rec.UnitID = Unit.ID), " +
-                "Rec LEFT JOIN Store ON (Rec.Store = Store.ID) WHERE [Doc] = @Doc ORDER BY [Rec.ID]";
+                "[Unit.ID], [Unit.Symbol], Store.Name FROM (((Rec " +
+                "LEFT JOIN Component ON (Rec.Comp = Component.ID)) LEFT JOIN Manufact ON " +
+                "(Component.Manufact = Manufact.ID)) LEFT JOIN Unit ON (Rec.UnitID = Unit.ID)) " +
+                "LEFT JOIN Store ON (Rec.Store = Store.ID) WHERE [Doc] = @Doc ORDER BY [Rec.ID]";
             OleDbCommand Cmd = new OleDbCommand(q, Connection);
             Cmd.Parameters.AddWithValue("@Doc", DocID);
             Adapter.SelectCommand = Cmd;
@@ -662,7 +661,7 @@ namespace Comp
             // Per provider: X is the number of records, Y the total quantity, Z the total of
             // quantity times price. Example: records 10 at 2.5 and 4 at 1 give X 2, Y 14, Z 29.
             string q = "SELECT COUNT([Rec.Comp]) AS X, SUM([Rec.Num]) AS Y, SUM([Rec.Num] * [Rec.Price]) AS Z, " +
-                "Providers.Name FROM Rec, Doc, Providers, Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID), Doc LEFT JOIN Providers " +
+                "Providers.Name FROM (Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID)) LEFT JOIN Providers " +
                 "ON (Doc.Provider = Providers.ID) WHERE [Doc.Kind] = 1 AND [Doc.Data] >= @Begin AND [Doc.Data] <= @End " +
                 "GROUP BY [Providers.Name] ORDER BY [Providers.Name]";
             OleDbCommand Cmd = new OleDbCommand(q, Connection);
@@ -695,8 +694,8 @@ namespace Comp
             if (Connection.State != ConnectionState.Open)
                 return false;
             // Lists the intake records of one provider for the period, sorted by component name.
-            string q = "SELECT Rec.*, Component.Name FROM Rec, Doc, Component, Rec " +
-                "LEFT JOIN Doc ON (Rec.Doc = Doc.ID), Rec LEFT JOIN Component ON (Rec.Comp = Component.ID) " +
+            string q = "SELECT Rec.*, Component.Name FROM (Rec " +
+                "LEFT JOIN Doc ON (Rec.Doc = Doc.ID)) LEFT JOIN Component ON (Rec.Comp = Component.ID) " +
                 "WHERE [Doc.Kind] = 1 AND [Doc.Provider] = @ProviderID AND [Doc.Data] >= @Begin AND [Doc.Data] <= @End " +
                 "ORDER BY [Component.Name], [Rec.ID]";
             OleDbCommand Cmd = new OleDbCommand(q, Connection);

@@ -21,7 +21,7 @@ namespace Comp
 
             // A record is dated by its document when it has one, and by its own DT only when Doc
             // is NULL.
-            string q = "SELECT Rec.*, Doc.Kind, Component.Name FROM Rec, Doc, Component, Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID), Rec LEFT JOIN Component ON (Rec.Comp = Component.ID) WHERE ([Doc.Data] >= @Begin AND [Doc.Data] < @End) OR ([Rec.Doc] IS NULL AND [Rec.DT] >= @Begin AND [Rec.DT] < @End) ORDER BY [Component.Name]";
+            string q = "SELECT Rec.*, Doc.Kind, Component.Name FROM (Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID)) LEFT JOIN Component ON (Rec.Comp = Component.ID) WHERE ([Doc.Data] >= @Begin AND [Doc.Data] < @End) OR ([Rec.Doc] IS NULL AND [Rec.DT] >= @Begin AND [Rec.DT] < @End) ORDER BY [Component.Name]";
             OleDbCommand c = new OleDbCommand(q, Connection);
             c.Parameters.AddWithValue("@Begin", dtBegin.Date);
             // The end is moved to midnight of the following day and compared with "<". This makes
@@ -52,7 +52,7 @@ namespace Comp
             Recs.Clear();
             if (Connection.State != ConnectionState.Open) return false;
 
-            string q = "SELECT Rec.*, [Component.Name], Doc.Data, [Providers.Name], [Unit.ID], [Unit.Symbol], [Curr.ID], [Curr.Symbol] FROM Rec, Component, Doc, Providers, Unit, Curr, Rec LEFT JOIN Component ON (Rec.Comp = Component.ID), Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID), Rec LEFT JOIN Curr ON (Rec.CurrID = Curr.ID), Rec LEFT JOIN Unit ON (Rec.UnitID = Unit.ID), Doc LEFT JOIN Providers ON (Doc.Provider = Providers.ID) WHERE [Rec.ID] > 0";
+            string q = "SELECT Rec.*, [Component.Name], Doc.Data, [Providers.Name], [Unit.ID], [Unit.Symbol], [Curr.ID], [Curr.Symbol] FROM ((((Rec LEFT JOIN Component ON (Rec.Comp = Component.ID)) LEFT JOIN Doc ON (Rec.Doc = Doc.ID)) LEFT JOIN Curr ON (Rec.CurrID = Curr.ID)) LEFT JOIN Unit ON (Rec.UnitID = Unit.ID)) LEFT JOIN Providers ON (Doc.Provider = Providers.ID) WHERE [Rec.ID] > 0";
             if (Filter.Event != 0) q += " AND ([Doc.Kind] = @Event OR [Rec.Event] = @Event)";
             if (Filter.CompID != 0) q += " AND ([Rec.Comp] = @ComponentID)";
             if (Filter.Provider.ID != 0) q += " AND ([Providers.ID] = @ProviderID)";
@@ -102,7 +102,7 @@ namespace Comp
             Recs.Clear();
             if (Connection.State != ConnectionState.Open) return false;
 
-            string q = "SELECT Rec.*, Doc.Data, Doc.Kind FROM Rec, Doc, Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID) WHERE [Rec.Comp] = @ComponentID AND ([Doc.Kind] = 1 OR [Doc.Kind] = 2 OR [Rec.Event] = 1 OR [Rec.Event] = 2)";
+            string q = "SELECT Rec.*, Doc.Data, Doc.Kind FROM Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID) WHERE [Rec.Comp] = @ComponentID AND ([Doc.Kind] = 1 OR [Doc.Kind] = 2 OR [Rec.Event] = 1 OR [Rec.Event] = 2)";
             if (Filter.IsPeriod) q += " AND (([Doc.Data] >= @Begin AND [Doc.Data] < @End) OR ([Rec.Doc] IS NULL AND [Rec.DT] >= @Begin AND [Rec.DT] < @End))";
             q += " ORDER BY [Doc.Data]";
             OleDbCommand cmd = new OleDbCommand(q, Connection);
@@ -159,7 +159,7 @@ namespace Comp
             // Kind 2 documents are summed per product. X is the quantity and Y the quantity times
             // price. Rows without a product are grouped under a null name, which the loop
             // tolerates.
-            string q = "SELECT SUM([Rec.Num]) AS X, SUM([Rec.Num] * [Rec.Price]) AS Y, Product.Name FROM Rec, Doc, Product, Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID), Doc LEFT JOIN Product ON (Doc.Product = Product.ID) WHERE [Doc.Kind] = 2 AND [Doc.Data] >= @Begin AND [Doc.Data] <= @End GROUP BY [Product.Name] ORDER BY [Product.Name]";
+            string q = "SELECT SUM([Rec.Num]) AS X, SUM([Rec.Num] * [Rec.Price]) AS Y, Product.Name FROM (Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID)) LEFT JOIN Product ON (Doc.Product = Product.ID) WHERE [Doc.Kind] = 2 AND [Doc.Data] >= @Begin AND [Doc.Data] <= @End GROUP BY [Product.Name] ORDER BY [Product.Name]";
             OleDbCommand c = new OleDbCommand(q, Connection);
             c.Parameters.AddWithValue("@Begin", dtBegin.Date);
             // The document date keeps its time of day, so the end day counts up to its last second.
@@ -188,7 +188,7 @@ namespace Comp
             int sum = 0;
             if (Connection.State != ConnectionState.Open) return 0;
 
-            string q = "SELECT SUM([Rec.Num]) FROM Rec, Doc, Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID) WHERE [Doc.Batch] = @BatchID AND [Rec.Comp] = @CompID";
+            string q = "SELECT SUM([Rec.Num]) FROM Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID) WHERE [Doc.Batch] = @BatchID AND [Rec.Comp] = @CompID";
             OleDbCommand c = new OleDbCommand(q, Connection);
             c.Parameters.AddWithValue("@BatchID", BatchID);
             c.Parameters.AddWithValue("@CompID", CompID);
@@ -216,7 +216,7 @@ namespace Comp
         {
             if (Connection.State != ConnectionState.Open) return false;
 
-            string q = "SELECT Rec.*, Doc.Data, Providers.Name FROM Rec, Doc, Providers, Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID), Doc LEFT JOIN Providers ON (Doc.Provider = Providers.ID) WHERE [Comp] = @Comp AND [Doc.Kind] = 1";
+            string q = "SELECT Rec.*, Doc.Data, Providers.Name FROM (Rec LEFT JOIN Doc ON (Rec.Doc = Doc.ID)) LEFT JOIN Providers ON (Doc.Provider = Providers.ID) WHERE [Comp] = @Comp AND [Doc.Kind] = 1";
             if (ProviderID != 0) q += " AND [Providers.ID] = @Provider";
             // Newest first, so the price, provider and tax rate come from the most recently added
             // receipt (Kind 1) for the component.
@@ -387,7 +387,7 @@ namespace Comp
         {
             if (Connection.State != ConnectionState.Open) return false;
 
-            string q = "SELECT [Stock.ID], [Stock.Num], [Stock.Price], [Stock.Data], [Component.ID], [Component.Name], [Component.Store], [Component.PriceMethod], [Component.PriceValue], [Component.MinQty], [Component.Photo], [Component.Description], [Body.Name], [Manufact.Name], [Groups.ID], [Groups.Name], [Unit.ID], [Unit.Symbol], [Store.ID], [Store.Name], [ResPos.Qty] FROM Stock, Component, Body, Manufact, Groups, Unit, Store, ResPos, Stock LEFT JOIN Component ON (Stock.Comp = Component.ID), Component LEFT JOIN Body ON (Component.Body = Body.ID), Component LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID), Component LEFT JOIN Groups ON (Component.Group = Groups.ID), Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID), Stock LEFT JOIN Store ON (Stock.Store = Store.ID), Stock LEFT JOIN ResPos ON (Stock.ID = ResPos.StockID)";
+            string q = "SELECT [Stock.ID], [Stock.Num], [Stock.Price], [Stock.Data], [Component.ID], [Component.Name], [Component.Store], [Component.PriceMethod], [Component.PriceValue], [Component.MinQty], [Component.Photo], [Component.Description], [Body.Name], [Manufact.Name], [Groups.ID], [Groups.Name], [Unit.ID], [Unit.Symbol], [Store.ID], [Store.Name], [ResPos.Qty] FROM ((((((Stock LEFT JOIN Component ON (Stock.Comp = Component.ID)) LEFT JOIN Body ON (Component.Body = Body.ID)) LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) LEFT JOIN Groups ON (Component.Group = Groups.ID)) LEFT JOIN Unit ON (Component.UnitID = Unit.ID)) LEFT JOIN Store ON (Stock.Store = Store.ID)) LEFT JOIN ResPos ON (Stock.ID = ResPos.StockID)";
             // With AllowNegativeStocks on, rows with a negative balance are listed too; otherwise
             // only positive balances are. Zero balances are never listed.
             if (FormMain.Conf.AllowNegativeStocks) q += " WHERE [Num] <> 0";
@@ -486,7 +486,7 @@ namespace Comp
             // Component is the left side of the join, so components without stock still appear,
             // with StockID, Num and Price left at 0. A component with several stock rows appears
             // once per row. Only components with a MinQty above 0 are listed.
-            string q = "SELECT Stock.*, Component.*, Body.Name, Manufact.Name, Groups.Name, [Unit.Symbol], Store.ID, Store.Name FROM Stock, Component, Body, Manufact, Groups, Unit, Store, [Component] LEFT JOIN [Stock] ON (Component.ID = Stock.Comp), Component LEFT JOIN Body ON (Component.Body = Body.ID), Component LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID), Component LEFT JOIN Groups ON (Component.Group = Groups.ID), Component LEFT JOIN Unit ON (Component.UnitID = Unit.ID), Stock LEFT JOIN Store ON (Stock.Store = Store.ID) WHERE [MinQty] > 0 ORDER BY [Component.Name]";
+            string q = "SELECT Stock.*, Component.*, Body.Name, Manufact.Name, Groups.Name, [Unit.Symbol], Store.ID, Store.Name FROM ((((([Component] LEFT JOIN [Stock] ON (Component.ID = Stock.Comp)) LEFT JOIN Body ON (Component.Body = Body.ID)) LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) LEFT JOIN Groups ON (Component.Group = Groups.ID)) LEFT JOIN Unit ON (Component.UnitID = Unit.ID)) LEFT JOIN Store ON (Stock.Store = Store.ID) WHERE [MinQty] > 0 ORDER BY [Component.Name]";
             OleDbCommand c = new OleDbCommand(q, Connection);
             Adapter.SelectCommand = c;
             DataSet Set = new DataSet();

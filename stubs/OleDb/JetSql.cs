@@ -2,7 +2,7 @@
 // This part rewrites the Jet SQL that ClassDB writes into SQLite's dialect, and names the result columns
 // as Jet does. It knows only the constructs that ClassDB uses:
 //   [T.C] names, SELECT @@IDENTITY, SELECT TOP n, DELETE * FROM, @Name parameters bound by position,
-//   the repeated-table FROM list (FROM A, B, A LEFT JOIN B ON (...), ...), nested joins with aliases.
+//   nested joins with aliases.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -157,7 +157,7 @@ namespace System.Data.OleDb
 				if (from < 0 && Is(t[i], "FROM")) from = i;
 				else if (from >= 0 && end == t.Count && (Is(t[i], "WHERE") || Is(t[i], "GROUP") || Is(t[i], "ORDER") || Is(t[i], "HAVING"))) end = i;
 			}
-			List<Tok> fromList = from < 0 ? new List<Tok>() : JoinChain(t.GetRange(from + 1, end - from - 1));
+			List<Tok> fromList = from < 0 ? new List<Tok>() : t.GetRange(from + 1, end - from - 1);
 
 			// Источники (таблица, имя в запросе) в порядке FROM
 			List<string[]> src = new List<string[]>();
@@ -240,34 +240,6 @@ namespace System.Data.OleDb
 				r.AddRange(fromList);
 				r.AddRange(t.GetRange(end, t.Count - end));
 			}
-			return r;
-		}
-
-		// FROM T1, T2, T1 LEFT JOIN T2 ON (...), ...: каждая таблица - один экземпляр, каждое LEFT JOIN - связь
-		// между ними; получается цепочка LEFT JOIN от левой таблицы первой связи
-		private static List<Tok> JoinChain(List<Tok> t)
-		{
-			List<List<Tok>> items = Split(t);
-			List<List<Tok>> joins = items.FindAll(x => x.Count > 4 && Is(x[1], "LEFT") && Is(x[2], "JOIN"));
-			if (items.Count < 2 || joins.Count == 0)
-				return t;
-			List<Tok> r = new List<Tok> { joins[0][0] };
-			List<string> done = new List<string> { joins[0][0].Text };
-			while (joins.Count > 0)
-			{
-				List<Tok> j = joins.Find(x => done.Contains(x[0].Text) && !done.Contains(x[3].Text));
-				if (j == null) throw new InvalidOperationException("Join expression not supported.");
-				r.AddRange(j.GetRange(1, j.Count - 1));
-				done.Add(j[3].Text);
-				joins.Remove(j);
-			}
-			// Таблицы, не вошедшие ни в одну связь, остаются перекрёстным соединением
-			foreach (List<Tok> x in items)
-				if (x.Count == 1 && !done.Contains(x[0].Text))
-				{
-					r.Add(new Tok { Kind = 'o', Text = "," });
-					r.Add(x[0]);
-				}
 			return r;
 		}
 	}

@@ -42,7 +42,7 @@ namespace Comp
         }
 
         //Поле CSV: текст с разделителем, кавычкой или переводом строки берется в кавычки, кавычки внутри удваиваются
-        private static string Field(string Text, string Z)
+        internal static string Field(string Text, string Z)
         {
             if (Text == null || !(Text.Contains(Z) || Text.Contains("\"") || Text.Contains("\n") || Text.Contains("\r"))) return Text;
             return "\"" + Text.Replace("\"", "\"\"") + "\"";

@@ -83,11 +83,8 @@ namespace Comp
                             lineNames += FormMain.Conf.SymbolCSV;
                         // A null property value throws here and the whole export returns false.
                         string s = propInfoDataGrid[j].GetValue(objList[i], null).ToString();
-                        // Quotes are doubled before the check below, so any value that had a quote
-                        // always gets wrapped: say "5" becomes ""5"" then """5""".
-                        s = s.Replace("\"", "\"\"");
-                        if (s.Contains("\"") || s.Contains(FormMain.Conf.SymbolCSV) || s.Contains("\n") || s.Contains("\r")) s = '\"' + s + '\"';
-                        lineNames += s;
+                        // Any value that has a quote is wrapped, its quotes doubled: say "5" becomes """5""".
+                        lineNames += ClassCSV.Field(s, FormMain.Conf.SymbolCSV);
                     }
                     sw.WriteLine(lineNames);
                 }

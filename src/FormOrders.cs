@@ -1,4 +1,3 @@
-using TalleLia = AGComp;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -26,7 +25,7 @@ namespace Comp
         private System.Windows.Forms.ToolStripButton toolAdd;
         private System.Windows.Forms.ToolStripButton toolDel;
         private System.Windows.Forms.ToolStripButton toolEdit;
-        private TalleLia.ControlRef refFilterDistrib;
+        private AGComp.ControlRef refFilterDistrib;
         private System.Windows.Forms.Label lblDistrib;
         private System.Windows.Forms.ComboBox cbState;
         private System.Windows.Forms.Label lblStatus;
@@ -539,7 +538,7 @@ namespace Comp
             this.panel1 = new System.Windows.Forms.Panel();
             this.cbState = new System.Windows.Forms.ComboBox();
             this.lblStatus = new System.Windows.Forms.Label();
-            this.refFilterDistrib = new TalleLia.ControlRef();
+            this.refFilterDistrib = new AGComp.ControlRef();
             this.lblDistrib = new System.Windows.Forms.Label();
             this.picInfo = new System.Windows.Forms.PictureBox();
             this.grid = new System.Windows.Forms.DataGridView();
@@ -726,8 +725,8 @@ namespace Comp
             this.refFilterDistrib.ObjText = "...";
             this.refFilterDistrib.Size = new System.Drawing.Size(330, 22);
             this.refFilterDistrib.TabIndex = 40;
-            this.refFilterDistrib.EventRefClick += new TalleLia.ControlRef.DelegateRefClick(this.refFilterDistrib_EventRefClick);
-            this.refFilterDistrib.EventDelClick += new TalleLia.ControlRef.DelegateDelClick(this.refFilterDistrib_EventDelClick);
+            this.refFilterDistrib.EventRefClick += new AGComp.ControlRef.DelegateRefClick(this.refFilterDistrib_EventRefClick);
+            this.refFilterDistrib.EventDelClick += new AGComp.ControlRef.DelegateDelClick(this.refFilterDistrib_EventDelClick);
             // 
             // lblDistrib
             // 

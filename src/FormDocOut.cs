@@ -32,7 +32,7 @@ namespace Comp
 		#region Designer
 		private void InitializeComponent()
 		{
-			ComponentResourceManager b = new ComponentResourceManager(typeof(FormDocOut));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(FormDocOut));
 			this.groupBox1 = new GroupBox();
 			this.lblDocN = new Label();
 			this.txtDocN = new TextBox();
@@ -100,7 +100,7 @@ namespace Comp
 			this.txtNote.Name = "txtNote";
 			this.txtNote.Size = new Size(226, 20);
 			this.txtNote.TabIndex = 3;
-			this.btnSave.Image = (Image)b.GetObject("btnSave.Image");
+			this.btnSave.Image = (Image)resources.GetObject("btnSave.Image");
 			this.btnSave.Location = new Point(263, 145);
 			this.btnSave.Name = "btnSave";
 			this.btnSave.Size = new Size(98, 30);

@@ -39,7 +39,7 @@ namespace Comp
         #region Designer
         private void InitializeComponent()
         {
-            ComponentResourceManager b = new ComponentResourceManager(typeof(FormKit));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormKit));
             this.groupBox1 = new GroupBox();
             this.objRefCustomer = new AGComp.ControlRef();
             this.lblCustomer = new Label();
@@ -115,7 +115,7 @@ namespace Comp
             this.lblData.Size = new System.Drawing.Size(36, 13);
             this.lblData.TabIndex = 6;
             this.lblData.Text = "Дата:";
-            this.btnSave.Image = (Image)b.GetObject("btnSave.Image");
+            this.btnSave.Image = (Image)resources.GetObject("btnSave.Image");
             this.btnSave.Location = new System.Drawing.Point(263, 145);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(98, 30);

@@ -164,11 +164,9 @@ namespace Comp
 
       private void toolView_Click(object sender, EventArgs e)
       {
-          bool Print = false;
-          Print = this.PrintSp(true);
           // Any false result from PrintSp, including a report template that failed to load, shows
           // this one message.
-          if (!Print)
+          if (!this.PrintSp(true))
           {
               MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Preview"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           }
@@ -176,9 +174,7 @@ namespace Comp
 
       private void toolPrint_Click(object sender, EventArgs e)
       {
-          bool Print = false;
-          Print = this.PrintSp(false);
-          if (!Print)
+          if (!this.PrintSp(false))
           {
               MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           }
@@ -205,23 +201,22 @@ namespace Comp
 
       private bool PrintSp(bool OnlyPreview)
       {
-          Report frx = null;
           string strPeriodPrint = ClassLoc.Str("PeriodFrom") + " " + this.dtBegin.Value.ToShortDateString() + " " +
               ClassLoc.Str("PeriodTo") + " " + this.dtEnd.Value.ToShortDateString();
 
           // The template is loaded before the query, so a missing template returns false without
           // touching the database.
-          frx = ClassPrint.LoadReport(this.Config.ReportConsumptionProducts);
-          if (frx == null)
+          Report report = ClassPrint.LoadReport(this.Config.ReportConsumptionProducts);
+          if (report == null)
           {
               return false;
           }
 
           List<ClassRecPrim> lstIPr = new List<ClassRecPrim>();
           this.DB.RecsLoadByProducts(this.dtBegin.Value, this.dtEnd.Value, lstIPr);
-          ClassPrintSp Print = new ClassPrintSp(this.Config);
+          ClassPrintSp printSp = new ClassPrintSp(this.Config);
 
-          return Print.Print(OnlyPreview, frx, strPeriodPrint, lstIPr);
+          return printSp.Print(OnlyPreview, report, strPeriodPrint, lstIPr);
       }
   }
 }

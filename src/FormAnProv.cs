@@ -175,8 +175,7 @@ namespace Comp
 
       private void toolView_Click(object sender, EventArgs e)
       {
-          bool Print = this.PrintPo(true);
-          if (!Print)
+          if (!this.PrintPo(true))
           {
               // Any false result from PrintPo, including a template that failed to load, ends in
               // this message.
@@ -186,8 +185,7 @@ namespace Comp
 
       private void toolPrint_Click(object sender, EventArgs e)
       {
-          bool Print = this.PrintPo(false);
-          if (!Print)
+          if (!this.PrintPo(false))
           {
               MessageBox.Show(ClassLoc.Str("PrinterNotAvailable"), ClassLoc.Str("Print"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           }
@@ -196,17 +194,17 @@ namespace Comp
       private void toolSave_Click(object sender, EventArgs e)
       {
           List<string> lstExportProperty = new List<string>();
-          List<ClassRecPrim> lstIPr = new List<ClassRecPrim>();
+          List<ClassRecPrim> lstPo = new List<ClassRecPrim>();
           // Records are queried again for the pickers' current values; unlike the product report,
           // the property list carries Count as well as CountIn.
-          this.DB.RecsLoadByProviders(this.dtBegin.Value, this.dtEnd.Value, lstIPr);
+          this.DB.RecsLoadByProviders(this.dtBegin.Value, this.dtEnd.Value, lstPo);
           lstExportProperty.Add("SN");
           lstExportProperty.Add("VendorName");
           lstExportProperty.Add("Count");
           lstExportProperty.Add("CountIn");
           lstExportProperty.Add("SummaIn");
           // List<T> is invariant, hence the copy into a List<object>.
-          if (ClassExport.Save(lstIPr.Cast<object>().ToList<object>(), lstExportProperty))
+          if (ClassExport.Save(lstPo.Cast<object>().ToList<object>(), lstExportProperty))
           {
               MessageBox.Show(ClassLoc.Str("ExportIsCompleted"), ClassLoc.Str("ExportToFile"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }
@@ -214,23 +212,22 @@ namespace Comp
 
       private bool PrintPo(bool OnlyPreview)
       {
-          Report frx = null;
           string strPeriodPrint = ClassLoc.Str("PeriodFrom") + " " + this.dtBegin.Value.ToShortDateString() + " " +
               ClassLoc.Str("PeriodTo") + " " + this.dtEnd.Value.ToShortDateString();
 
           // Loading the template first means a missing template returns false before any query
           // runs.
-          frx = ClassPrint.LoadReport(this.Config.ReportReceiptsSuppliers);
-          if (frx == null)
+          Report report = ClassPrint.LoadReport(this.Config.ReportReceiptsSuppliers);
+          if (report == null)
           {
               return false;
           }
 
           List<ClassRecPrim> lstPo = new List<ClassRecPrim>();
           this.DB.RecsLoadByProviders(this.dtBegin.Value, this.dtEnd.Value, lstPo);
-          ClassPrintPo Print = new ClassPrintPo(this.Config);
+          ClassPrintPo printPo = new ClassPrintPo(this.Config);
 
-          return Print.Print(OnlyPreview, frx, strPeriodPrint, lstPo);
+          return printPo.Print(OnlyPreview, report, strPeriodPrint, lstPo);
       }
 
       private void toolChart_Click(object sender, EventArgs e)

@@ -203,7 +203,7 @@ namespace Comp
             this.DB.RecsLoadByProvider(this.Provider.ID, this.dtBegin.Value, this.dtEnd.Value, list);
             for (int i = 0; i < list.Count; i++)
             {
-                bool flag = false;
+                bool found = false;
                 for (int j = 0; j < this.Recs.Count; j++)
                 {
                     // Rows are merged only when both component name and price are equal; the first
@@ -212,10 +212,10 @@ namespace Comp
                     if ((list[i].Comp.Name == this.Recs[j].Comp.Name) && (list[i].Price == this.Recs[j].Price))
                     {
                         this.Recs[j].Num += list[i].Num;
-                        flag = true;
+                        found = true;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     this.Recs.Add(list[i]);
                 }
@@ -241,10 +241,10 @@ namespace Comp
 
         private void objRef_EventRefClick()
         {
-            FormProvider provider = new FormProvider(this.DB);
-            if (provider.ShowDialog(this) == DialogResult.OK)
+            FormProvider frm = new FormProvider(this.DB);
+            if (frm.ShowDialog(this) == DialogResult.OK)
             {
-                this.Provider = provider.SelectedProvider;
+                this.Provider = frm.SelectedProvider;
                 this.objRef.ObjText = this.Provider.Name;
                 this.toolSave.Enabled = true;
                 this.toolView.Enabled = true;

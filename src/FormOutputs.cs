@@ -185,7 +185,7 @@ namespace Comp
 			{
 				return;
 			}
-			ClassComponentEx obj = ((ClassComponentEx)frm.SelectedObj);
+			ClassComponentEx obj = (ClassComponentEx)frm.SelectedObj;
 
             FormOutput frm1 = new FormOutput(obj);
             DialogResult dr = frm1.ShowDialog(this);
@@ -315,17 +315,17 @@ namespace Comp
 				{
 					ClassBOM bom = list[j];
 					int num = bom.Num * complex[i].Num;
-					bool sflag = false;
+					bool found = false;
 					foreach (ClassBOM b in bomList)
 					{
 						if (bom.Comp.ID == b.Comp.ID)
 						{
 							b.Num += num;
-							sflag = true;
+							found = true;
 							break;
 						}
 					}
-					if (!sflag)
+					if (!found)
 					{
 						// Writes the scaled total back into the ClassBOM object returned by
 						// GetESI_BOM, so that object no longer holds the per-unit quantity.

@@ -682,7 +682,7 @@ namespace Comp
                 for (int k = 0; k < ESI_Comps.Count; k++)
                 {
                     // ищем пока, нет ли такого компонента
-                    bool IsFind = false;
+                    bool found = false;
                     for (int j = 0; j < Comps.Count; j++)
                     {
                         // Linear search merges the same component used by several planned
@@ -691,13 +691,13 @@ namespace Comp
                         // distinct parts.
                         if (ESI_Comps[k].Comp.ID == Comps[j].ID)
                         {   // компонент найден, обновляем потребность
-                            IsFind = true;
+                            found = true;
                             Comps[j].Num += ESI_Comps[k].Num * objProducts[i].Plan;
                             break;
                         }
                     }
                     // создаем новый компонент и вносим потребность
-                    if (!IsFind)
+                    if (!found)
                     {
                         ClassComponentEx objCompEx = new ClassComponentEx();
                         objCompEx.ID = ESI_Comps[k].Comp.ID;
@@ -893,8 +893,8 @@ namespace Comp
             if (rbProduct.Checked)
             {
                 FormProducts objForm = new FormProducts(DB);
-                DialogResult reslt = objForm.ShowDialog(this);
-                if (reslt != DialogResult.OK)
+                DialogResult result = objForm.ShowDialog(this);
+                if (result != DialogResult.OK)
                     return;
                 objProduct = objForm.SelectedProduct;
                 objRef.ObjText = objProduct.Name;
@@ -903,10 +903,10 @@ namespace Comp
             if (rbKit.Checked)
             {
                 FormKits objForm = new FormKits(DB, Config);
-                DialogResult reslt = objForm.ShowDialog(this);
+                DialogResult result = objForm.ShowDialog(this);
                 // A kit dialog can return OK with no selection, so both are checked; otherwise
                 // objKit would be null in CalcKit.
-                if ((reslt != DialogResult.OK) || (objForm.SelectedKit == null))
+                if ((result != DialogResult.OK) || (objForm.SelectedKit == null))
                     return;
                 objKit = objForm.SelectedKit;
                 objRef.ObjText = objKit.Name;
@@ -923,8 +923,8 @@ namespace Comp
         private void objRef_EventTreeClick()
         {
             FormProductStruct objForm = new FormProductStruct(DB, Config);
-            DialogResult reslt = objForm.ShowDialog(this);
-            if (reslt == DialogResult.OK)
+            DialogResult result = objForm.ShowDialog(this);
+            if (result == DialogResult.OK)
             {
                 objProduct = objForm.SelectedProduct;
                 objRef.ObjText = objProduct.Name;

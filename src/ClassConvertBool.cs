@@ -19,7 +19,7 @@ namespace Comp
             // Matching is exact and case-sensitive, and only the current language's words are
             // accepted. For example, "yes", or "Да" while the language is English, is passed to
             // BooleanConverter, which accepts "True" and "False" and throws on anything else.
-            if (value != null && value is string)
+            if (value is string)
             {
                 if (ClassLoc.Lang == "en")
                 {
@@ -54,7 +54,7 @@ namespace Comp
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
         {
             // Non-string targets and non-bool values go to the base converter unchanged.
-            if (destinationType == typeof(string) && value != null && value is bool)
+            if (destinationType == typeof(string) && value is bool)
             {
                 if (ClassLoc.Lang == "en")
                 {

@@ -300,7 +300,7 @@ namespace Comp
         {//данный будут экспортированы с учётом фильтра и порядка сортировки таблицы
          // Recs is exported together with the grid. The grid supplies the column layout and order
          // the user arranged.
-         if (ClassExport.Save((Recs.ToList<object>()), grid))
+         if (ClassExport.Save(Recs.ToList<object>(), grid))
           MessageBox.Show(ClassLoc.Str("ExportIsCompleted"),
                           ClassLoc.Str("ExportToFile"),
                           MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -427,7 +427,7 @@ namespace Comp
 
             FormOrderPos f = new FormOrderPos(Order);
 
-            DialogResult r = f.ShowDialog(this);
+            f.ShowDialog(this);
         }
 
         private void toolFind_Click(object sender, EventArgs e)

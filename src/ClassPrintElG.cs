@@ -54,7 +54,7 @@ namespace Comp {
 
         private void doc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e) {
 
-            int x;
+            int yTitle;
             int y;
 
             Graphics gr = e.Graphics;
@@ -73,11 +73,10 @@ namespace Comp {
             // short 15 mm strip starting at 277 mm.
             if (Page == 1) {
                 // -----------------------
-                int Count1 = 155;
-                x = 252;
-                // x keeps the title block top and later serves as the lower end of the table's
-                // column lines.
-                y = x;
+                int xSheet = 155;
+                yTitle = 252;
+                // The title block top is also the lower end of the table's column lines.
+                y = yTitle;
                 // 1 линия
                 gr.DrawLine(pb, x0, y, x0 + 185, y);
                 // 2 линия
@@ -89,23 +88,23 @@ namespace Comp {
                 gr.DrawLine(pb, x0, y, x0 + 185, y);
                 y += 5;
                 gr.DrawLine(p, x0, y, x1, y);
-                gr.DrawLine(pb, Count1, y, Count1 + 50, y);
+                gr.DrawLine(pb, xSheet, y, xSheet + 50, y);
                 y += 5;
                 gr.DrawLine(p, x0, y, x1, y);
-                gr.DrawLine(pb, Count1, y, Count1 + 50, y);
+                gr.DrawLine(pb, xSheet, y, xSheet + 50, y);
                 y += 5;
                 gr.DrawLine(p, x0, y, x1, y);
                 y += 5;
                 gr.DrawLine(p, x0, y, x1, y);
 
-                y = x;
+                y = yTitle;
                 x0 = x0 + 7; gr.DrawLine(pb, x0, y, x0, y + 15);
                 x0 = x0 + 10; gr.DrawLine(pb, x0, y, x0, y + 40);
                 x0 = x0 + 23; gr.DrawLine(pb, x0, y, x0, y + 40);
                 x0 = x0 + 15; gr.DrawLine(pb, x0, y, x0, y + 40);
                 x0 = x0 + 10; gr.DrawLine(pb, x0, y, x0, y + 40);
                 y = y + 15;
-                x0 = 155;
+                x0 = xSheet;
                 gr.DrawLine(pb, x0, y, x0, y + 25);
                 x0 = x0 + 5; gr.DrawLine(p, x0, y + 5, x0, y + 10);
                 x0 = x0 + 5; gr.DrawLine(p, x0, y + 5, x0, y + 10);
@@ -124,7 +123,7 @@ namespace Comp {
                 x0 = x0 + 15;
                 gr.DrawString("Дата", f8b, b, new RectangleF(x0, y, 10, dx), sfc);
                 y = y + 5;
-                x0 = Count1;
+                x0 = xSheet;
                 gr.DrawString("Лит.", f8b, b, new RectangleF(x0, y, 15, dx), sfc);
                 x0 = x0 + 15;
                 gr.DrawString("Лист", f8b, b, new RectangleF(x0, y, 15, dx), sfc);
@@ -141,16 +140,16 @@ namespace Comp {
 
                 // Product and document name go between the signature columns and the 155 mm block
                 // of letter and sheet cells.
-                gr.DrawString(Product.Name, f8b, b, new RectangleF(x1, 276, Count1 - x1, dx), sfc);
-                gr.DrawString("Перечень элементов", f8b, b, new RectangleF(x1, 282, Count1 - x1, dx), sfc);
+                gr.DrawString(Product.Name, f8b, b, new RectangleF(x1, 276, xSheet - x1, dx), sfc);
+                gr.DrawString("Перечень элементов", f8b, b, new RectangleF(x1, 282, xSheet - x1, dx), sfc);
                 // The sheet number cell is at 170 to 185 mm, below the "Лист" caption.
-                gr.DrawString(Page.ToString(), f8b, b, new RectangleF(Count1 + 15, 273, 15, dx), sfc);
+                gr.DrawString(Page.ToString(), f8b, b, new RectangleF(xSheet + 15, 273, 15, dx), sfc);
             }
             else {
                 //Рамка документа, столбцы
-                int Count1 = 195;
-                x = 277;
-                y = x;
+                int xSheet = 195;
+                yTitle = 277;
+                y = yTitle;
                 // 1 линия
                 gr.DrawLine(pb, x0, y, x0 + 185, y);
                 // 2 линия
@@ -160,14 +159,14 @@ namespace Comp {
                 gr.DrawLine(pb, x0, y, x1, y);
                 //Вторая половина заголовка
                 y = 284;
-                gr.DrawLine(pb, Count1, y, Count1 + 10, y);
-                y = 277;
+                gr.DrawLine(pb, xSheet, y, xSheet + 10, y);
+                y = yTitle;
                 x0 = x0 + 7; gr.DrawLine(pb, x0, y, x0, y + 15);
                 x0 = x0 + 10; gr.DrawLine(pb, x0, y, x0, y + 15);
                 x0 = x0 + 23; gr.DrawLine(pb, x0, y, x0, y + 15);
                 x0 = x0 + 15; gr.DrawLine(pb, x0, y, x0, y + 15);
                 x0 = x0 + 10; gr.DrawLine(pb, x0, y, x0, y + 15);
-                // 85 + 110 = 195 mm, the left side of the sheet number cell at Count1.
+                // 85 + 110 = 195 mm, the left side of the sheet number cell at xSheet.
                 x0 = x0 + 110; gr.DrawLine(pb, x0, y, x0, y + 15);
 
                 y = 288;
@@ -182,17 +181,17 @@ namespace Comp {
                 x0 = x0 + 15;
                 gr.DrawString("Дата", f8b, b, new RectangleF(x0, y, 10, dx), sfc);
                 x0 = x0 + 15;
-                gr.DrawString("Лист", f8b, b, new RectangleF(Count1, y - 9, 10, dx), sfc);
+                gr.DrawString("Лист", f8b, b, new RectangleF(xSheet, y - 9, 10, dx), sfc);
 
-                gr.DrawString(Page.ToString(), f8b, b, new RectangleF(Count1, 287, 10, dx), sfc);
+                gr.DrawString(Page.ToString(), f8b, b, new RectangleF(xSheet, 287, 10, dx), sfc);
             }
 
             // Заголовок таблицы
             y = 5;
             x0 = 40;
-            gr.DrawLine(pb, x0, y, x0, x);
-            x0 = x0 + 110; gr.DrawLine(pb, x0, y, x0, x);
-            x0 = x0 + 10; gr.DrawLine(pb, x0, y, x0, x);
+            gr.DrawLine(pb, x0, y, x0, yTitle);
+            x0 = x0 + 110; gr.DrawLine(pb, x0, y, x0, yTitle);
+            x0 = x0 + 10; gr.DrawLine(pb, x0, y, x0, yTitle);
 
             y = y + 4;
             gr.DrawString("Поз.", f8b, b, new RectangleF(20, y, 20, dx), sfc);
@@ -207,7 +206,7 @@ namespace Comp {
             y = 20;
             gr.DrawLine(pb, 20, y, 205, y);
             // Rule lines every 8 mm from 20 mm until they reach about 12 mm above the title block.
-            while (y < x - 12) {
+            while (y < yTitle - 12) {
                 y = y + 8;
                 gr.DrawLine(p, 20, y, 205, y);
             }

@@ -93,7 +93,7 @@ namespace Comp
                     dlg.Document = _Doc.Document;
                     // Landscape pages get a wider window and 80% zoom so a full page width fits on
                     // screen.
-                    if ((Lorsarix.ClassPage.ePage)objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
+                    if (objReport.Page.Orientation == Lorsarix.ClassPage.ePage.Landscape)
                     {
                         dlg.Width = 950;
                         dlg.Height = 670;

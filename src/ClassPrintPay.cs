@@ -117,10 +117,9 @@ namespace Comp
                 Gp.DrawString(Payments[i].sData, f8, b, new System.Drawing.RectangleF(125f, AbsY, 25f, ShiftY), sfl);
                 Gp.DrawString(Payments[i].sSumma, f8, b, new System.Drawing.RectangleF(155f, AbsY, 20f, ShiftY), sfr);
                 Gp.DrawString(Payments[i].CurrSymbol, f8, b, new System.Drawing.RectangleF(180f, AbsY, 20f, ShiftY), sfl);
-                float Summa1 = Payments[i].Summa;
                 // Each payment is added once, on the page where it is drawn, so the total covers
                 // all pages.
-                this.Summa+= Summa1; 
+                Summa += Payments[i].Summa;
                 AbsY += 7;
                 // At 261 mm the page breaks, leaving room for the total line and the footer at 270
                 // mm. Each row is 7 mm, plus 7 mm per heading, which goes to the next page with its

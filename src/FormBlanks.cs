@@ -303,10 +303,7 @@ namespace Comp
 		/// </summary>
 		private void toolView_Click(object sender, System.EventArgs e)
 		{
-			Lorsarix.Report rep = new Lorsarix.Report();
-			// The returned value replaces the one just created, so the null check below depends
-			// only on what Load gives back.
-			rep = Lorsarix.Report.Load(view.SelectedItems[0].SubItems[1].Text);
+			Lorsarix.Report rep = Lorsarix.Report.Load(view.SelectedItems[0].SubItems[1].Text);
 
 			// A null template means the file could not be read or parsed; the user is warned and
 			// no preview opens.

@@ -27,7 +27,6 @@ namespace Comp {
             if (Field == "TotalCost") { Value = Cost.ToString("0.00"); return; }
         }
         private void _Doc_EventFieldTable(string Field, int RowIndex, ref string Value) {
-		
             // Every table field recomputes the whole row's costs, so each row costs one full
             // calculation per field.
             ClassProduct Prod = Kit.Parties[RowIndex].Product;
@@ -66,13 +65,13 @@ namespace Comp {
             // reads Cost.
             Cost = 0f;
             for (int j = 0; j < Kit.Parties.Count; j++) {
-            ClassProduct Prod = Kit.Parties[j].Product;
-            float PlateCost = Prod.PlateSizeESI * Config.PricePlate;
-            float AsmCost = Prod.PointsDIP * Config.PriceDIP + Prod.PointsSMD * Config.PriceSMD;
-            float ProdCost = Prod.ElementsAmount + PlateCost + AsmCost;
-            float PartyCost = ProdCost * Kit.Parties[j].Size;
-            Cost += PartyCost;
-        }
+                ClassProduct Prod = Kit.Parties[j].Product;
+                float PlateCost = Prod.PlateSizeESI * Config.PricePlate;
+                float AsmCost = Prod.PointsDIP * Config.PriceDIP + Prod.PointsSMD * Config.PriceSMD;
+                float ProdCost = Prod.ElementsAmount + PlateCost + AsmCost;
+                float PartyCost = ProdCost * Kit.Parties[j].Size;
+                Cost += PartyCost;
+            }
 
 
             if (OnlyPreview) {

@@ -6,10 +6,10 @@ using Lorsarix;
 
 namespace Comp
 {
-    #region Аналог
+    #region Применяемые компоненты
 
     /// <summary>
-    /// Prints the analog report: one table row per record, with no report-level fields and no
+    /// Prints the used components report: one table row per record, with no report-level fields and no
     /// running totals.
     /// </summary>
     public class ClassPrintPrA : ClassPrint
@@ -27,7 +27,7 @@ namespace Comp
             _Doc.EventFieldTable += new ClassDocument.EventHandlerFieldTable(_Doc_EventFieldTable);
         }
 
-        #region Формирование и печать отчета по аналогам
+        #region Формирование и печать справки о применяемых компонентах
 
         // Формирование
         private void _Doc_EventFieldTable(string Field, int RowIndex, ref string Value)

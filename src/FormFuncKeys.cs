@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Comp
 {
 	/// <summary>
-	/// Summary description for FormFuncKeys.
+	/// Function keys of the main window and of the dialog commands: shows them, takes a new key
+	/// for the selected action and saves them in the settings.
 	/// </summary>
 	public class FormFuncKeys : System.Windows.Forms.Form
 	{

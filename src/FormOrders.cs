@@ -213,7 +213,7 @@ namespace Comp
             {
                 // State codes start at 1 while combo item 0 is "All", so the combo index equals
                 // the state code and Filter.State can be copied straight from SelectedIndex. With
-                // three states the items are All, state 1, state 2, state 3 at indexes 0 to 3.
+                // four states the items are All and states 1 to 4 at indexes 0 to 4.
                 cbState.Items.Add(ClassOrder.GetStateName(i + 1));
             }
 

@@ -643,9 +643,8 @@ namespace Comp
             {
                 ClassComponentEx sobj = sComps[j];
                 // Only parts whose summed stock is below the minimum are ordered. The order
-                // quantity is the shortfall, e.g. MinQty 20 with stock 12 gives Num 8. Parts with
-                // no stock rows never appear here, so this mode cannot order a part that is fully
-                // absent.
+                // quantity is the shortfall, e.g. MinQty 20 with stock 12 gives Num 8. A part with
+                // no stock rows comes with stock 0, so it is ordered up to its minimum.
                 if (sobj.MinQty > sobj.Num)
                 {   
                     // устанавливаем потребность

@@ -6,7 +6,7 @@ namespace Comp {
     /// Класс печати справки о стоимости элементов компонентов на складе - для одного изделия
     /// </summary>
     public class ClassPrintCa : ClassPrint {
-        //Перечень элементов
+        //Изделие
         ClassProduct Product;
         //Настройки
         ClassConfig Config;

@@ -269,7 +269,7 @@ namespace Comp
                 if (ObjEntity.Properties[i].SN == 0)
                 {
                     _FlagNotAllFields = true;
-                    if (ObjEntity.Properties[i].Request)
+                    if (ObjEntity.Properties[i].Required)
                     {
                         Ready = true;
                         // Stopping at the first missing required field can leave FlagNotAllFields

@@ -95,7 +95,7 @@ namespace Comp
 			bool ready = FileName != null && Import.CheckReady(cbEntity.SelectedIndex);
 			grid.Rows.Clear();
 			foreach (ClassImportProperty prop in entity.Properties)
-				grid.Rows.Add(prop.Text, prop.Name, prop.Request, prop.SN == 0 || FileName == null ? "" : prop.SN.ToString());
+				grid.Rows.Add(prop.Text, prop.Name, prop.Required, prop.SN == 0 || FileName == null ? "" : prop.SN.ToString());
 			lblInfo.Text = FileName == null ? "" : ClassLoc.St("Записей в файле|Records in file") + ": " + Import.RecCount
 				+ (ready ? "" : ". " + ClassLoc.St("Нет обязательных полей|Required fields are missing"));
 			btnImport.Enabled = ready && (!bom || Product != null);

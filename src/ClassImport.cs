@@ -256,9 +256,8 @@ namespace Comp
                 }
             }
 
-            // задействованные поля в файле
-            // если false, то не все поля задействованы в файле
-            bool Ready = false;
+            // true: в файле нет обязательного поля или нет записей, импортировать нельзя
+            bool NotReady = false;
 
             // Флаг "Не все поля"
             _FlagNotAllFields = false;
@@ -271,9 +270,8 @@ namespace Comp
                     _FlagNotAllFields = true;
                     if (ObjEntity.Properties[i].Required)
                     {
-                        Ready = true;
-                        // Stopping at the first missing required field can leave FlagNotAllFields
-                        // unset for later optional fields, but the import is blocked anyway.
+                        NotReady = true;
+                        // One missing required field blocks the import; FlagNotAllFields is set already.
                         break;
                     }
                 }
@@ -281,11 +279,11 @@ namespace Comp
 
             if (_RecCount == 0)
             {
-                Ready = true;
+                NotReady = true;
             }
 
             // возвращаем результат проверки готовности
-            if (Ready)
+            if (NotReady)
             {
                 return false;
             }

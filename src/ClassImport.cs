@@ -293,7 +293,7 @@ namespace Comp
 
         // Импорт информации о типоразмерах корпусов
         //-----------------------------------------------------------
-        public bool ImportPackages(string FileName, string Z, ClassDB DB)
+        public bool ImportPackages(string FileName, string Separator, ClassDB DB)
         {
             System.IO.StreamReader file;
             try
@@ -314,7 +314,7 @@ namespace Comp
                     s = file.ReadLine();
 
                     // колонки файла
-                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Separator);
                     // Rows whose column count differs from the header, blank lines among them, are
                     // skipped silently.
                     if (VarFields.Count != _FieldNames.Count)
@@ -408,7 +408,7 @@ namespace Comp
 
         // Импорт информации о производителях
         //-----------------------------------------------------------
-        public bool ImportManufacturers(string FileName, string Z, ClassDB DB)
+        public bool ImportManufacturers(string FileName, string Separator, ClassDB DB)
         {
             System.IO.StreamReader file;
             try
@@ -427,7 +427,7 @@ namespace Comp
                 s = file.ReadLine();
 
                 // колонки файла
-                List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                List<string> VarFields = ClassCSV.GetFieldValues(s, Separator);
                 if (VarFields.Count != _FieldNames.Count)
                 {
                     continue;
@@ -504,7 +504,7 @@ namespace Comp
 
         // Импорт информации о поставщиках
         //-----------------------------------------------------------
-        public bool ImportDistributors(string FileName, string Z, ClassDB DB)
+        public bool ImportDistributors(string FileName, string Separator, ClassDB DB)
         {
             System.IO.StreamReader file;
             try
@@ -525,7 +525,7 @@ namespace Comp
                     s = file.ReadLine();
 
                     // колонки файла
-                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Separator);
                     if (VarFields.Count != _FieldNames.Count)
                     {
                         continue;
@@ -614,7 +614,7 @@ namespace Comp
 
         // Импорт информации о Группах
         //-----------------------------------------------------------
-        public bool ImportGroups(string FileName, string Z, ClassDB DB)
+        public bool ImportGroups(string FileName, string Separator, ClassDB DB)
         {
             System.IO.StreamReader file;
             try
@@ -633,7 +633,7 @@ namespace Comp
                 s = file.ReadLine();
 
                 // колонки файла
-                List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                List<string> VarFields = ClassCSV.GetFieldValues(s, Separator);
                 if (VarFields.Count != _FieldNames.Count)
                 {
                     continue;
@@ -712,7 +712,7 @@ namespace Comp
 
         // Импорт информации о компонентах
         //-----------------------------------------------------------
-        public bool ImportComponents(string FileName, string Z, ClassDB DB)
+        public bool ImportComponents(string FileName, string Separator, ClassDB DB)
         {
             System.IO.StreamReader file;
             try
@@ -733,7 +733,7 @@ namespace Comp
                     s = file.ReadLine();
 
                     // колонки файла
-                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Separator);
                     if (VarFields.Count != _FieldNames.Count)
                     {
                         continue;
@@ -864,7 +864,7 @@ namespace Comp
 
         // Импорт информации о BOM
         //-----------------------------------------------------------
-        public bool ImportBOM(string FileName, string Z, ClassDB DB, ClassProduct product)
+        public bool ImportBOM(string FileName, string Separator, ClassDB DB, ClassProduct product)
         {
             System.IO.StreamReader file;
 
@@ -904,7 +904,7 @@ namespace Comp
                     s = file.ReadLine();
 
                     // колонки файла
-                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Separator);
                     if (VarFields.Count != _FieldNames.Count)
                     {
                         continue;
@@ -982,7 +982,7 @@ namespace Comp
 
         // Импорт информации задач
         //-----------------------------------------------------------
-        public bool ImportTasks(string FileName, string Z, ClassDB DB)
+        public bool ImportTasks(string FileName, string Separator, ClassDB DB)
         {
             System.IO.StreamReader file;
             try
@@ -1003,7 +1003,7 @@ namespace Comp
                     s = file.ReadLine();
 
                     // колонки файла
-                    List<string> VarFields = ClassCSV.GetFieldValues(s, Z);
+                    List<string> VarFields = ClassCSV.GetFieldValues(s, Separator);
                     if (VarFields.Count != _FieldNames.Count)
                     {
                         continue;

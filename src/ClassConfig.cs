@@ -277,26 +277,26 @@ namespace Comp
 
             // Report template paths are absolute and built from the startup folder. A saved file
             // therefore keeps pointing at the old folder if the program is moved.
-            String strApplicationPath = Application.StartupPath + @"\Reports\";
+            String ReportsPath = Application.StartupPath + @"\Reports\";
             //////// ОТЧЕТЫ
-            ReportInvIn = strApplicationPath + @"ReportIncomingInvoice.xml";
-            ReportInvOut = strApplicationPath + @"ReportOutgoingInvoice.xml";
-            ReportInvRestocking = strApplicationPath + @"ReportRestockingInvoice.xml";
-            ReportBOM = strApplicationPath + @"ReportBOM.xml";
-            ReportStockSheet = strApplicationPath + @"ReportStockSheet.xml";
-            ReportPurchaseOrder = strApplicationPath + @"ReportPurchaseOrder.xml";
-            ReportMovementReport = strApplicationPath + @"ReportMovementReport.xml";
-            ReportEventLog = strApplicationPath + @"ReportEventLog.xml";
-            ReportPriceDynamics = strApplicationPath + @"ReportPriceDynamics.xml";
-            ReportReceiptsSuppliers = strApplicationPath + @"ReportReceiptsSuppliers.xml";
-            ReportConsumptionProducts = strApplicationPath + @"ReportConsumptionProducts.xml";
-            ReportUsedComponents = strApplicationPath + @"ReportUsedComponents.xml";
-            ReportApplicabilityComponent = strApplicationPath + @"ReportApplicabilityComponent.xml";
-            ReportRangeSupplies = strApplicationPath + @"ReportRangeSupplies.xml";
-            ReportComponentsCatalog = strApplicationPath + @"ReportComponentsCatalog.xml";
-            ReportProductCosting = strApplicationPath + @"ReportProductCosting.xml";
-            ReportKitCosting = strApplicationPath + @"ReportKitCosting.xml";
-            ReportTaskList = strApplicationPath + @"ReportTaskList.xml";
+            ReportInvIn = ReportsPath + @"ReportIncomingInvoice.xml";
+            ReportInvOut = ReportsPath + @"ReportOutgoingInvoice.xml";
+            ReportInvRestocking = ReportsPath + @"ReportRestockingInvoice.xml";
+            ReportBOM = ReportsPath + @"ReportBOM.xml";
+            ReportStockSheet = ReportsPath + @"ReportStockSheet.xml";
+            ReportPurchaseOrder = ReportsPath + @"ReportPurchaseOrder.xml";
+            ReportMovementReport = ReportsPath + @"ReportMovementReport.xml";
+            ReportEventLog = ReportsPath + @"ReportEventLog.xml";
+            ReportPriceDynamics = ReportsPath + @"ReportPriceDynamics.xml";
+            ReportReceiptsSuppliers = ReportsPath + @"ReportReceiptsSuppliers.xml";
+            ReportConsumptionProducts = ReportsPath + @"ReportConsumptionProducts.xml";
+            ReportUsedComponents = ReportsPath + @"ReportUsedComponents.xml";
+            ReportApplicabilityComponent = ReportsPath + @"ReportApplicabilityComponent.xml";
+            ReportRangeSupplies = ReportsPath + @"ReportRangeSupplies.xml";
+            ReportComponentsCatalog = ReportsPath + @"ReportComponentsCatalog.xml";
+            ReportProductCosting = ReportsPath + @"ReportProductCosting.xml";
+            ReportKitCosting = ReportsPath + @"ReportKitCosting.xml";
+            ReportTaskList = ReportsPath + @"ReportTaskList.xml";
             
             // Must run last, after every property the static copies read from has been assigned.
             SetStatic();

@@ -55,7 +55,6 @@ namespace Comp
 		static void web_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
 		{
 			Version Ver = null;
-			MessageBoxButtons m = MessageBoxButtons.OK;
 			DialogResult dr = DialogResult.OK;
 
 			// Версия текущей программы
@@ -66,7 +65,7 @@ namespace Comp
 			{
 				// произошла ошибка при получении данных из Internet
 				if ( !_SilentMode )
-					MessageBox.Show ( e.Error.Message, ClassLoc.St ( "Проверка обновлений|Check for Updates" ), m );
+					MessageBox.Show ( e.Error.Message, ClassLoc.St ( "Проверка обновлений|Check for Updates" ), MessageBoxButtons.OK );
 			}
 			else
 			{
@@ -80,7 +79,7 @@ namespace Comp
 				{
 					// получен не номер версии (страница ошибки, пустой ответ): сообщение, как при ошибке сети
 					if ( !_SilentMode )
-						MessageBox.Show ( ex.Message, ClassLoc.St ( "Проверка обновлений|Check for Updates" ), m );
+						MessageBox.Show ( ex.Message, ClassLoc.St ( "Проверка обновлений|Check for Updates" ), MessageBoxButtons.OK );
 					return;
 				}
 
@@ -100,7 +99,7 @@ namespace Comp
 				{ 
 					// новая версия не найдена
 					if ( !_SilentMode )
-						MessageBox.Show( ClassLoc.St("Обновление не требуется|Update is not required"), ClassLoc.St("Проверка обновлений|Check for Updates"), m);
+						MessageBox.Show( ClassLoc.St("Обновление не требуется|Update is not required"), ClassLoc.St("Проверка обновлений|Check for Updates"), MessageBoxButtons.OK);
 				}
 			}
 		}

@@ -187,7 +187,7 @@ namespace Comp
                 {
                     if (objMOS["MACAddress"] != null)
                     {
-                        return objMOS["MACAddress"].ToString(); ;
+                        return objMOS["MACAddress"].ToString();
                     }
                 }
 
@@ -198,7 +198,7 @@ namespace Comp
                 {
                     if (objMOS["MACAddress"] != null)
                     {
-                        return objMOS["MACAddress"].ToString(); ;
+                        return objMOS["MACAddress"].ToString();
                     }
                 }
 
@@ -209,7 +209,7 @@ namespace Comp
                 {
                     if (objMOS["MACAddress"] != null)
                     {
-                        return objMOS["MACAddress"].ToString(); ;
+                        return objMOS["MACAddress"].ToString();
                     }
                 }
             }

@@ -299,7 +299,7 @@ namespace Comp
         #region Strutture e datatype
 
         /// <summary>
-        /// Funzione per l'aggiornamento dell'interfaccia della postazione cassa
+        /// Обновление списка позиций заказа
         /// </summary>
         public delegate void DelegateOrderPosRefresh();
 
@@ -310,10 +310,10 @@ namespace Comp
 
         public struct structInfo
         {
-            public int Version;             // Versione del programma                                                           
+            public int Version;             // Версия базы данных, сравнивается с ClassDB.Version
             public bool Login;              // Autenticazione obbligatoria
-            public bool Mode;               // Prestazioni db
-            public int CurrID;              // ID login
+            public bool Mode;               // Столбец Mode таблицы Info, хранится без изменений
+            public int CurrID;              // ID основной валюты
         }
         #endregion
     }

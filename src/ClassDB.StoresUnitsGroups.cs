@@ -139,8 +139,7 @@ namespace Comp
         /// <returns>Rezultatas</returns>
         public bool ComSupDelByComp(int CompID)
         {
-            // Removes every supplier link of one component; deleting a component whose links still
-            // exist may fail if the database enforces the reference.
+            // Removes every supplier link of one component.
             string SQL = "DELETE FROM [ComSupLink] WHERE [CompID] = @CompID";
 
             OleDbCommand Command = new OleDbCommand(SQL, Connection);

@@ -60,7 +60,7 @@ namespace Comp
 		private ClassList<ClassProvider> _Providers;			// Поставщики
 		private ClassList<ClassKit> _Kits;						// Комплекты
 		private ClassGroups _Groups;							// Группы компонентов
-		private ClassProducts _Products;						// Компоненты
+		private ClassProducts _Products;						// Изделия
 		private ClassStores _Stores;							// Склады
 		private ClassLinks _Links;								// Связи
 		public ClassUsers Users { get { return _Users; } }
@@ -165,7 +165,7 @@ namespace Comp
 			// Группы
 			GroupsLoad();
 
-			// Компоненты
+			// Изделия
 			ProductsLoad();
 
 			// Склады

@@ -19,8 +19,8 @@ namespace Comp
         private enumKind _Kind;
         private System.DateTime _Data;
         private string _DocN;
-        private int _Product;                               // Код компонента
-        private string _ProductName;                        // Название компонента
+        private int _Product;                               // Код изделия
+        private string _ProductName;                        // Название изделия
         private string _Note;
         private ClassStore _Store;
         private ClassBatch _Batch;
@@ -61,7 +61,7 @@ namespace Comp
             }
         }
         /// <summary>
-        /// Код компонента
+        /// Код изделия
         /// </summary>
         public int Product
         {

@@ -9,7 +9,7 @@ namespace Comp
     public class ClassGroups
     {
         private TreeNode _Node;             // основной узел
-        private int _Count;                 // Кол-во компонентов
+        private int _Count;                 // Кол-во групп
 
         public TreeNode Node
         {
@@ -17,7 +17,7 @@ namespace Comp
             set { this._Node = value; }
         }
         /// <summary>
-        /// Кол-во выбранных элементов
+        /// Кол-во загруженных групп
         /// </summary>
         public int Count
         {

@@ -76,8 +76,8 @@ namespace Comp
                 // Starts from this product's own area, then adds each structure entry's area times
                 // its full quantity.
                 float PlateSizeAll = PlateSize;
-                // The first entry of GetESI is this product itself with Qty 1, so whether its area
-                // is counted twice depends on what FullQty returns for it.
+                // The first entry of GetESI is this product itself, for which FullQty gives 1, so
+                // its own area is added a second time.
                 List<ClassStructure> ESI = GetESI();
 
                 foreach (ClassStructure objStruct in ESI)

@@ -113,8 +113,8 @@ namespace Comp
             OleDbCommand cmd;
 
             //Разделение позиции на два поля
-            string Pos1 = "";
-            string Pos2 = "";
+            string Position = "";
+            string PositionEx = "";
             // OleDb ignores parameter names and binds by position, so parameters must be added in
             // the same order as the placeholders appear in the SQL text. Position is split across
             // two columns: the first 255 characters go to Position and the rest to PositionEx. For
@@ -122,13 +122,13 @@ namespace Comp
             // here, before any database call.
             if (obj.Position.Length <= 255)
             {
-                Pos1 = obj.Position;
-                Pos2 = "";
+                Position = obj.Position;
+                PositionEx = "";
             }
             else
             {
-                Pos1 = obj.Position.Substring(0, 255);
-                Pos2 = obj.Position.Substring(255);
+                Position = obj.Position.Substring(0, 255);
+                PositionEx = obj.Position.Substring(255);
             }
 
             //Добавление
@@ -139,8 +139,8 @@ namespace Comp
             // list: Product, Component, Position, PositionEx, Num, Note, Block.
             cmd.Parameters.AddWithValue("@Product", obj.Product);
             cmd.Parameters.AddWithValue("@Component", obj.Comp.ID);
-            cmd.Parameters.AddWithValue("@Position", Pos1);
-            cmd.Parameters.AddWithValue("@PositionEx", Pos2);
+            cmd.Parameters.AddWithValue("@Position", Position);
+            cmd.Parameters.AddWithValue("@PositionEx", PositionEx);
             cmd.Parameters.AddWithValue("@Num", obj.Num);
             cmd.Parameters.AddWithValue("@Note", obj.Note);
             cmd.Parameters.AddWithValue("@Block", obj.Blocked);
@@ -165,19 +165,19 @@ namespace Comp
             OleDbCommand cmd;
 
             //Разделение позиции на два поля
-            string Pos1 = "";
-            string Pos2 = "";
+            string Position = "";
+            string PositionEx = "";
             // Uses the same 255-character split as ComplectAdd. A string of exactly 255 characters
             // stays whole in Position, and PositionEx is set to an empty string, not NULL.
             if (obj.Position.Length <= 255)
             {
-                Pos1 = obj.Position;
-                Pos2 = "";
+                Position = obj.Position;
+                PositionEx = "";
             }
             else
             {
-                Pos1 = obj.Position.Substring(0, 255);
-                Pos2 = obj.Position.Substring(255);
+                Position = obj.Position.Substring(0, 255);
+                PositionEx = obj.Position.Substring(255);
             }
 
             //Обновление
@@ -186,8 +186,8 @@ namespace Comp
             cmd = new OleDbCommand(sql, Connection);
             // Bound by position: the five SET values come first and @ID comes last, matching the
             // WHERE clause at the end of the statement.
-            cmd.Parameters.AddWithValue("@Position", Pos1);
-            cmd.Parameters.AddWithValue("@PositionEx", Pos2);
+            cmd.Parameters.AddWithValue("@Position", Position);
+            cmd.Parameters.AddWithValue("@PositionEx", PositionEx);
             cmd.Parameters.AddWithValue("@Num", obj.Num);
             cmd.Parameters.AddWithValue("@Note", obj.Note);
             cmd.Parameters.AddWithValue("@Block", obj.Blocked);

@@ -362,9 +362,9 @@ namespace Comp
 			Adapter.Fill(DS);
 			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
 			{
-				int FactProductID = (int)DataRow["ProductID"];
-				Subset += "," + FactProductID.ToString();
-				ProductSubset(FactProductID, ref Subset);
+				int ChildProductID = (int)DataRow["ProductID"];
+				Subset += "," + ChildProductID.ToString();
+				ProductSubset(ChildProductID, ref Subset);
 			}
 		}
 
@@ -545,28 +545,28 @@ namespace Comp
 			Adapter.Fill(DS);
 			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
 			{
-				ClassStructure Component = new ClassStructure();
-				Component.ID = (int)DataRow["ID"];
-				if (!DataRow.IsNull("ParentID")) Component.ParentID = (int)DataRow["ParentID"];
-				Component.Product.ID = (int)DataRow["ProductID"];
-				Component.Qty = (int)DataRow["Qty"];
+				ClassStructure item = new ClassStructure();
+				item.ID = (int)DataRow["ID"];
+				if (!DataRow.IsNull("ParentID")) item.ParentID = (int)DataRow["ParentID"];
+				item.Product.ID = (int)DataRow["ProductID"];
+				item.Qty = (int)DataRow["Qty"];
 
 				// FullName below is read after the product is loaded, so this call has to come
 				// before the node text is set.
-				ProductLoadByID(Component.Product.ID, Component.Product);
+				ProductLoadByID(item.Product.ID, item.Product);
 				System.Windows.Forms.TreeNode TreeNode = new System.Windows.Forms.TreeNode();
-				TreeNode.Name = "z" + Component.ID.ToString();
-				TreeNode.Text = Component.FullName;
-				TreeNode.Tag = Component;
+				TreeNode.Name = "z" + item.ID.ToString();
+				TreeNode.Text = item.FullName;
+				TreeNode.Tag = item;
 				TreeNode.ImageKey = "z";
 				TreeNode.SelectedImageKey = "z";
 				ParentNode.Nodes.Add(TreeNode);
-				if (Struct != null) Struct.Add(Component);
+				if (Struct != null) Struct.Add(item);
 				// рекурсивный вызов
 				if (AllLevels)
 				{
 					//  загрузка следующих уровней
-					ProductStructLoad(TreeNode, Component.Product.ID, true, Struct);
+					ProductStructLoad(TreeNode, item.Product.ID, true, Struct);
 				}
 			}
 		}
@@ -648,9 +648,9 @@ namespace Comp
 			Adapter.Fill(DS);
 			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
 			{
-				int FactProductID = (int)DataRow["ProductID"];
-				if (FactProductID == WhatID) return true;
-				if (ProductStructFind(WhatID, FactProductID)) return true;
+				int ChildProductID = (int)DataRow["ProductID"];
+				if (ChildProductID == WhatID) return true;
+				if (ProductStructFind(WhatID, ChildProductID)) return true;
 			}
 			return false;
 		}
@@ -678,9 +678,9 @@ namespace Comp
 			// 7 with children 12 and 15.
 			if (WithSubset)
 			{
-				string p1 = ProductID.ToString();
-				ProductSubset(ProductID, ref p1);
-				SQL += " WHERE [Product] IN (" + p1 + ")";
+				string subset = ProductID.ToString();
+				ProductSubset(ProductID, ref subset);
+				SQL += " WHERE [Product] IN (" + subset + ")";
 			}
 			else
 			{

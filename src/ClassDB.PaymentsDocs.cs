@@ -344,12 +344,12 @@ namespace Comp
                             storeID = Doc.Store.ID;
                         else
                             storeID = Recs[i].Comp.Store.ID;
-                        int regW = Recs[i].Num;
+                        int num = Recs[i].Num;
                         // Quantity is converted to the component's base unit when the record uses
                         // another unit. Example: 5 packs with Koef 100 add 500 to stock.
                         if (Recs[i].Unit.ID != Recs[i].Comp.Unit.ID)
-                            regW = regW * Recs[i].Unit.Koef;
-                        flag = StockAdd(storeID, Recs[i].Comp.ID, regW, Recs[i].Price);
+                            num = num * Recs[i].Unit.Koef;
+                        flag = StockAdd(storeID, Recs[i].Comp.ID, num, Recs[i].Price);
                         break;
                     case ClassDoc.enumKind.Output:
                         // Output subtracts from the stock row referenced by the component's

@@ -129,17 +129,17 @@ namespace Comp
                 // and 2 leave EventCode unset, so both Num and Qty stay zero.
                 if (!R.IsNull("Event"))
                 {
-                    int IntKind = (int)R["Event"];
-                    if (IntKind == 1) obj.EventCode = ClassRec.enumEvent.Receipt;
-                    if (IntKind == 2) obj.EventCode = ClassRec.enumEvent.Issue;
+                    int code = (int)R["Event"];
+                    if (code == 1) obj.EventCode = ClassRec.enumEvent.Receipt;
+                    if (code == 2) obj.EventCode = ClassRec.enumEvent.Issue;
                 }
                 else
                 {
                     if (!R.IsNull("Kind"))
                     {
-                        int IntKind = (int)R["Kind"];
-                        if (IntKind == 1) obj.EventCode = ClassRec.enumEvent.Receipt;
-                        if (IntKind == 2) obj.EventCode = ClassRec.enumEvent.Issue;
+                        int code = (int)R["Kind"];
+                        if (code == 1) obj.EventCode = ClassRec.enumEvent.Receipt;
+                        if (code == 2) obj.EventCode = ClassRec.enumEvent.Issue;
                     }
                 }
                 // Receipts go to Num and issues to Qty, so the caller can show them as separate

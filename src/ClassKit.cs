@@ -117,25 +117,25 @@ namespace Comp
         /// </summary>
         private List<ClassComponentEx> MergeDuplicates(List<ClassComponentEx> Comps)
         {
-            List<ClassComponentEx> ret = new List<ClassComponentEx>();
+            List<ClassComponentEx> merged = new List<ClassComponentEx>();
             foreach (ClassComponentEx item in Comps)
             {
-                bool flag = false;
-                foreach (ClassComponentEx cur in ret)
+                bool found = false;
+                foreach (ClassComponentEx cur in merged)
                 {
                     if (item.ID == cur.ID)
                     {
-                        flag = true;
+                        found = true;
                         cur.Num += item.Num;
                         break;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
-                    ret.Add(item);
+                    merged.Add(item);
                 }
             }
-            return ret;
+            return merged;
         }
 
         /// <summary>
@@ -145,23 +145,22 @@ namespace Comp
         /// </summary>
         public List<ClassComponentEx> GetComps()
         {
-            List<ClassComponentEx> ret = new List<ClassComponentEx>();
-            BindingList<ClassComplex> list2 = new BindingList<ClassComplex>();
-            FormMain.DBase.ComplexLoad(_ID, list2);
-            foreach (var complex in list2)
+            List<ClassComponentEx> comps = new List<ClassComponentEx>();
+            BindingList<ClassComplex> complexes = new BindingList<ClassComplex>();
+            FormMain.DBase.ComplexLoad(_ID, complexes);
+            foreach (var complex in complexes)
             {
-                List<ClassComponentEx> list3 = complex.Product.GetESI_Comps();
-                foreach (ClassComponentEx ex in list3)
+                List<ClassComponentEx> productComps = complex.Product.GetESI_Comps();
+                foreach (ClassComponentEx comp in productComps)
                 {
                     // Changes the objects returned by GetESI_Comps in place; they must not be
                     // reused elsewhere once they have been scaled here.
-                    ex.Num *= complex.Num;
+                    comp.Num *= complex.Num;
                 }
-                ret.AddRange(list3);
+                comps.AddRange(productComps);
             }
-            ret = MergeDuplicates(ret);
-            List<ClassComponentEx> list4 = ret.OrderBy(x => x.Name).ToList();
-            return list4;
+            comps = MergeDuplicates(comps);
+            return comps.OrderBy(x => x.Name).ToList();
         }
     }
 

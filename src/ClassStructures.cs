@@ -73,18 +73,18 @@ namespace Comp
         {
             int id = structItem.Product.ID;
             int parent = structItem.ParentID;
-            bool p = false;
+            bool matched = false;
             int result = 1;
             for (int i = Struct.Count - 1; i >= 0; i--)
             {
-                if (Struct[i].Product.ID == id && (Struct[i].ParentID == parent || p))
+                if (Struct[i].Product.ID == id && (Struct[i].ParentID == parent || matched))
                 {
                     result = result * Struct[i].Qty;
                     id = Struct[i].ParentID;
                     // After the first match, parent is set to -1 so ancestors are matched by
                     // product ID alone.
                     parent = -1;
-                    p = true;
+                    matched = true;
                 }
             }
             return result;

@@ -430,10 +430,9 @@ namespace Comp
 
             //Чтение идентификатора добавленного комплекта
             cmd.CommandText = "SELECT @@IDENTITY";
-            Int32 ID;
             // The result is cast directly to Int32. ID 0 is kept for failure, so the kit is added
             // to _Kits only when the database returned a real key.
-            ID = (Int32)cmd.ExecuteScalar();
+            Int32 ID = (Int32)cmd.ExecuteScalar();
 
             //Добавление в локальный список
             if (ID != 0)

@@ -533,9 +533,7 @@ namespace Comp
 		/// </summary>
 		public void ProductStructLoad(System.Windows.Forms.TreeNode ParentNode, int ParentID, bool AllLevels, System.Collections.Generic.List<ClassStructure> Struct = null)
 		{
-			string SQL = "";
-
-			SQL = ParentID == 0 ? "SELECT * FROM [ProductStruct] WHERE [ParentID] IS NULL" : "SELECT * FROM [ProductStruct] WHERE [ParentID] = @ParentID";
+			string SQL = ParentID == 0 ? "SELECT * FROM [ProductStruct] WHERE [ParentID] IS NULL" : "SELECT * FROM [ProductStruct] WHERE [ParentID] = @ParentID";
 
 			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
 			if (ParentID != 0) command.Parameters.AddWithValue("@ParentID", ParentID);

@@ -295,8 +295,7 @@ namespace Comp
                     string s = (string) Row["Num"];
                     // Only a non-empty, all-digit Num is parsed. A digit string too long for an
                     // int makes Convert.ToInt32 throw an OverflowException.
-                    bool Flag = s.Length > 0 && s.All(char.IsDigit);
-                    if (Flag)
+                    if (s.Length > 0 && s.All(char.IsDigit))
                         AutoNo = Convert.ToInt32(s);
                 }
                 if (AutoNo == 0)

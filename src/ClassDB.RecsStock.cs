@@ -4,11 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Linq;
-using Microsoft.Win32;
-using System.Windows.Forms;
-using System.Text.RegularExpressions;
-using Comp;
-using Comp.Properties;
 
 namespace Comp
 {

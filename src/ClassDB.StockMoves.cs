@@ -1,6 +1,5 @@
 using System;
 using System.Data.OleDb;
-using System.Windows.Forms;
 
 namespace Comp
 {
@@ -15,7 +14,7 @@ namespace Comp
         private bool StockUpdate(int ID, bool Plus, int DeltaNum, float Price)
         {
             string sql = "UPDATE Stock";
-            if (Plus == false) 
+            if (!Plus)
                 sql += " SET [Num] = [Num] - @Num";
             else
                 sql += " SET [Num] = [Num] + @Num";
@@ -183,7 +182,7 @@ namespace Comp
                 // Giacenze negative possibili 
                 int PrevNum = StockNum(StockID);
                 bool Res = false;
-                if (!(PrevNum == SubNum))
+                if (PrevNum != SubNum)
                     Res = StockUpdate(StockID, false, SubNum, 0);
                 else
                 {
@@ -195,7 +194,7 @@ namespace Comp
                 int CurrNum = StockNum(StockID);
                 // The quantity re-read after the change must equal the expected difference, or the
                 // operation is reported as failed.
-                if (!(PrevNum - SubNum == CurrNum))
+                if (PrevNum - SubNum != CurrNum)
                     return false;
             }
 

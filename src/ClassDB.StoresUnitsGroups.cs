@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.ComponentModel;
-using System.Security.Cryptography;
 
 
 namespace Comp

@@ -71,7 +71,7 @@ namespace Comp
         {
             node.Text = obj.Name;
             // With the extended view on, a description shows in brackets after the name.
-            if (ClassConfig.glStoreEx == true && obj.Description != "") node.Text += " - [" + obj.Description + "]";
+            if (ClassConfig.glStoreEx && obj.Description != "") node.Text += " - [" + obj.Description + "]";
             node.Tag = obj;
             node.ImageKey = "s";
             node.SelectedImageKey = "s";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 
@@ -65,7 +66,7 @@ namespace Comp
         public int PlateY { get { return _PlateY; } set { _PlateY = value; } }
         // Размер шаблона
         [Browsable(false)]
-        public float PlateSize { get { return ((float)_PlateX) * ((float)_PlateY) / 10000; } }
+        public float PlateSize { get { return (float)_PlateX * _PlateY / 10000; } }
         
         // Размер шаблона с учетом подключаемых изделий
         [Browsable(false)]
@@ -225,7 +226,7 @@ namespace Comp
             }
 
             // The result is sorted by component name, whatever order the structure was loaded in.
-            return System.Linq.Enumerable.ToList<ClassComponentEx>(System.Linq.Enumerable.OrderBy<ClassComponentEx, string>(ESI_Comps, x => x.Name));
+            return ESI_Comps.OrderBy(x => x.Name).ToList();
         }
 
 
@@ -269,7 +270,7 @@ namespace Comp
                 }
             }
 
-            return System.Linq.Enumerable.ToList<ClassBOM>(System.Linq.Enumerable.OrderBy<ClassBOM, string>(ESI_BOM, x => x.Comp.Name));
+            return ESI_BOM.OrderBy(x => x.Comp.Name).ToList();
         }
 
 
@@ -306,7 +307,7 @@ namespace Comp
                 // body type.
                 int Pins = ESI_BOM[i].Num * ESI_BOM[i].Comp.Body.Pins;
 
-                if (ESI_BOM[i].Comp.Body.SMD) { _PointsSMD += Pins; } else { _PointsDIP += Pins; };
+                if (ESI_BOM[i].Comp.Body.SMD) { _PointsSMD += Pins; } else { _PointsDIP += Pins; }
             }
         }
     }

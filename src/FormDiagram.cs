@@ -14,7 +14,7 @@ namespace Comp {
             }
         }
         private List<ClassDiagramData> DiagramData;
-        private List<Color> c;
+        private List<Color> colors;
         private Single Summa;
         private IContainer components;
 
@@ -26,15 +26,15 @@ namespace Comp {
 
         private void FormDiagram_Load(Object sender, EventArgs e) {
             // 8 цветов
-            c = new List<Color>();
-            c.Add(Color.Red);
-            c.Add(Color.Green);
-            c.Add(Color.Yellow);
-            c.Add(Color.Blue);
-            c.Add(Color.Magenta);
-            c.Add(Color.Lime);
-            c.Add(Color.Orange);
-            c.Add(Color.Gray);
+            colors = new List<Color>();
+            colors.Add(Color.Red);
+            colors.Add(Color.Green);
+            colors.Add(Color.Yellow);
+            colors.Add(Color.Blue);
+            colors.Add(Color.Magenta);
+            colors.Add(Color.Lime);
+            colors.Add(Color.Orange);
+            colors.Add(Color.Gray);
             for (int i = 0; i < DiagramData.Count; i++) {
                 // The total is summed once on Load. Changing the list afterwards does not update
                 // the slice angles.
@@ -54,24 +54,24 @@ namespace Comp {
             Rectangle rect = new Rectangle(Delta, Delta, Diametr, Diametr);
             // GDI+ measures angles clockwise from 3 o'clock, so starting at -90 puts the first
             // slice at 12 o'clock.
-            float spanAngle = -90;// Начинем с 12 часов
-            float spanAngle2 = 0;
+            float startAngle = -90;// Начинем с 12 часов
+            float sweptAngle = 0;
             for (int i = 0; i < DiagramData.Count; i++) {
                 // Only 8 colours exist. Slices from the ninth on are all drawn silver.
-                if (i < c.Count)
-                    brushB = new SolidBrush(c[i]);
+                if (i < colors.Count)
+                    brushB = new SolidBrush(colors[i]);
                 else
                     brushB = new SolidBrush(Color.Silver);
                 Single DataSum = DiagramData[i].Summa;
                 // A slice's sweep is its share of the total. A value of 25 out of 100 gives 25 *
                 // 360 / 100 = 90 degrees.
-                Single SpanAngleator = DataSum * 360 / Summa;
-                e.Graphics.FillPie(brushB, rect, spanAngle + spanAngle2, SpanAngleator);
-                e.Graphics.DrawPie(Pens.Black, rect, spanAngle + spanAngle2, SpanAngleator);
+                Single sweepAngle = DataSum * 360 / Summa;
+                e.Graphics.FillPie(brushB, rect, startAngle + sweptAngle, sweepAngle);
+                e.Graphics.DrawPie(Pens.Black, rect, startAngle + sweptAngle, sweepAngle);
                 brushB.Dispose();
                 // Each slice starts where the previous one ended, so the sweeps together cover 360
                 // degrees.
-                spanAngle2 = spanAngle2 + SpanAngleator;
+                sweptAngle = sweptAngle + sweepAngle;
             }
        
             // Делаем легенду
@@ -89,17 +89,17 @@ namespace Comp {
             for (int i = 0; i < DiagramData.Count; i++) {
                 // The legend lists only entries that have their own colour. Silver slices get no
                 // legend row.
-                if (i == c.Count)
+                if (i == colors.Count)
                     break;
                 // Rows start 11 px below the title box and are one font height plus 3 px apart.
                 // With a 13 px font, row i sits at 26 + 11 + i*16.
-                int z = rect1.Height + 11 + i * (this.Font.Height + 3);
-                Rectangle rect2 = new Rectangle(X, z, this.Font.Height, this.Font.Height - 1);
-                using (Brush swatch = new SolidBrush(c[i])) e.Graphics.FillRectangle(swatch, rect2);
+                int y = rect1.Height + 11 + i * (this.Font.Height + 3);
+                Rectangle rect2 = new Rectangle(X, y, this.Font.Height, this.Font.Height - 1);
+                using (Brush swatch = new SolidBrush(colors[i])) e.Graphics.FillRectangle(swatch, rect2);
                 String SumVal = DiagramData[i].Name + " - " + DiagramData[i].Summa.ToString("0.00");
                 // The label starts one swatch width to the right of the swatch, leaving a gap the
                 // size of the swatch.
-                e.Graphics.DrawString(SumVal, this.Font, brush, rect2.Left + rect2.Width * 2, z);
+                e.Graphics.DrawString(SumVal, this.Font, brush, rect2.Left + rect2.Width * 2, y);
             }
         }
 

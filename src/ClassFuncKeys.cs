@@ -32,9 +32,9 @@ namespace Comp
             // Only the key code is turned into text; modifier flags are added as prefixes below.
             string str = (key & Keys.KeyCode).ToString();
 
-            if (((int)key & (int)Keys.Modifiers & (int)Keys.Alt) != 0) str = "Alt+" + str;
-            if (((int)key & (int)Keys.Modifiers & (int)Keys.Control) != 0) str = "Ctrl+" + str;
-            if (((int)key & (int)Keys.Modifiers & (int)Keys.Shift) != 0) str = "Shift+" + str;
+            if ((key & Keys.Alt) != 0) str = "Alt+" + str;
+            if ((key & Keys.Control) != 0) str = "Ctrl+" + str;
+            if ((key & Keys.Shift) != 0) str = "Shift+" + str;
 
             return str;
         }

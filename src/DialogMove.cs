@@ -327,7 +327,7 @@ namespace Comp
 			// The designer sets Minimum to 1. If AvailableQty is below 1, NumericUpDown lowers
 			// Minimum to the new Maximum, so the only choice is that value. Value is clamped into
 			// the new range.
-			numNum.Maximum		= ( decimal ) Comp.AvailableQty;			
+			numNum.Maximum		= Comp.AvailableQty;
 		}
 		
 		/// <summary>

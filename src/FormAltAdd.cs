@@ -113,7 +113,7 @@ namespace Comp
             // NumericUpDown throws if Value is outside Minimum..Maximum. The designer sets Minimum
             // to 1 and leaves Maximum at its default of 100, so a stored Priority of 0 or 101
             // fails here.
-            this.numPriority.Value = (decimal) this._Alt.Priority;
+            this.numPriority.Value = this._Alt.Priority;
         }
 
         private void InitializeComponent()

@@ -105,7 +105,7 @@ namespace Comp
 			}
 			// The list index maps straight onto DB.Kits. This holds only while the list is filled
 			// from DB.Kits in the same order, as RefreshList does.
-			this.Kit = (ClassKit)this.DB.Kits[this.list.SelectedIndex];
+			this.Kit = this.DB.Kits[this.list.SelectedIndex];
 			this.DB.ComplexLoad(this.Kit.ID, this.Complex);
 			this.grid.DataSource = this.Complex;
 			this.grid.Refresh();
@@ -212,7 +212,7 @@ namespace Comp
 			if (this.Config.GOST)
 			{
 				ClassPrintElG printEl = new ClassPrintElG(this.Config);
-				res = printEl.Preview(prd, bom.ToList<ClassBOM>());
+				res = printEl.Preview(prd, bom.ToList());
 			}
 			else
 			{
@@ -242,7 +242,7 @@ namespace Comp
 			BindingList<ClassBOM> bom = new BindingList<ClassBOM>();
 			this.DB.ComplectLoadByProduct(prd.ID, false, true, false, bom);
 			ClassPrintEl printEl = new ClassPrintEl(this.Config);
-			return printEl.Print(OnlyPreview, report, prd, bom.ToList<ClassBOM>());
+			return printEl.Print(OnlyPreview, report, prd, bom.ToList());
 		}
 
 		private void RefreshList()

@@ -15,7 +15,7 @@ namespace Comp
 		
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.TextBox txtMax;
+		private System.Windows.Forms.TextBox txtStock;
 		private System.Windows.Forms.Label lblQuantity;
 		private System.Windows.Forms.NumericUpDown numNum;
 		private System.Windows.Forms.TextBox txtManufact;
@@ -67,7 +67,7 @@ namespace Comp
 			this.lblReserved = new System.Windows.Forms.Label();
 			this.txtUnit = new System.Windows.Forms.TextBox();
 			this.lblUnit = new System.Windows.Forms.Label();
-			this.txtMax = new System.Windows.Forms.TextBox();
+			this.txtStock = new System.Windows.Forms.TextBox();
 			this.lblQuantity = new System.Windows.Forms.Label();
 			this.numNum = new System.Windows.Forms.NumericUpDown();
 			this.txtManufact = new System.Windows.Forms.TextBox();
@@ -88,7 +88,7 @@ namespace Comp
 			this.groupBox1.Controls.Add(this.lblReserved);
 			this.groupBox1.Controls.Add(this.txtUnit);
 			this.groupBox1.Controls.Add(this.lblUnit);
-			this.groupBox1.Controls.Add(this.txtMax);
+			this.groupBox1.Controls.Add(this.txtStock);
 			this.groupBox1.Controls.Add(this.lblQuantity);
 			this.groupBox1.Controls.Add(this.numNum);
 			this.groupBox1.Controls.Add(this.txtManufact);
@@ -158,16 +158,16 @@ namespace Comp
 			this.lblUnit.TabIndex = 27;
 			this.lblUnit.Text = "Ед. изм.:";
 			// 
-			// txtMax
+			// txtStock
 			// 
-			this.txtMax.Location = new System.Drawing.Point(168, 97);
-			this.txtMax.Name = "txtMax";
-			this.txtMax.ReadOnly = true;
-			this.txtMax.Size = new System.Drawing.Size(60, 20);
-			this.txtMax.TabIndex = 26;
-			this.txtMax.TabStop = false;
-			this.txtMax.Text = "1";
-			this.txtMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.txtStock.Location = new System.Drawing.Point(168, 97);
+			this.txtStock.Name = "txtStock";
+			this.txtStock.ReadOnly = true;
+			this.txtStock.Size = new System.Drawing.Size(60, 20);
+			this.txtStock.TabIndex = 26;
+			this.txtStock.TabStop = false;
+			this.txtStock.Text = "1";
+			this.txtStock.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// lblQuantity
 			// 
@@ -321,7 +321,7 @@ namespace Comp
 						
 			// This box shows total stock, while the selectable limit below is the available
 			// quantity.
-			txtMax.Text 		= Comp.Num.ToString();
+			txtStock.Text 		= Comp.Num.ToString();
 			txtReserved.Text	= Comp.ReservedQty.ToString();
 			txtAvailable.Text	= Comp.AvailableQty.ToString();
 			// The designer sets Minimum to 1. If AvailableQty is below 1, NumericUpDown lowers

@@ -269,11 +269,11 @@ namespace Comp
 
         private void objRefAltComp_EventRefClick()
         {
-            using (FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf))
+            using (FormComponents frm = new FormComponents(FormMain.DBase, FormMain.Conf))
             {
-                if (components.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.OK)
                 {
-                    this._Alt.AltComp = components.SelectedComponent;
+                    this._Alt.AltComp = frm.SelectedComponent;
                     this.objRefAltComp.ObjText = this._Alt.AltComp.Name;
                     // Save is enabled only once the other side is chosen too. Picking in either order
                     // ends with Save on.
@@ -287,11 +287,11 @@ namespace Comp
 
         private void objRefBaseComp_EventRefClick()
         {
-            using (FormComponents components = new FormComponents(FormMain.DBase, FormMain.Conf))
+            using (FormComponents frm = new FormComponents(FormMain.DBase, FormMain.Conf))
             {
-                if (components.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.OK)
                 {
-                    this._Alt.BaseComp = components.SelectedComponent;
+                    this._Alt.BaseComp = frm.SelectedComponent;
                     this.objRefBaseComp.ObjText = this._Alt.BaseComp.Name;
                     if (this._Alt.AltComp.ID != 0)
                     {

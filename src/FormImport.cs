@@ -103,20 +103,20 @@ namespace Comp
 
 		private void btnImport_Click(object sender, EventArgs e)
 		{
-			string z = Config.SymbolCSV;
+			string separator = Config.SymbolCSV;
 			bool ok = false;
 			// Неверное значение в строке файла (число, дата, да/нет) прерывает импорт с сообщением
 			try
 			{
 				switch (Import.GetEntityNameByIndex(cbEntity.SelectedIndex))
 				{
-					case "Packages": ok = Import.ImportPackages(FileName, z, DB); break;
-					case "Manufacturers": ok = Import.ImportManufacturers(FileName, z, DB); break;
-					case "Distributors": ok = Import.ImportDistributors(FileName, z, DB); break;
-					case "Groups": ok = Import.ImportGroups(FileName, z, DB); break;
-					case "Components": ok = Import.ImportComponents(FileName, z, DB); break;
-					case "BOM": ok = Import.ImportBOM(FileName, z, DB, Product); break;
-					case "Tasks": ok = Import.ImportTasks(FileName, z, DB); break;
+					case "Packages": ok = Import.ImportPackages(FileName, separator, DB); break;
+					case "Manufacturers": ok = Import.ImportManufacturers(FileName, separator, DB); break;
+					case "Distributors": ok = Import.ImportDistributors(FileName, separator, DB); break;
+					case "Groups": ok = Import.ImportGroups(FileName, separator, DB); break;
+					case "Components": ok = Import.ImportComponents(FileName, separator, DB); break;
+					case "BOM": ok = Import.ImportBOM(FileName, separator, DB, Product); break;
+					case "Tasks": ok = Import.ImportTasks(FileName, separator, DB); break;
 				}
 			}
 			catch (Exception ex) when (ex is FormatException || ex is OverflowException)

@@ -35,7 +35,7 @@ namespace Comp
         #region Designer
         private void InitializeComponent()
         {
-            ComponentResourceManager b = new ComponentResourceManager(typeof(FormInventory));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormInventory));
             this.gbObject = new GroupBox();
             this.objRefStore = new AGComp.ControlRef();
             this.lblStore = new Label();
@@ -101,7 +101,7 @@ namespace Comp
             this.lblData.Size = new System.Drawing.Size(122, 13);
             this.lblData.TabIndex = 6;
             this.lblData.Text = "Дата инвентаризации:";
-            this.btnSave.Image = (Image)b.GetObject("btnSave.Image");
+            this.btnSave.Image = (Image)resources.GetObject("btnSave.Image");
             this.btnSave.Location = new System.Drawing.Point(326, 140);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(98, 30);
@@ -119,7 +119,7 @@ namespace Comp
             this.Controls.Add(this.gbObject);
             this.Controls.Add(this.lblData);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.Icon = (Icon)b.GetObject("$this.Icon");
+            this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormInventory";

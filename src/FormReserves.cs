@@ -167,13 +167,13 @@ namespace Comp
 				MessageBox.Show(ClassLoc.Str("StorageNotEnough"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			FormOutput num = new FormOutput(stock);
-			num.Text = ClassLoc.St("Резерв компонента|Component Reserve");
-			if (num.ShowDialog(this) != DialogResult.OK) return;
+			FormOutput dlg = new FormOutput(stock);
+			dlg.Text = ClassLoc.St("Резерв компонента|Component Reserve");
+			if (dlg.ShowDialog(this) != DialogResult.OK) return;
 			ClassResItem item = new ClassResItem();
 			item.Reserve = Current;
 			item.Stock = stock;
-			item.Qty = num.Num;
+			item.Qty = dlg.Num;
 			if (DB.ResPosAdd(item) == 0)
 				MessageBox.Show(ClassLoc.Str("OperationFailed"), ClassLoc.Str("Add"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			RefreshTable(Current.ID);

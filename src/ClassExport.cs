@@ -49,7 +49,7 @@ namespace Comp
                 Type objType = objList[0].GetType();
                 PropertyInfo[] propInfo = objType.GetProperties();
                 List<PropertyInfo> propInfoDataGrid = new List<PropertyInfo>();
-                string lineNames = "";
+                string line = "";
                 for (int v = 0; v < propList.Count; v++)                        // Наименования колонок (свойств)
                     for (int i = 0; i < propInfo.Length; i++)
                         if (propList[v] == propInfo[i].Name)
@@ -63,9 +63,9 @@ namespace Comp
                                 propType.Name == "Single" ||
                                 propType.Name == "String")
                             {
-                                if (lineNames != "")
-                                    lineNames += FormMain.Conf.SymbolCSV;
-                                lineNames += propInfo[i].Name;
+                                if (line != "")
+                                    line += FormMain.Conf.SymbolCSV;
+                                line += propInfo[i].Name;
                                 propInfoDataGrid.Add(propInfo[i]);
                             }
                             // Property names are unique per type, so the search stops at the first
@@ -73,20 +73,20 @@ namespace Comp
                             break;
                         }
                 if (FormMain.Conf.ExportColNames)
-                    sw.WriteLine(lineNames);
+                    sw.WriteLine(line);
                 for (int i = 0; i < objList.Count; i++)                         // Значения
                 {
-                    lineNames = "";
+                    line = "";
                     for (int j = 0; j < propInfoDataGrid.Count; j++)
                     {
                         if (j > 0)
-                            lineNames += FormMain.Conf.SymbolCSV;
+                            line += FormMain.Conf.SymbolCSV;
                         // A null property value throws here and the whole export returns false.
                         string s = propInfoDataGrid[j].GetValue(objList[i], null).ToString();
                         // Any value that has a quote is wrapped, its quotes doubled: say "5" becomes """5""".
-                        lineNames += ClassCSV.Field(s, FormMain.Conf.SymbolCSV);
+                        line += ClassCSV.Field(s, FormMain.Conf.SymbolCSV);
                     }
-                    sw.WriteLine(lineNames);
+                    sw.WriteLine(line);
                 }
 
                 sw.Close();

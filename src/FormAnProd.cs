@@ -183,17 +183,17 @@ namespace Comp
       private void toolSave_Click(object sender, EventArgs e)
       {
           List<string> lstExportProperty = new List<string>();
-          List<ClassRecPrim> lstIPr = new List<ClassRecPrim>();
+          List<ClassRecPrim> lstSp = new List<ClassRecPrim>();
           // Records are queried again on every click, so the export uses the pickers' current
           // values.
-          this.DB.RecsLoadByProducts(this.dtBegin.Value, this.dtEnd.Value, lstIPr);
+          this.DB.RecsLoadByProducts(this.dtBegin.Value, this.dtEnd.Value, lstSp);
           lstExportProperty.Add("SN");
           lstExportProperty.Add("ProductName");
           lstExportProperty.Add("CountOut");
           lstExportProperty.Add("SummaOut");
           // List<T> is invariant, so the records are copied into a new List<object> to match the
           // parameter type. Nothing is shown when Save returns false.
-          if (ClassExport.Save(lstIPr.Cast<object>().ToList<object>(), lstExportProperty))
+          if (ClassExport.Save(lstSp.Cast<object>().ToList<object>(), lstExportProperty))
           {
               MessageBox.Show(ClassLoc.Str("ExportIsCompleted"), ClassLoc.Str("ExportToFile"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }
@@ -212,11 +212,11 @@ namespace Comp
               return false;
           }
 
-          List<ClassRecPrim> lstIPr = new List<ClassRecPrim>();
-          this.DB.RecsLoadByProducts(this.dtBegin.Value, this.dtEnd.Value, lstIPr);
+          List<ClassRecPrim> lstSp = new List<ClassRecPrim>();
+          this.DB.RecsLoadByProducts(this.dtBegin.Value, this.dtEnd.Value, lstSp);
           ClassPrintSp printSp = new ClassPrintSp(this.Config);
 
-          return printSp.Print(OnlyPreview, report, strPeriodPrint, lstIPr);
+          return printSp.Print(OnlyPreview, report, strPeriodPrint, lstSp);
       }
   }
 }

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Comp
 {
 	/// <summary>
-	/// Summary description for FormFilter.
+	/// Component and period for the price dynamics report (ClassReports.PriceDynamics); the
+	/// button writes them into Filter and returns Yes.
 	/// </summary>
 	public class FormFilters : System.Windows.Forms.Form
 	{

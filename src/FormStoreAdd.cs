@@ -73,8 +73,8 @@ namespace Comp
         /// </summary>
         private void FormStoreAdd_Load(object sender, EventArgs e)
         {
-            // The preview is only rebuilt when a value changes, so until then Format stays "0"
-            // even though the labels already show the designer text.
+            // The constructor's prefix has already run RefreshExample; the starting values (first 1,
+            // count 1) give "0" there too, so Format and the preview agree until a value changes.
             _Format = "0"; //формат по умолчанию
         }
  

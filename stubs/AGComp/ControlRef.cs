@@ -1,6 +1,5 @@
 // A stand-in for the AGComp picker control (ControlRef): a read-only text with the chosen
 // object's name, a "..." button that asks the form to pick one and a clear button.
-// Written from its callers in src/; only the members they use.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

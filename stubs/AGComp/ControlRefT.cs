@@ -1,5 +1,5 @@
 // A stand-in for the AGComp picker control with a tree button (ControlRefT): ControlRef plus a
-// button that asks the form to pick from a tree. Written from its caller (FormVedPok.cs).
+// button that asks the form to pick from a tree (FormVedPok).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

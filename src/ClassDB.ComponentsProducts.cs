@@ -1,3 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.OleDb;
+using System.Windows.Forms;
+
 namespace Comp
 {
 	public partial class ClassDB
@@ -9,7 +16,7 @@ namespace Comp
 		/// </summary>
 		public bool ComponentLoad(ClassComponent obj)
 		{
-			if (Connection.State != System.Data.ConnectionState.Open) return false;
+			if (Connection.State != ConnectionState.Open) return false;
 
 			// The joined columns share names such as Name, so they are read back by their
 			// table-qualified names, for example "Groups.Name" and "Component.Name".
@@ -18,33 +25,32 @@ namespace Comp
 						+ "LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) "
 						+ "LEFT JOIN Body ON (Component.Body = Body.ID) "
 						+ "WHERE [Component.ID] = @ID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ID", obj.ID);
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
 			if (DS.Tables[0].Rows.Count == 0) return false;
 
-			System.Data.DataRow DataRow;
-			DataRow = DS.Tables[0].Rows[0];
+			DataRow row = DS.Tables[0].Rows[0];
 
-			obj.ID = (int)DataRow["ID"];
-			obj.Group.ID = (int)DataRow["Group"];
-			obj.Group.Name = (string)DataRow["Groups.Name"];
-			if (!DataRow.IsNull("Code")) obj.Code = (string)DataRow["Code"];
-			obj.Name = (string)DataRow["Component.Name"];
-			if (!DataRow.IsNull("UnitID")) obj.Unit.ID = (int)DataRow["UnitID"];
-			if (!DataRow.IsNull("Unit.Symbol")) obj.Unit.Symbol = (string)DataRow["Unit.Symbol"];
-			if (!DataRow.IsNull("Description")) obj.Description = (string)DataRow["Description"];
-			obj.Body.ID = (int)DataRow["Body"];
-			if (!DataRow.IsNull("Body.Name")) obj.Body.Name = (string)DataRow["Body.Name"];
-			obj.ManufacturerID = (int)DataRow["Manufact"];
-			if (!DataRow.IsNull("Manufact.Name")) obj.ManufactName = (string)DataRow["Manufact.Name"];
-			if (!DataRow.IsNull("PartNumber")) obj.PartNumber = (string)DataRow["PartNumber"];
-			if (!DataRow.IsNull("Multiple")) obj.Multiple = (int)DataRow["Multiple"];
-			if (!DataRow.IsNull("Store")) obj.Store.ID = (int)DataRow["Store"];
-			if (!DataRow.IsNull("MinQty")) obj.MinQty = (int)DataRow["MinQty"];
-			if (!DataRow.IsNull("DataSheet")) obj.DataSheet = (string)DataRow["DataSheet"];
+			obj.ID = (int)row["ID"];
+			obj.Group.ID = (int)row["Group"];
+			obj.Group.Name = (string)row["Groups.Name"];
+			if (!row.IsNull("Code")) obj.Code = (string)row["Code"];
+			obj.Name = (string)row["Component.Name"];
+			if (!row.IsNull("UnitID")) obj.Unit.ID = (int)row["UnitID"];
+			if (!row.IsNull("Unit.Symbol")) obj.Unit.Symbol = (string)row["Unit.Symbol"];
+			if (!row.IsNull("Description")) obj.Description = (string)row["Description"];
+			obj.Body.ID = (int)row["Body"];
+			if (!row.IsNull("Body.Name")) obj.Body.Name = (string)row["Body.Name"];
+			obj.ManufacturerID = (int)row["Manufact"];
+			if (!row.IsNull("Manufact.Name")) obj.ManufactName = (string)row["Manufact.Name"];
+			if (!row.IsNull("PartNumber")) obj.PartNumber = (string)row["PartNumber"];
+			if (!row.IsNull("Multiple")) obj.Multiple = (int)row["Multiple"];
+			if (!row.IsNull("Store")) obj.Store.ID = (int)row["Store"];
+			if (!row.IsNull("MinQty")) obj.MinQty = (int)row["MinQty"];
+			if (!row.IsNull("DataSheet")) obj.DataSheet = (string)row["DataSheet"];
 
 			return true;
 		}
@@ -55,7 +61,7 @@ namespace Comp
 						+ "[PriceMethod], [PriceValue], [MinQty], [Multiple], [UnitID], [DataSheet]) VALUES (@Group, @Code, @Name, @Body, @Manufact, @PartNumber, @Store, @Description, "
 						+ "@PriceMethod, @PriceValue, @MinQty, @Multiple, @UnitID, @DataSheet)";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@Group", obj.Group.ID);
 			command.Parameters.AddWithValue("@Code", obj.Code);
 			command.Parameters.AddWithValue("@Name", obj.Name);
@@ -65,14 +71,14 @@ namespace Comp
 			// An ID of 0 means no store or unit and is written as NULL, so the optional foreign
 			// key is left empty rather than pointing at a missing row.
 			if (obj.Store.ID != 0) command.Parameters.AddWithValue("@Store", obj.Store.ID);
-			else command.Parameters.AddWithValue("@Store", System.DBNull.Value);
+			else command.Parameters.AddWithValue("@Store", DBNull.Value);
 			command.Parameters.AddWithValue("@Description", obj.Description);
 			command.Parameters.AddWithValue("@PriceMethod", obj.PriceMethod);
 			command.Parameters.AddWithValue("@PriceValue", obj.PriceValue);
 			command.Parameters.AddWithValue("@MinQty", obj.MinQty);
 			command.Parameters.AddWithValue("@Multiple", obj.Multiple);
 			if (obj.Unit.ID != 0) command.Parameters.AddWithValue("@UnitID", obj.Unit.ID);
-			else command.Parameters.AddWithValue("@UnitID", System.DBNull.Value);
+			else command.Parameters.AddWithValue("@UnitID", DBNull.Value);
 			command.Parameters.AddWithValue("@DataSheet", obj.DataSheet);
 
 			// A failed insert returns 0, which callers can tell apart from a real identity value.
@@ -91,13 +97,13 @@ namespace Comp
 						+ "[PriceMethod] = @PriceMethod, [PriceValue] = @PriceValue, "
 						+ "[PartNumber] = @PartNumber, [Code] = @Code, [MinQty] = @MinQty, [Multiple] = @Multiple, [UnitID] = @UnitID, [DataSheet] = @DataSheet "
 						+ "WHERE [ID] = @ID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@Group", obj.Group.ID);
 			command.Parameters.AddWithValue("@Name", obj.Name);
 			command.Parameters.AddWithValue("@Body", obj.Body.ID);
 			command.Parameters.AddWithValue("@Manufact", obj.ManufacturerID);
 			if (obj.Store.ID != 0) command.Parameters.AddWithValue("@Store", obj.Store.ID);
-			else command.Parameters.AddWithValue("@Store", System.DBNull.Value);
+			else command.Parameters.AddWithValue("@Store", DBNull.Value);
 			command.Parameters.AddWithValue("@Description", obj.Description);
 			command.Parameters.AddWithValue("@PriceMethod", obj.PriceMethod);
 			command.Parameters.AddWithValue("@PriceValue", obj.PriceValue);
@@ -106,7 +112,7 @@ namespace Comp
 			command.Parameters.AddWithValue("@MinQty", obj.MinQty);
 			command.Parameters.AddWithValue("@Multiple", obj.Multiple);
 			if (obj.Unit.ID != 0) command.Parameters.AddWithValue("@UnitID", obj.Unit.ID);
-			else command.Parameters.AddWithValue("@UnitID", System.DBNull.Value);
+			else command.Parameters.AddWithValue("@UnitID", DBNull.Value);
 			command.Parameters.AddWithValue("@DataSheet", obj.DataSheet);
 			command.Parameters.AddWithValue("@ID", obj.ID);
 
@@ -120,7 +126,7 @@ namespace Comp
 		{
 			string SQL = "DELETE FROM Component";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			try { command.ExecuteNonQuery(); }
 			catch { return false; }
 
@@ -131,7 +137,7 @@ namespace Comp
 		{
 			string SQL = "DELETE FROM Component WHERE [ID] = @ID";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ID", ID);
 			try { command.ExecuteNonQuery(); }
 			catch { return false; }
@@ -149,13 +155,13 @@ namespace Comp
 			string SQL = "SELECT Component.*, Manufact.Name, Body.Name FROM (Component "
 				+ "LEFT JOIN Manufact ON (Component.Manufact = Manufact.ID)) LEFT JOIN Body ON (Component.Body = Body.ID) "
 				+ "WHERE [Component.ID] <> @ID AND [Component.Name] = @Name AND [Component.Manufact] = @Manufact AND [Component.Body] = @Body";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ID", obj.ID);
 			command.Parameters.AddWithValue("@Name", obj.Name);
 			command.Parameters.AddWithValue("@Manufact", obj.ManufacturerID);
 			command.Parameters.AddWithValue("@Body", obj.Body.ID);
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
 			if (DS.Tables[0].Rows.Count == 0) return false;
 			return true;
@@ -169,13 +175,13 @@ namespace Comp
 		{
 			int id = 0;
 			string SQL = "SELECT TOP 1 [ID] FROM [Component] WHERE [Name] = @Name";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@Name", Name);
 			object result = command.ExecuteScalar();
 			// ExecuteScalar returns null, not DBNull, when there are no rows, and
 			// Convert.ToInt32(null) gives 0.
-			if (result != System.DBNull.Value)
-				id = System.Convert.ToInt32(result);
+			if (result != DBNull.Value)
+				id = Convert.ToInt32(result);
 			return id;
 		}
 
@@ -187,13 +193,13 @@ namespace Comp
 		{
 			string SQL = "SELECT [Photo] FROM Component WHERE [ID] = @ID";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ID", ID);
 
 			try
 			{
 				object Data = command.ExecuteScalar();
-				if (Data == System.DBNull.Value) Img = null;
+				if (Data == DBNull.Value) Img = null;
 				else Img = (byte[])Data;
 			}
 			catch { return false; }
@@ -204,13 +210,13 @@ namespace Comp
 		{
 			string SQL = "UPDATE Component SET [Photo] = @Img WHERE [ID] = @ID";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			// The type is declared VarBinary because with a null Img the value alone could not
 			// tell OleDb the column type. Parameter order has to match the placeholder order,
 			// since OleDb binds by position.
-			command.Parameters.Add("@Img", System.Data.OleDb.OleDbType.VarBinary);
+			command.Parameters.Add("@Img", OleDbType.VarBinary);
 			if (Img != null) command.Parameters["@Img"].Value = Img;
-			else command.Parameters["@Img"].Value = System.DBNull.Value;
+			else command.Parameters["@Img"].Value = DBNull.Value;
 			command.Parameters.AddWithValue("@ID", ID);
 
 			try { command.ExecuteNonQuery(); }
@@ -227,7 +233,7 @@ namespace Comp
 			_Products.Node.Nodes.Clear();
 			_Products.Count = 0;
 
-			if (Connection.State != System.Data.ConnectionState.Open) return false;
+			if (Connection.State != ConnectionState.Open) return false;
 			// A Parent of 0 marks top-level products.
 			ProductLoad(_Products.Node, 0);
 			return true;
@@ -237,29 +243,29 @@ namespace Comp
 		{
 			Products.Clear();
 
-			if (Connection.State != System.Data.ConnectionState.Open) return false;
+			if (Connection.State != ConnectionState.Open) return false;
 
 			string SQL = "SELECT * FROM [Product] ORDER BY [Name]";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
-			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
+			foreach (DataRow row in DS.Tables[0].Rows)
 			{
 				ClassProduct product = new ClassProduct();
-				product.ID = (int)DataRow["ID"];
-				product.Parent = (int)DataRow["Parent"];
-				product.Name = (string)DataRow["Name"];
-				product.Description = (string)DataRow["Description"];
-				if (!DataRow.IsNull("Plan")) product.Plan = (int)DataRow["Plan"];
-				if (!DataRow.IsNull("PlateX")) product.PlateX = (int)DataRow["PlateX"];
-				if (!DataRow.IsNull("PlateY")) product.PlateY = (int)DataRow["PlateY"];
-				if (!DataRow.IsNull("Photo")) product.Img.olePhoto = (byte[])DataRow["Photo"];
-				if (!DataRow.IsNull("Project")) product.Project = (string)DataRow["Project"];
-				if (!DataRow.IsNull("Height")) product.Height = (int)DataRow["Height"];
-				if (!DataRow.IsNull("Qty")) product.Qty = (int)DataRow["Qty"];
-				if (!DataRow.IsNull("Annex")) product.Annex = (string)DataRow["Annex"];
+				product.ID = (int)row["ID"];
+				product.Parent = (int)row["Parent"];
+				product.Name = (string)row["Name"];
+				product.Description = (string)row["Description"];
+				if (!row.IsNull("Plan")) product.Plan = (int)row["Plan"];
+				if (!row.IsNull("PlateX")) product.PlateX = (int)row["PlateX"];
+				if (!row.IsNull("PlateY")) product.PlateY = (int)row["PlateY"];
+				if (!row.IsNull("Photo")) product.Img.olePhoto = (byte[])row["Photo"];
+				if (!row.IsNull("Project")) product.Project = (string)row["Project"];
+				if (!row.IsNull("Height")) product.Height = (int)row["Height"];
+				if (!row.IsNull("Qty")) product.Qty = (int)row["Qty"];
+				if (!row.IsNull("Annex")) product.Annex = (string)row["Annex"];
 
 				// SN is the 1-based position in name order, not the database ID.
 				product.SN = Products.Count + 1;
@@ -273,43 +279,43 @@ namespace Comp
 		/// depth first. Every node added increments _Products.Count. Each level runs its own query
 		/// through the shared Adapter before it recurses.
 		/// </summary>
-		private void ProductLoad(System.Windows.Forms.TreeNode ParentNode, int ParentID)
+		private void ProductLoad(TreeNode ParentNode, int ParentID)
 		{
 			string SQL = "SELECT * FROM [Product] WHERE [Parent] = @Parent ORDER BY [Name]";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@Parent", ParentID);
 
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
-			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
+			foreach (DataRow row in DS.Tables[0].Rows)
 			{
 				ClassProduct product = new ClassProduct();
-				product.ID = (int)DataRow["ID"];
-				product.Parent = (int)DataRow["Parent"];
-				product.Name = (string)DataRow["Name"];
-				product.Description = (string)DataRow["Description"];
-				if (!DataRow.IsNull("Plan")) product.Plan = (int)DataRow["Plan"];
-				if (!DataRow.IsNull("PlateX")) product.PlateX = (int)DataRow["PlateX"];
-				if (!DataRow.IsNull("PlateY")) product.PlateY = (int)DataRow["PlateY"];
-				if (!DataRow.IsNull("Photo")) product.Img.olePhoto = (byte[])DataRow["Photo"];
-				if (!DataRow.IsNull("Project")) product.Project = (string)DataRow["Project"];
-				if (!DataRow.IsNull("Height")) product.Height = (int)DataRow["Height"];
-				if (!DataRow.IsNull("Qty")) product.Qty = (int)DataRow["Qty"];
-				if (!DataRow.IsNull("Annex")) product.Annex = (string)DataRow["Annex"];
+				product.ID = (int)row["ID"];
+				product.Parent = (int)row["Parent"];
+				product.Name = (string)row["Name"];
+				product.Description = (string)row["Description"];
+				if (!row.IsNull("Plan")) product.Plan = (int)row["Plan"];
+				if (!row.IsNull("PlateX")) product.PlateX = (int)row["PlateX"];
+				if (!row.IsNull("PlateY")) product.PlateY = (int)row["PlateY"];
+				if (!row.IsNull("Photo")) product.Img.olePhoto = (byte[])row["Photo"];
+				if (!row.IsNull("Project")) product.Project = (string)row["Project"];
+				if (!row.IsNull("Height")) product.Height = (int)row["Height"];
+				if (!row.IsNull("Qty")) product.Qty = (int)row["Qty"];
+				if (!row.IsNull("Annex")) product.Annex = (string)row["Annex"];
 
-				System.Windows.Forms.TreeNode TreeNode = new System.Windows.Forms.TreeNode();
+				TreeNode node = new TreeNode();
 				// The "z" prefix plus ID keeps node keys apart from the bare numeric ID and is the
 				// form callers can search by.
-				TreeNode.Name = "z" + product.ID.ToString();
-				TreeNode.Text = product.Name;
-				TreeNode.Tag = product;
-				TreeNode.ImageKey = "z";
-				TreeNode.SelectedImageKey = "z";
-				ParentNode.Nodes.Add(TreeNode);
+				node.Name = "z" + product.ID.ToString();
+				node.Text = product.Name;
+				node.Tag = product;
+				node.ImageKey = "z";
+				node.SelectedImageKey = "z";
+				ParentNode.Nodes.Add(node);
 				_Products.Count++;
 
-				ProductLoad(TreeNode, product.ID);
+				ProductLoad(node, product.ID);
 			}
 		}
 
@@ -320,27 +326,27 @@ namespace Comp
 		public bool ProductLoadByID(int ProductID, ClassProduct obj)
 		{
 			string SQL = "SELECT * FROM [Product] WHERE [ID] = @ProductID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ProductID", ProductID);
 
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
 			if (DS.Tables[0].Rows.Count == 0) return false;
 
-			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
+			foreach (DataRow row in DS.Tables[0].Rows)
 			{
-				obj.ID = (int)DataRow["ID"];
-				obj.Parent = (int)DataRow["Parent"];
-				obj.Name = (string)DataRow["Name"];
-				obj.Description = (string)DataRow["Description"];
-				if (!DataRow.IsNull("Plan")) obj.Plan = (int)DataRow["Plan"];
-				if (!DataRow.IsNull("PlateX")) obj.PlateX = (int)DataRow["PlateX"];
-				if (!DataRow.IsNull("PlateY")) obj.PlateY = (int)DataRow["PlateY"];
-				if (!DataRow.IsNull("Project")) obj.Project = (string)DataRow["Project"];
-				if (!DataRow.IsNull("Height")) obj.Height = (int)DataRow["Height"];
-				if (!DataRow.IsNull("Qty")) obj.Qty = (int)DataRow["Qty"];
-				if (!DataRow.IsNull("Annex")) obj.Annex = (string)DataRow["Annex"];
+				obj.ID = (int)row["ID"];
+				obj.Parent = (int)row["Parent"];
+				obj.Name = (string)row["Name"];
+				obj.Description = (string)row["Description"];
+				if (!row.IsNull("Plan")) obj.Plan = (int)row["Plan"];
+				if (!row.IsNull("PlateX")) obj.PlateX = (int)row["PlateX"];
+				if (!row.IsNull("PlateY")) obj.PlateY = (int)row["PlateY"];
+				if (!row.IsNull("Project")) obj.Project = (string)row["Project"];
+				if (!row.IsNull("Height")) obj.Height = (int)row["Height"];
+				if (!row.IsNull("Qty")) obj.Qty = (int)row["Qty"];
+				if (!row.IsNull("Annex")) obj.Annex = (string)row["Annex"];
 			}
 			return true;
 		}
@@ -354,15 +360,15 @@ namespace Comp
 		private void ProductSubset(int ProductID, ref string Subset)
 		{
 			string SQL = "SELECT * FROM [ProductStruct] WHERE [ParentID] = @ParentID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ParentID", ProductID);
 
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
-			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
+			foreach (DataRow row in DS.Tables[0].Rows)
 			{
-				int ChildProductID = (int)DataRow["ProductID"];
+				int ChildProductID = (int)row["ProductID"];
 				Subset += "," + ChildProductID.ToString();
 				ProductSubset(ChildProductID, ref Subset);
 			}
@@ -372,7 +378,7 @@ namespace Comp
 		{
 			string SQL = "INSERT INTO Product ([Parent], [Name], [Description], [Plan], [PlateX], [PlateY], [Project], [Height], [Qty], [Annex]) VALUES (@Parent, @Name, @Description, @Plan, @PlateX, @PlateY, @Project, @Height, @Qty, @Annex)";
 
-				System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+				OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@Parent", obj.Parent);
 			command.Parameters.AddWithValue("@Name", obj.Name);
 			command.Parameters.AddWithValue("@Description", obj.Description);
@@ -394,7 +400,7 @@ namespace Comp
 		public bool ProductEdit(ClassProduct obj)
 		{
 			string SQL = "UPDATE Product SET [Parent] = @Parent, [Name] = @Name, [Description] = @Description, [Plan] = @Plan, [PlateX] = @PlateX, [PlateY] = @PlateY, [Project] = @Project, [Height] = @Height, [Qty] = @Qty, [Annex] = @Annex WHERE [ID] = @ID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@Parent", obj.Parent);
 			command.Parameters.AddWithValue("@Name", obj.Name);
 			command.Parameters.AddWithValue("@Description", obj.Description);
@@ -430,9 +436,9 @@ namespace Comp
 			}
 
 			string SQL = "UPDATE [Doc] SET [Product] = @Product";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Transaction = Transaction;
-			command.Parameters.AddWithValue("@Product", System.DBNull.Value);
+			command.Parameters.AddWithValue("@Product", DBNull.Value);
 
 			try { command.ExecuteNonQuery(); }
 			catch
@@ -442,7 +448,7 @@ namespace Comp
 			}
 
 			SQL = "DELETE * FROM Product";
-			command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			command = new OleDbCommand(SQL, Connection);
 			command.Transaction = Transaction;
 			try { command.ExecuteNonQuery(); }
 			catch
@@ -466,7 +472,7 @@ namespace Comp
 			Transaction = Connection.BeginTransaction();
 
 			string SQL = "DELETE * FROM [Kits] WHERE [Product] = @ProductID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Transaction = Transaction;
 			command.Parameters.AddWithValue("@ProductID", ID);
 
@@ -478,9 +484,9 @@ namespace Comp
 			}
 
 			SQL = "UPDATE [Doc] SET [Product] = @Product WHERE [Product] = @ProductID";
-			command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			command = new OleDbCommand(SQL, Connection);
 			command.Transaction = Transaction;
-			command.Parameters.AddWithValue("@Product", System.DBNull.Value);
+			command.Parameters.AddWithValue("@Product", DBNull.Value);
 			command.Parameters.AddWithValue("@ProductID", ID);
 
 			try { command.ExecuteNonQuery(); }
@@ -497,7 +503,7 @@ namespace Comp
 			}
 
 			SQL = "DELETE FROM Product WHERE [ID] = @ID";
-			command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			command = new OleDbCommand(SQL, Connection);
 			command.Transaction = Transaction;
 			command.Parameters.AddWithValue("@ID", ID);
 			try { command.ExecuteNonQuery(); }
@@ -514,10 +520,10 @@ namespace Comp
 		{
 			string SQL = "UPDATE [Product] SET [Photo] = @Img WHERE [ID] = @ID";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
-			command.Parameters.Add("@Img", System.Data.OleDb.OleDbType.VarBinary);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
+			command.Parameters.Add("@Img", OleDbType.VarBinary);
 			if (Img != null) command.Parameters["@Img"].Value = Img;
-			else command.Parameters["@Img"].Value = System.DBNull.Value;
+			else command.Parameters["@Img"].Value = DBNull.Value;
 			command.Parameters.AddWithValue("@ID", ID);
 
 			try { command.ExecuteNonQuery(); }
@@ -531,40 +537,40 @@ namespace Comp
 		/// the child's product ID only when AllLevels is set. Struct, when given, collects every
 		/// loaded row in the same depth-first order as the nodes.
 		/// </summary>
-		public void ProductStructLoad(System.Windows.Forms.TreeNode ParentNode, int ParentID, bool AllLevels, System.Collections.Generic.List<ClassStructure> Struct = null)
+		public void ProductStructLoad(TreeNode ParentNode, int ParentID, bool AllLevels, List<ClassStructure> Struct = null)
 		{
 			string SQL = ParentID == 0 ? "SELECT * FROM [ProductStruct] WHERE [ParentID] IS NULL" : "SELECT * FROM [ProductStruct] WHERE [ParentID] = @ParentID";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			if (ParentID != 0) command.Parameters.AddWithValue("@ParentID", ParentID);
 
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
-			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
+			foreach (DataRow row in DS.Tables[0].Rows)
 			{
 				ClassStructure item = new ClassStructure();
-				item.ID = (int)DataRow["ID"];
-				if (!DataRow.IsNull("ParentID")) item.ParentID = (int)DataRow["ParentID"];
-				item.Product.ID = (int)DataRow["ProductID"];
-				item.Qty = (int)DataRow["Qty"];
+				item.ID = (int)row["ID"];
+				if (!row.IsNull("ParentID")) item.ParentID = (int)row["ParentID"];
+				item.Product.ID = (int)row["ProductID"];
+				item.Qty = (int)row["Qty"];
 
 				// FullName below is read after the product is loaded, so this call has to come
 				// before the node text is set.
 				ProductLoadByID(item.Product.ID, item.Product);
-				System.Windows.Forms.TreeNode TreeNode = new System.Windows.Forms.TreeNode();
-				TreeNode.Name = "z" + item.ID.ToString();
-				TreeNode.Text = item.FullName;
-				TreeNode.Tag = item;
-				TreeNode.ImageKey = "z";
-				TreeNode.SelectedImageKey = "z";
-				ParentNode.Nodes.Add(TreeNode);
+				TreeNode node = new TreeNode();
+				node.Name = "z" + item.ID.ToString();
+				node.Text = item.FullName;
+				node.Tag = item;
+				node.ImageKey = "z";
+				node.SelectedImageKey = "z";
+				ParentNode.Nodes.Add(node);
 				if (Struct != null) Struct.Add(item);
 				// рекурсивный вызов
 				if (AllLevels)
 				{
 					//  загрузка следующих уровней
-					ProductStructLoad(TreeNode, item.Product.ID, true, Struct);
+					ProductStructLoad(node, item.Product.ID, true, Struct);
 				}
 			}
 		}
@@ -576,9 +582,9 @@ namespace Comp
 		public int ProductStructAdd(ClassStructure obj)
 		{
 			string SQL = "INSERT INTO [ProductStruct] ([ParentID], [ProductID], [Qty]) VALUES (@ParentID, @ProductID, @Qty)";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			if (obj.ParentID != 0) command.Parameters.AddWithValue("@ParentID", obj.ParentID);
-			else command.Parameters.AddWithValue("@ParentID", System.DBNull.Value);
+			else command.Parameters.AddWithValue("@ParentID", DBNull.Value);
 			command.Parameters.AddWithValue("@ProductID", obj.Product.ID);
 			command.Parameters.AddWithValue("@Qty", obj.Qty);
 
@@ -592,9 +598,9 @@ namespace Comp
 		public bool ProductStructEdit(ClassStructure obj)
 		{
 			string SQL = "UPDATE [ProductStruct] SET [ParentID] = @ParentID, [ProductID] = @ProductID, [Qty] = @Qty WHERE [ID] = @ID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			if (obj.ParentID != 0) command.Parameters.AddWithValue("@ParentID", obj.ParentID);
-			else command.Parameters.AddWithValue("@ParentID", System.DBNull.Value);
+			else command.Parameters.AddWithValue("@ParentID", DBNull.Value);
 			command.Parameters.AddWithValue("@ProductID", obj.Product.ID);
 			command.Parameters.AddWithValue("@Qty", obj.Qty);
 			command.Parameters.AddWithValue("@ID", obj.ID);
@@ -614,7 +620,7 @@ namespace Comp
 		{
 			string SQL = "DELETE * FROM [ProductStruct] WHERE [ParentID] = @ParentID";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Transaction = Transaction;
 			command.Parameters.AddWithValue("@ParentID", ParentID);
 			try { command.ExecuteNonQuery(); }
@@ -626,7 +632,7 @@ namespace Comp
 		{
 			string SQL = "DELETE * FROM [ProductStruct] WHERE [ID] = @ID";
 
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Transaction = Transaction;
 			command.Parameters.AddWithValue("@ID", ID);
 			try { command.ExecuteNonQuery(); }
@@ -638,15 +644,15 @@ namespace Comp
 		public bool ProductStructFind(int WhatID, int WhereID)
 		{
 			string SQL = "SELECT * FROM [ProductStruct] WHERE [ParentID] = @WhereID";
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			command.Parameters.AddWithValue("@ParentID", WhereID);
 
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
-			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
+			foreach (DataRow row in DS.Tables[0].Rows)
 			{
-				int ChildProductID = (int)DataRow["ProductID"];
+				int ChildProductID = (int)row["ProductID"];
 				if (ChildProductID == WhatID) return true;
 				if (ProductStructFind(WhatID, ChildProductID)) return true;
 			}
@@ -658,10 +664,10 @@ namespace Comp
 		/// sub-assembly under it. SN counts rows from 1 in result order. The list is cleared even
 		/// when the connection is closed.
 		/// </summary>
-		public bool ComplectLoadByProduct(int ProductID, bool WithSubset, bool SortByPos, bool FlagSum, System.ComponentModel.BindingList<ClassBOM> Complect)
+		public bool ComplectLoadByProduct(int ProductID, bool WithSubset, bool SortByPos, bool FlagSum, BindingList<ClassBOM> Complect)
 		{
 			Complect.Clear();
-			if (Connection.State != System.Data.ConnectionState.Open) return false;
+			if (Connection.State != ConnectionState.Open) return false;
 
 			// With FlagSum the select lists only Component, Block, the summed quantity X and
 			// lookup columns, so the ID, Product, Position, PositionEx, Num and Note reads below
@@ -698,42 +704,42 @@ namespace Comp
 			{
 				SQL += " ORDER BY [Component.Name]";
 			}
-			System.Data.OleDb.OleDbCommand command = new System.Data.OleDb.OleDbCommand(SQL, Connection);
+			OleDbCommand command = new OleDbCommand(SQL, Connection);
 			// The parameter is added on every path. When WithSubset is set the text has no
 			// @Product placeholder, and the extra value is not referenced by the query.
 			command.Parameters.AddWithValue("@Product", ProductID);
 
 			Adapter.SelectCommand = command;
-			System.Data.DataSet DS = new System.Data.DataSet();
+			DataSet DS = new DataSet();
 			Adapter.Fill(DS);
 			int i = 0;
 			// With FlagSum, the same component in different blocks gives separate rows, because
 			// Block is part of the GROUP BY.
-			foreach (System.Data.DataRow DataRow in DS.Tables[0].Rows)
+			foreach (DataRow row in DS.Tables[0].Rows)
 			{
 				i++;
 				ClassBOM part = new ClassBOM();
-				if (DS.Tables[0].Columns.Contains("ID")) part.ID = (int)DataRow["ID"];
-				if (DS.Tables[0].Columns.Contains("Product")) part.Product = (int)DataRow["Product"];
+				if (DS.Tables[0].Columns.Contains("ID")) part.ID = (int)row["ID"];
+				if (DS.Tables[0].Columns.Contains("Product")) part.Product = (int)row["Product"];
 				part.SN = i;
-				part.Comp.ID = (int)DataRow["Component"];
-				part.Comp.Name = (string)DataRow["Component.Name"];
-				if (!DataRow.IsNull("Body.Name")) part.Comp.Body.Name = (string)DataRow["Body.Name"];
-				if (!DataRow.IsNull("Unit.ID")) part.Comp.Unit.ID = (int)DataRow["Unit.ID"];
-				if (!DataRow.IsNull("Unit.Symbol")) part.Comp.Unit.Symbol = (string)DataRow["Unit.Symbol"];
-				if (!DataRow.IsNull("Pins")) part.Comp.Body.Pins = (int)DataRow["Pins"];
-				if (!DataRow.IsNull("SMT")) part.Comp.Body.SMT = (int)DataRow["SMT"];
-				if (DS.Tables[0].Columns.Contains("Position") && !DataRow.IsNull("Position")) part.Position = (string)DataRow["Position"];
+				part.Comp.ID = (int)row["Component"];
+				part.Comp.Name = (string)row["Component.Name"];
+				if (!row.IsNull("Body.Name")) part.Comp.Body.Name = (string)row["Body.Name"];
+				if (!row.IsNull("Unit.ID")) part.Comp.Unit.ID = (int)row["Unit.ID"];
+				if (!row.IsNull("Unit.Symbol")) part.Comp.Unit.Symbol = (string)row["Unit.Symbol"];
+				if (!row.IsNull("Pins")) part.Comp.Body.Pins = (int)row["Pins"];
+				if (!row.IsNull("SMT")) part.Comp.Body.SMT = (int)row["SMT"];
+				if (DS.Tables[0].Columns.Contains("Position") && !row.IsNull("Position")) part.Position = (string)row["Position"];
 				// PositionEx is appended straight after Position with no separator, so "R1" and
 				// "-R4" give "R1-R4".
-				if (DS.Tables[0].Columns.Contains("PositionEx") && !DataRow.IsNull("PositionEx")) part.Position += (string)DataRow["PositionEx"];
-				if (DS.Tables[0].Columns.Contains("Num")) part.Num = (int)DataRow["Num"];
+				if (DS.Tables[0].Columns.Contains("PositionEx") && !row.IsNull("PositionEx")) part.Position += (string)row["PositionEx"];
+				if (DS.Tables[0].Columns.Contains("Num")) part.Num = (int)row["Num"];
 				// X comes back from SUM, and its numeric type depends on the provider, so it is
 				// converted rather than cast as Num is. When both columns are present, this line
 				// runs last and wins.
-				if (DS.Tables[0].Columns.Contains("X")) part.Num = System.Convert.ToInt32(DataRow["X"]);
-				if (DS.Tables[0].Columns.Contains("Note") && !DataRow.IsNull("Note")) part.Note = (string)DataRow["Note"];
-				if (DS.Tables[0].Columns.Contains("Block") && !DataRow.IsNull("Block")) part.Blocked = (bool)DataRow["Block"];
+				if (DS.Tables[0].Columns.Contains("X")) part.Num = Convert.ToInt32(row["X"]);
+				if (DS.Tables[0].Columns.Contains("Note") && !row.IsNull("Note")) part.Note = (string)row["Note"];
+				if (DS.Tables[0].Columns.Contains("Block") && !row.IsNull("Block")) part.Blocked = (bool)row["Block"];
 				Complect.Add(part);
 			}
 			return true;

@@ -16,7 +16,7 @@ namespace Comp
             DataSet ds;
 
             //Состояние подключения к базе
-            if (Connection.State != System.Data.ConnectionState.Open)
+            if (Connection.State != ConnectionState.Open)
             {
                 // Returns false without touching Recs when the connection is closed. Unlike the
                 // other loaders, this one does not clear Recs first, so rows are appended.
@@ -64,7 +64,7 @@ namespace Comp
             Recs.Clear();
 
             //Состояние подключения к базе
-            if (Connection.State != System.Data.ConnectionState.Open)
+            if (Connection.State != ConnectionState.Open)
             {
                 return false;
             }
@@ -306,7 +306,7 @@ namespace Comp
             _Kits.Clear();
 
             //Состояние подключения к базе
-            if (Connection.State != System.Data.ConnectionState.Open)
+            if (Connection.State != ConnectionState.Open)
             {
                 return false;
             }
@@ -532,7 +532,7 @@ namespace Comp
             Complex.Clear();
 
             //Состояние подключения к базе
-            if (Connection.State != System.Data.ConnectionState.Open)
+            if (Connection.State != ConnectionState.Open)
             {
                 return false;
             }
@@ -671,7 +671,7 @@ namespace Comp
             Alts.Clear();
 
             //Состояние подключения к базе
-            if (Connection.State != System.Data.ConnectionState.Open)
+            if (Connection.State != ConnectionState.Open)
             {
                 return false;
             }
@@ -864,7 +864,7 @@ namespace Comp
             Orders.Clear();
 
             //Состояние подключения к базе
-            if (Connection.State != System.Data.ConnectionState.Open)
+            if (Connection.State != ConnectionState.Open)
             {
                 return false;
             }

@@ -68,7 +68,7 @@ namespace Comp
                     if (!Row.IsNull("QtyReceived"))
                         Pos.QtyReceived = Convert.ToInt32(Row["QtyReceived"]);
                     Pos.Price = (float) Row["Price"];
-                     Pos.Order.State = (int) Row["Orders.State"];
+                    Pos.Order.State = (int) Row["Orders.State"];
                     if (!Row.IsNull("Orders.DataD"))
                         Pos.Order.DataD = (DateTime) Row["Orders.DataD"];
                     if (!Row.IsNull("Orders.InvoiceNum"))

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.OleDb;
 
 namespace Comp
@@ -135,11 +136,11 @@ namespace Comp
             sqlComm.Parameters.AddWithValue("@Store", StoreID);
             sqlComm.Parameters.AddWithValue("@Comp", CompID);
             Adapter.SelectCommand = sqlComm;
-            System.Data.DataSet DataSet = new System.Data.DataSet();
-            Adapter.Fill(DataSet);
-            if (DataSet.Tables[0].Rows.Count > 0)
+            DataSet ds = new DataSet();
+            Adapter.Fill(ds);
+            if (ds.Tables[0].Rows.Count > 0)
             {
-                System.Data.DataRow Row = DataSet.Tables[0].Rows[0];
+                DataRow Row = ds.Tables[0].Rows[0];
                 int ID = (int)Row["ID"];
                 if (!StockUpdate(ID, true, Num, Price))
                     return false;

@@ -34,7 +34,7 @@ namespace Comp
             {
                 // Passing 0 instead of DBNull here would store a reference to a supplier row that
                 // does not exist.
-                Command.Parameters.AddWithValue("@SuppID", System.DBNull.Value);
+                Command.Parameters.AddWithValue("@SuppID", DBNull.Value);
             }
             Command.Parameters.AddWithValue("@OrderCode", obj.Code);
             Command.Parameters.AddWithValue("@Price", obj.Price);
@@ -82,7 +82,7 @@ namespace Comp
             }
             else
             {
-                Command.Parameters.AddWithValue("@SuppID", System.DBNull.Value);
+                Command.Parameters.AddWithValue("@SuppID", DBNull.Value);
             }
             Command.Parameters.AddWithValue("@OrderCode", obj.Code);
             Command.Parameters.AddWithValue("@Price", obj.Price);
@@ -193,7 +193,7 @@ namespace Comp
             string SQL = "UPDATE [Component] SET [Store] = @Store";
             OleDbCommand Command = new OleDbCommand(SQL, Connection);
             Command.Transaction = Transaction;
-            Command.Parameters.AddWithValue("@Store", System.DBNull.Value);
+            Command.Parameters.AddWithValue("@Store", DBNull.Value);
 
             try
             {
@@ -209,7 +209,7 @@ namespace Comp
             SQL = "UPDATE [Rec] SET [Store] = @Store";
             Command = new OleDbCommand(SQL, Connection);
             Command.Transaction = Transaction;
-            Command.Parameters.AddWithValue("@Store", System.DBNull.Value);
+            Command.Parameters.AddWithValue("@Store", DBNull.Value);
 
             try
             {
@@ -276,7 +276,7 @@ namespace Comp
                 Store.Block = (bool)Row["Block"];
                 // Volume may be NULL in the table; it then keeps the value ClassStore gives it by
                 // default.
-                if (!(Row.IsNull("Volume")))
+                if (!Row.IsNull("Volume"))
                     Store.Volume = (int)Row["Volume"];
                 Store.Full = (bool)Row["Full"];
 
@@ -1139,7 +1139,7 @@ namespace Comp
             object obj = Command.ExecuteScalar();
             // An empty table makes ExecuteScalar return null, not DBNull, so the cast below then
             // yields null and TryParse leaves result at 0, giving 1.
-            if (obj != System.DBNull.Value)
+            if (obj != DBNull.Value)
                 int.TryParse((string)obj, out result);
 
             return (result + 1);
@@ -1234,44 +1234,44 @@ namespace Comp
                 obj.Group.ID = (int)Row["Group"];
                 obj.Group.Name = (string)Row["Groups.Name"];
 
-                if (!(Row.IsNull("Code")))
+                if (!Row.IsNull("Code"))
                     obj.Code = (string)Row["Code"];
                 obj.Name = (string)Row["Component.Name"];
 
-                if (!(Row.IsNull("UnitID")))
+                if (!Row.IsNull("UnitID"))
                     obj.Unit.ID = (int)Row["UnitID"];
-                if (!(Row.IsNull("Unit.Symbol")))
+                if (!Row.IsNull("Unit.Symbol"))
                     obj.Unit.Symbol = (string)Row["Unit.Symbol"];
 
-                if (!(Row.IsNull("Description")))
+                if (!Row.IsNull("Description"))
                     obj.Description = (string)Row["Description"];
                 obj.Body.ID = (int)Row["Body"];
-                if (!(Row.IsNull("Body.Name")))
+                if (!Row.IsNull("Body.Name"))
                     obj.Body.Name = (string)Row["Body.Name"];
                 obj.ManufacturerID = (int)Row["Manufact"];
-                if (!(Row.IsNull("Manufact.Name")))
+                if (!Row.IsNull("Manufact.Name"))
                     obj.ManufactName = (string)Row["Manufact.Name"];
-                if (!(Row.IsNull("PartNumber")))
+                if (!Row.IsNull("PartNumber"))
                     obj.PartNumber = (string)Row["PartNumber"];
 
-                if (!(Row.IsNull("Store")))
+                if (!Row.IsNull("Store"))
                     obj.Store.ID = (int)Row["Store"];
-                if (!(Row.IsNull("Store.Name")))
+                if (!Row.IsNull("Store.Name"))
                     obj.Store.Name = (string)Row["Store.Name"];
 
-                if (!(Row.IsNull("PriceMethod")))
+                if (!Row.IsNull("PriceMethod"))
                     obj.PriceMethod = (ClassComponent.ePriceMethod)Row["PriceMethod"];
-                if (!(Row.IsNull("PriceValue")))
+                if (!Row.IsNull("PriceValue"))
                     obj.PriceValue = (float)Row["PriceValue"];
-                if (!(Row.IsNull("MinQty")))
+                if (!Row.IsNull("MinQty"))
                     obj.MinQty = (int)Row["MinQty"];
-                if (!(Row.IsNull("Photo")))
+                if (!Row.IsNull("Photo"))
                     obj.Img.olePhoto = (byte[])Row["Photo"];
 
-                if (!(Row.IsNull("Multiple")))
+                if (!Row.IsNull("Multiple"))
                     obj.Multiple = (int)Row["Multiple"];
 
-                if (!(Row.IsNull("DataSheet")))
+                if (!Row.IsNull("DataSheet"))
                     obj.DataSheet = (string)Row["DataSheet"];
 
                 // Rows are appended; the list is not cleared first, which lets

@@ -210,13 +210,13 @@ namespace Comp
             // 2 and 3 join product and batch.
             switch(Filter.Event)
             {
-                case 1:
+                case (int)ClassDoc.enumKind.Input:
                     q = "SELECT Doc.*, Providers.Name, [Providers.Address], [Providers.INN], [Providers.KPP], [Providers.VAT], " +
                     "[Orders.Num] FROM (Doc LEFT JOIN Providers ON (Doc.Provider = Providers.ID)) " +
                     "LEFT JOIN Orders ON (Doc.OrderID = Orders.ID)";
                     break;
-                case 2:
-                case 3:
+                case (int)ClassDoc.enumKind.Output:
+                case (int)ClassDoc.enumKind.Restock:
                     q = "SELECT Doc.*, Product.Name, [Batch.ID], [Batch.Num] FROM (Doc " +
                     "LEFT JOIN Product ON (Doc.Product = Product.ID)) LEFT JOIN Batch ON (Doc.Batch = Batch.ID)";
                     break;
@@ -250,7 +250,7 @@ namespace Comp
                 obj.DocN = (string)row["DocN"];
                 switch (Filter.Event)
                 {
-                    case 1:
+                    case (int)ClassDoc.enumKind.Input:
                         if (!row.IsNull("Provider")) obj.Provider.ID = (int)row["Provider"];
                         // In this query "Name" is the provider name; for kinds 2 and 3 it is the
                         // product name.
@@ -262,8 +262,8 @@ namespace Comp
                         if (!row.IsNull("OrderID")) obj.Order.ID = (int)row["OrderID"];
                         if (!row.IsNull("Orders.Num")) obj.Order.Num = (string)row["Orders.Num"];
                         break;
-                    case 2:
-                    case 3:
+                    case (int)ClassDoc.enumKind.Output:
+                    case (int)ClassDoc.enumKind.Restock:
                         if (!row.IsNull("Product")) obj.Product = (int)row["Product"];
                         if (!row.IsNull("Name")) obj.ProductName = (string)row["Name"];
                         break;

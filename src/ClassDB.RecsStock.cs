@@ -125,16 +125,16 @@ namespace Comp
                 if (!R.IsNull("Event"))
                 {
                     int code = (int)R["Event"];
-                    if (code == 1) obj.EventCode = ClassRec.enumEvent.Receipt;
-                    if (code == 2) obj.EventCode = ClassRec.enumEvent.Issue;
+                    if (code == (int)ClassRec.enumEvent.Receipt) obj.EventCode = ClassRec.enumEvent.Receipt;
+                    if (code == (int)ClassRec.enumEvent.Issue) obj.EventCode = ClassRec.enumEvent.Issue;
                 }
                 else
                 {
                     if (!R.IsNull("Kind"))
                     {
                         int code = (int)R["Kind"];
-                        if (code == 1) obj.EventCode = ClassRec.enumEvent.Receipt;
-                        if (code == 2) obj.EventCode = ClassRec.enumEvent.Issue;
+                        if (code == (int)ClassDoc.enumKind.Input) obj.EventCode = ClassRec.enumEvent.Receipt;
+                        if (code == (int)ClassDoc.enumKind.Output) obj.EventCode = ClassRec.enumEvent.Issue;
                     }
                 }
                 // Receipts go to Num and issues to Qty, so the caller can show them as separate

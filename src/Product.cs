@@ -77,8 +77,8 @@ namespace Comp
                 // Starts from this product's own area, then adds each structure entry's area times
                 // its full quantity.
                 float PlateSizeAll = PlateSize;
-                // The first entry of GetESI is this product itself, for which FullQty gives 1, so
-                // its own area is added a second time.
+                // The first entry of GetESI is this product itself holding only its ID, so its
+                // plate size there is 0 and its own area is not added a second time.
                 List<ClassStructure> ESI = GetESI();
 
                 foreach (ClassStructure objStruct in ESI)

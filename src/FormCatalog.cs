@@ -308,7 +308,7 @@ namespace Comp
 			object obj = Current;
 			if (obj == null) return;
 			// Без основной валюты суммы не в чем считать
-			if (Kind == enumCatalog.Currencies && obj == (object)DB.BaseCurrency)
+			if (Kind == enumCatalog.Currencies && obj == DB.BaseCurrency)
 			{
 				MessageBox.Show(ClassLoc.St("Основную валюту удалить нельзя|The base currency cannot be deleted"), ClassLoc.Str("OperationImpossible"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;

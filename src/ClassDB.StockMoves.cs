@@ -6,7 +6,7 @@ namespace Comp
 {
     public partial class ClassDB
     {
-        #region Magazzino
+        #region Склад
 
         /// <summary>
         /// Adds or subtracts DeltaNum from one Stock row. A Price of 0 or less leaves the stored
@@ -180,7 +180,7 @@ namespace Comp
             }
             else
             {
-                // Giacenze negative possibili 
+                // Negative stock is allowed
                 int PrevNum = StockNum(StockID);
                 bool Res = false;
                 if (PrevNum != SubNum)
@@ -210,14 +210,14 @@ namespace Comp
         public bool StockMove(int newStoreID, ClassComponentEx obj, int Num)
         {
             Transaction = Connection.BeginTransaction();
-            // Rimuove dal vecchio magazzino
+            // Takes the quantity out of the old store
             if (!StockSub(obj.StockID, Num))
             {
                 Transaction.Rollback();
                 return false;
             }
 
-            // Inserisce nel nuovo magazzino
+            // Puts it into the new store
             if (!StockAdd(newStoreID, obj.ID, Num, obj.Price))
             {
                 Transaction.Rollback();
@@ -230,21 +230,21 @@ namespace Comp
 
         #endregion
 
-        #region Eventi
+        #region События
 
-        // Carico
+        // Receipt into stock
         public bool EventAdd(ClassComponentEx Comp)
         {
             // The stock change and the history record commit or roll back together.
             Transaction = Connection.BeginTransaction();
-            // Inserimento nello stock
+            // Adds to stock
             if (!StockAdd(Comp.Store.ID, Comp.ID, Comp.Num, Comp.Price))
             {
                 Transaction.Rollback();
                 return false;
             }
 
-            // Inserimento in [Storico]
+            // Writes the history record (Rec)
             ClassRec Rec = new ClassRec();
             // A receipt is logged at the purchase price, Comp.Price.
             Rec.EventCode = ClassRec.enumEvent.Receipt;
@@ -263,11 +263,11 @@ namespace Comp
 
         }
 
-        // Scarico
+        // Issue from stock
         public bool EventSub(ClassComponentEx Comp, int SubNum)
         {
             Transaction = Connection.BeginTransaction();
-            // Rimozione dal magazzino
+            // Takes it out of stock
             if (!StockSub(Comp.StockID, SubNum))
             {
                 Transaction.Rollback();
@@ -275,7 +275,7 @@ namespace Comp
             }
 
 
-            // Inserimento in [Storico]
+            // Writes the history record (Rec)
             ClassRec Rec = new ClassRec();
             // An issue is logged with SubNum at the sale price, not the purchase price.
             Rec.EventCode = ClassRec.enumEvent.Issue;
@@ -296,7 +296,7 @@ namespace Comp
 
         #endregion
 
-        #region Strutture e datatype
+        #region Структуры и типы
 
         /// <summary>
         /// Обновление списка позиций заказа
@@ -304,14 +304,14 @@ namespace Comp
         public delegate void DelegateOrderPosRefresh();
 
         /// <summary>
-        /// Funzione per l'aggiornamento dell'interfaccia di pagamento ordini
+        /// Обновление списка платёжных поручений
         /// </summary>
         public delegate void DelegatePayOrderRefresh();
 
         public struct structInfo
         {
             public int Version;             // Версия базы данных, сравнивается с ClassDB.Version
-            public bool Login;              // Autenticazione obbligatoria
+            public bool Login;              // Вход по паролю обязателен
             public bool Mode;               // Столбец Mode таблицы Info, хранится без изменений
             public int CurrID;              // ID основной валюты
         }

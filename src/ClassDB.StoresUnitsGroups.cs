@@ -8,15 +8,15 @@ using System.ComponentModel;
 namespace Comp
 {
     /// <summary>
-    /// Klase skirta ryšiui su DB.
+    /// The class that works with the database.
     /// </summary>
     public partial class ClassDB
     {
         /// <summary>
-        /// Prideda komponentą-tiekėją
+        /// Adds a supplier order code of a component
         /// </summary>
-        /// <param name="obj">Komponentas-tiekėjas</param>
-        /// <returns>ID komponento</returns>
+        /// <param name="obj">Supplier order code of a component</param>
+        /// <returns>ID of the new order code</returns>
         public int ComSupAdd(ClassOrderCode obj)
         {
             // OLE DB binds parameters by position, not by name, so the AddWithValue calls below
@@ -63,10 +63,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Redaguoja komponentą-tiekėją
+        /// Edits a supplier order code of a component
         /// </summary>
-        /// <param name="obj">Komponentas-tiekėjas</param>
-        /// <returns>Rezultatas</returns>
+        /// <param name="obj">Supplier order code of a component</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool ComSupEdit(ClassOrderCode obj)
         { 
             // Parameters are positional in OLE DB, so @ID has to be added last to match the WHERE
@@ -106,10 +106,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina komponentą-tiekėją
+        /// Deletes a supplier order code of a component
         /// </summary>
-        /// <param name="ID">ID komponento</param>
-        /// <returns>Rezultatas</returns>
+        /// <param name="ID">Order code ID</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool ComSupDel(int ID)
         {
             // Deletes a single link row by its own ID, not by component ID.
@@ -132,10 +132,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina visus su komponentu susijusius komponentus-tiekėjus
+        /// Deletes all supplier order codes of a component
         /// </summary>
-        /// <param name="CompID">Komponento ID</param>
-        /// <returns>Rezultatas</returns>
+        /// <param name="CompID">Component ID</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool ComSupDelByComp(int CompID)
         {
             // Removes every supplier link of one component.
@@ -159,9 +159,9 @@ namespace Comp
 
 
         /// <summary>
-        /// Nuskaito sandėlių medį
+        /// Loads the store tree
         /// </summary>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <returns>Whether the operation succeeded</returns>
         public bool StoresLoad()
         {
             // The tree is cleared and the count reset before the connection check, so a closed
@@ -179,9 +179,9 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina visus sandėlius
+        /// Deletes all stores
         /// </summary>
-        /// <returns>Rezultatas</returns>
+        /// <returns>Whether the operation succeeded</returns>
         public bool StoresDel()
         {
             // All three steps share one transaction so stores are never deleted while components
@@ -247,10 +247,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Nuskaito sandėlį iš DB. 
+        /// Loads a store from the database.
         /// </summary>
-        /// <param name="ParentNode">Medžio tėvinis mazgas</param>
-        /// <param name="ParentID">Sandėlio tėvinio mazgo id db</param>
+        /// <param name="ParentNode">Parent tree node</param>
+        /// <param name="ParentID">Database ID of the parent store</param>
         private void StoreLoad(TreeNode ParentNode, int ParentID)
         {
             // Loads one level of children and recurses into each, depth first; a store whose
@@ -288,10 +288,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Sudaro ID stringą. 
+        /// Builds the ID string.
         /// </summary>
-        /// <param name="StoreID">Sandėlio ID</param>
-        /// <param name="Subset">Sandėlių ID stringas</param>
+        /// <param name="StoreID">Store ID</param>
+        /// <param name="Subset">Store ID string</param>
         private void StoreSubset(int StoreID, ref string Subset)
         {
             // Appends the IDs of all descendants, not the store itself, to Subset, each led by a
@@ -315,10 +315,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Prideda sandėlį į DB. 
+        /// Adds a store to the database.
         /// </summary>
-        /// <param name="obj">Sandėlis</param>
-        /// <returns>Sandėlio ID</returns>
+        /// <param name="obj">Store</param>
+        /// <returns>Store ID</returns>
         public int StoreAdd(ClassStore obj)
         {
             // Parameter order must match the column list, since OLE DB binds by position.
@@ -347,10 +347,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Redaguoja sandėlį
+        /// Edits a store
         /// </summary>
-        /// <param name="obj">Sandėlis</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="obj">Store</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool StoreEdit(ClassStore obj)
         {
             // @ID is added last to match its place at the end of the statement.
@@ -377,10 +377,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina sandėlį
+        /// Deletes a store
         /// </summary>
-        /// <param name="ID">Sandėlio ID</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="ID">Store ID</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool StoreDel(int ID)
         {
             // Only the given row is deleted; child stores keep their Parent value, and components
@@ -405,9 +405,9 @@ namespace Comp
         /* UNIT CLASS */
 
         /// <summary>
-        /// Nuskaito komponento matavimo vienetus
+        /// Loads the units of measure
         /// </summary>
-        /// <returns>Ar buvo nuskaityti matavimo vienetai</returns>
+        /// <returns>Whether the units of measure were loaded</returns>
         public bool UnitsLoad()
         {
             // The cached list is emptied before the connection check, so a closed connection
@@ -437,10 +437,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Prideda komponento matavimo vienetą
+        /// Adds a unit of measure
         /// </summary>
-        /// <param name="obj">Matavimo vienetas</param>
-        /// <returns>Matavimo vieneto id</returns>
+        /// <param name="obj">Unit of measure</param>
+        /// <returns>Unit of measure ID</returns>
         public int UnitAdd(ClassUnit obj)
         {
             string SQL = "INSERT INTO [Unit] ([Name], [Symbol]) VALUES (@Name, @Symbol)";
@@ -471,10 +471,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Redaguoja komponento matavimo vienetą
+        /// Edits a unit of measure
         /// </summary>
-        /// <param name="obj">Matavimo vienetas</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="obj">Unit of measure</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool UnitEdit(ClassUnit obj)
         {
             string SQL = "UPDATE [Unit] SET [Name] = @Name, [Symbol] = @Symbol WHERE [ID] = @ID";
@@ -498,10 +498,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina komponento matavimo vienetą
+        /// Deletes a unit of measure
         /// </summary>
-        /// <param name="obj">Matavimo vienetas</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="obj">Unit of measure</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool UnitDel(ClassUnit obj)
         {
             string SQL = "DELETE FROM [Unit] WHERE [ID] = @ID";
@@ -527,10 +527,10 @@ namespace Comp
         /* UNITKOEF CLASS */
 
         /// <summary>
-        /// Nuskaito komponento matavimo vienetų faktorius
+        /// Loads the unit conversion factors
         /// </summary>
-        /// <param name="Koefs">Matavimo vienetų faktoriaus sarašas</param>
-        /// <returns>Ar pavyko nuskaityti matavimo vienetų faktorius</returns>
+        /// <param name="Koefs">List of unit conversion factors</param>
+        /// <returns>Whether the unit conversion factors were loaded</returns>
         public bool UnitKoefLoad(ClassList<ClassUnitK> Koefs)
         {
             // The list passed in is emptied before the connection check, so a failed load returns
@@ -571,10 +571,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Nuskaito komponento matavimo vienetų faktorių
+        /// Loads a unit conversion factor
         /// </summary>
-        /// <param name="obj">Matavimo vienetų faktorius</param>
-        /// <returns>Ar pavyko nuskaityti matavimo vienetų faktorių</returns>
+        /// <param name="obj">Unit conversion factor</param>
+        /// <returns>Whether the unit conversion factor was loaded</returns>
         public bool UnitKoefLoad(ClassUnitK obj)
         {
             if (Connection.State != ConnectionState.Open)
@@ -604,11 +604,11 @@ namespace Comp
         }
 
         /// <summary>
-        /// Randa komponento matavimo vieneto faktorius
+        /// Finds the conversion factors of a unit of measure
         /// </summary>
-        /// <param name="objUnit">Komponento matavimo vienetas</param>
-        /// <param name="Koefs">Komponento matavimo vienetų faktoriaus sarašas</param>
-        /// <returns>Ar pavyko nuskaityti matavimo vienetų faktorius</returns>
+        /// <param name="objUnit">Unit of measure of a component</param>
+        /// <param name="Koefs">List of the component's unit conversion factors</param>
+        /// <returns>Whether the unit conversion factors were loaded</returns>
         public bool UnitKoefFind(ClassUnit objUnit, ClassList<ClassUnitK> Koefs)
         {
             Koefs.Clear();
@@ -645,10 +645,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Prideda komponento matavimo vienetų faktorių
+        /// Adds a unit conversion factor
         /// </summary>
-        /// <param name="obj">Komponento matavimo vienetų faktoriaus</param>
-        /// <returns>Matavimo vienetų faktoriaus ID</returns>
+        /// <param name="obj">Unit conversion factor of a component</param>
+        /// <returns>Unit conversion factor ID</returns>
         public int UnitKoefAdd(ClassUnitK obj)
         {
             // Parameter order follows the column list because OLE DB binds by position.
@@ -679,10 +679,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Redaguoja komponento matavimo vienetų faktorių
+        /// Edits a unit conversion factor
         /// </summary>
-        /// <param name="obj">Komponento matavimo vienetų faktoriaus</param>
-        /// <returns>Ar pavyko redaguoti matavimo vienetų faktorius</returns>
+        /// <param name="obj">Unit conversion factor of a component</param>
+        /// <returns>Whether the unit conversion factor was edited</returns>
         public bool UnitKoefEdit(ClassUnitK obj)
         {
             string SQL = "UPDATE [UnitKoef] SET [BaseUnitID] = @BaseUnitID, [Koef] = @Koef, [AltUnitID] = @AltUnitID WHERE [ID] = @ID";
@@ -705,10 +705,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina komponento matavimo vienetų faktorių
+        /// Deletes a unit conversion factor
         /// </summary>
-        /// <param name="obj">Komponento matavimo vienetų faktoriaus</param>
-        /// <returns>Ar pavyko ištrinti matavimo vienetų faktorius</returns>
+        /// <param name="obj">Unit conversion factor of a component</param>
+        /// <returns>Whether the unit conversion factor was deleted</returns>
         public bool UnitKoefDel(ClassUnitK obj)
         {
             // Only the factor row is deleted; the two units it links stay.
@@ -733,9 +733,9 @@ namespace Comp
         /* CURRENCY CLASS */
 
         /// <summary>
-        /// Nuskaito valiutas
+        /// Loads the currencies
         /// </summary>
-        /// <returns>Ar pavyko nuskaityti valiutas</returns>
+        /// <returns>Whether the currencies were loaded</returns>
         public bool CurrenciesLoad()
         {
             // Emptied before the connection check, so a closed connection leaves no currencies.
@@ -766,10 +766,10 @@ namespace Comp
 
 
         /// <summary>
-        /// Prideda valiutą
+        /// Adds a currency
         /// </summary>
-        /// <param name="obj">Valiuta</param>
-        /// <returns>Valiutos ID</returns>
+        /// <param name="obj">Currency</param>
+        /// <returns>Currency ID</returns>
         public int CurrencyAdd(ClassCurrency obj)
         {
             string SQL = "INSERT INTO [Curr] ([Name], [Symbol], [Code]) VALUES (@Name, @Symbol, @Code)";
@@ -800,10 +800,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Redaguoja valiutą
+        /// Edits a currency
         /// </summary>
-        /// <param name="obj">Valiuta</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="obj">Currency</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool CurrencyEdit(ClassCurrency obj)
         {
             string SQL = "UPDATE [Curr] SET [Name] = @Name, [Symbol] = @Symbol, [Code] = @Code WHERE [ID] = @ID";
@@ -826,10 +826,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina valiutą
+        /// Deletes a currency
         /// </summary>
-        /// <param name="obj">Valiuta</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="obj">Currency</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool CurrencyDel(ClassCurrency obj)
         {
             string SQL = "DELETE FROM [Curr] WHERE [ID] = @ID";
@@ -856,9 +856,9 @@ namespace Comp
         /* GROUPS CLASS */
 
         /// <summary>
-        /// Nuskaito grupes
+        /// Loads the groups
         /// </summary>
-        /// <returns>Ar pavyko nuskaityti grupes</returns>
+        /// <returns>Whether the groups were loaded</returns>
         public bool GroupsLoad()
         {
             // Same pattern as StoresLoad: clear first, then fail on a closed connection with an
@@ -875,10 +875,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Nuskaito grupę iš DB. 
+        /// Loads a group from the database.
         /// </summary>
-        /// <param name="ParentNode">Medžio tėvinis mazgas</param>
-        /// <param name="ParentID">Grupės tėvinio mazgo id db</param>
+        /// <param name="ParentNode">Parent tree node</param>
+        /// <param name="ParentID">Database ID of the parent group</param>
         private void GroupLoad(TreeNode ParentNode, int ParentID)
         {
             string SQL = "SELECT * FROM Groups WHERE [Parent] = @Parent ORDER BY [Name]";
@@ -917,10 +917,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Sudaro ID stringą. 
+        /// Builds the ID string.
         /// </summary>
-        /// <param name="GroupID">Grupės ID</param>
-        /// <param name="Subset">Grupės ID stringas</param>
+        /// <param name="GroupID">Group ID</param>
+        /// <param name="Subset">Group ID string</param>
         private void GroupSubset(int GroupID, ref string Subset)
         {
             // Same as StoreSubset: only descendants are appended, each after a comma.
@@ -942,10 +942,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Randa grupę pagal pavadinimą
+        /// Finds a group by its name
         /// </summary>
-        /// <param name="obj">Grupė</param>
-        /// <returns>Ar pavyko rasti grupę</returns>
+        /// <param name="obj">Group</param>
+        /// <returns>Whether the group was found</returns>
         public bool GroupFindByName(ClassGroup obj)
         {
             // Group names need not be unique across the tree; only the first match is used.
@@ -969,10 +969,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Randa grupę pagal tėvinės grupės ID ir pavadinimą
+        /// Finds a group by its parent group ID and name
         /// </summary>
-        /// <param name="obj">Grupė</param>
-        /// <returns>Ar pavyko rasti grupę</returns>
+        /// <param name="obj">Group</param>
+        /// <returns>Whether the group was found</returns>
         public bool GroupFindByNamePID(ClassGroup obj)
         {
             // Matches a name only under one parent, the way a tree path is resolved one level at a
@@ -998,10 +998,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Prideda grupę į DB. 
+        /// Adds a group to the database.
         /// </summary>
-        /// <param name="obj">Grupė</param>
-        /// <returns>Grupės id</returns>
+        /// <param name="obj">Group</param>
+        /// <returns>Group ID</returns>
         public int GroupAdd(ClassGroup obj)
         {
             string SQL = "INSERT INTO Groups ([Parent], [Name], [Description]) VALUES (@Parent, @Name, @Description)";
@@ -1025,10 +1025,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Redaguoja grupę
+        /// Edits a group
         /// </summary>
-        /// <param name="obj">Grupė</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="obj">Group</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool GroupEdit(ClassGroup obj)
         {
             string SQL = "UPDATE Groups SET [Parent] = @Parent, [Name] = @Name, [Description] = @Description WHERE [ID] = @ID";
@@ -1051,9 +1051,9 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina visas grupes
+        /// Deletes all groups
         /// </summary>
-        /// <returns>Rezultatas</returns>
+        /// <returns>Whether the operation succeeded</returns>
         public bool GroupsDel()
         {
             // Unlike StoresDel, this runs without a transaction and does not clear the group
@@ -1079,10 +1079,10 @@ namespace Comp
         }
 
         /// <summary>
-        /// Ištrina grupę
+        /// Deletes a group
         /// </summary>
-        /// <param name="ID">Grupės ID</param>
-        /// <returns>Ar pavyko atlikti operaciją</returns>
+        /// <param name="ID">Group ID</param>
+        /// <returns>Whether the operation succeeded</returns>
         public bool GroupDel(int ID)
         {
             // Child groups keep their Parent value pointing to the deleted ID.
@@ -1107,9 +1107,9 @@ namespace Comp
         /* COMPONENT CLASS */
 
         /// <summary>
-        /// skaičiuoja komponentus DB
+        /// Counts the components in the database
         /// </summary>
-        /// <returns>Sukauptas komponentų kiekis</returns>
+        /// <returns>Number of components</returns>
         public int ComponentsCount()
         {
             // Counts by loading every row, so the cost grows with the table.
@@ -1124,9 +1124,9 @@ namespace Comp
         }
 
         /// <summary>
-        /// Grąžina sekantį komponento kodą
+        /// Returns the next component code
         /// </summary>
-        /// <returns>Paskutinio komponento kodas, padidintas vienetu</returns>
+        /// <returns>The last component code plus one</returns>
         public int ComponentsGetAutoCompID()
         {
             int result = 0;
@@ -1146,11 +1146,11 @@ namespace Comp
         }
 
         /// <summary>
-        /// Nuskaito komponentus pagal pasirinkta grupe
+        /// Loads the components of the selected group
         /// </summary>
-        /// <param name="ParentID">Tėvinės grupės ID</param>
-        /// <param name="Components">Komponentų sąrašas</param>
-        /// <returns>Ar pavyko nuskaityti komponentus</returns>
+        /// <param name="ParentID">Parent group ID</param>
+        /// <param name="Components">List of components</param>
+        /// <returns>Whether the components were loaded</returns>
         public bool ComponentsLoadByParent(int ParentID, BindingList<ClassComponent> Components)
         {
             if (Connection.State != ConnectionState.Open)
@@ -1185,11 +1185,11 @@ namespace Comp
         }
 
         /// <summary>
-        /// Nuskaito komponentus pagal filtrą
+        /// Loads the components by a filter
         /// </summary>
-        /// <param name="Filter">Filtras</param>
-        /// <param name="Components">Komponentų sąrašas</param>
-        /// <returns>Ar pavyko nuskaityti komponentus</returns>
+        /// <param name="Filter">Filter</param>
+        /// <param name="Components">List of components</param>
+        /// <returns>Whether the components were loaded</returns>
         public bool ComponentsLoad(ClassFilter Filter, BindingList<ClassComponent> Components)
         {
             if (Connection.State != ConnectionState.Open)

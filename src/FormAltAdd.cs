@@ -51,8 +51,8 @@ namespace Comp
         {
             this._Alt.AllQty = this.cbAllQty.Checked;
             this._Alt.Priority = (int) this.numPriority.Value;
-            base.DialogResult = DialogResult.OK;
-            base.Close();
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -134,7 +134,7 @@ namespace Comp
             this.cbAllQty = new CheckBox();
             this.groupBox1.SuspendLayout();
             this.numPriority.BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.groupBox1.Controls.Add(this.cbAllQty);
             this.groupBox1.Controls.Add(this.objRefPosition);
             this.groupBox1.Controls.Add(this.lblPosition);
@@ -247,24 +247,24 @@ namespace Comp
             this.cbAllQty.TabIndex = 35;
             this.cbAllQty.Text = "Все кол-во";
             this.cbAllQty.UseVisualStyleBackColor = true;
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(410, 208);
-            base.Controls.Add(this.btnSave);
-            base.Controls.Add(this.groupBox1);
-            base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "FormAltAdd";
-            base.ShowIcon = false;
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterParent;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(410, 208);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.groupBox1);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FormAltAdd";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Добавить аналог компонента";
-            base.Load += new EventHandler(this.FormAltAdd_Load);
+            this.Load += new EventHandler(this.FormAltAdd_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.numPriority.EndInit();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         private void objRefAltComp_EventRefClick()

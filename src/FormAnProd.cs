@@ -116,7 +116,7 @@ namespace Comp
           this.toolPrint.Click += new EventHandler(this.toolPrint_Click);
           this.AutoScaleDimensions = new SizeF(6f, 13f);
           this.AutoScaleMode = AutoScaleMode.Font;
-          this.ClientSize = new Size(0x177, 137);
+          this.ClientSize = new Size(375, 137);
           this.Controls.Add(this.toolStrip1);
           this.Controls.Add(this.groupBox1);
           this.FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -193,7 +193,7 @@ namespace Comp
           lstExportProperty.Add("SummaOut");
           // List<T> is invariant, so the records are copied into a new List<object> to match the
           // parameter type. Nothing is shown when Save returns false.
-          if (ClassExport.Save(lstSp.Cast<object>().ToList<object>(), lstExportProperty))
+          if (ClassExport.Save(lstSp.Cast<object>().ToList(), lstExportProperty))
           {
               MessageBox.Show(ClassLoc.Str("ExportIsCompleted"), ClassLoc.Str("ExportToFile"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }

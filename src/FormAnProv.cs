@@ -126,7 +126,7 @@ namespace Comp
           this.toolChart.Click += new EventHandler(this.toolChart_Click);
           this.AutoScaleDimensions = new SizeF(6f, 13f);
           this.AutoScaleMode = AutoScaleMode.Font;
-          this.ClientSize = new Size(0x177, 137);
+          this.ClientSize = new Size(375, 137);
           this.Controls.Add(this.toolStrip1);
           this.Controls.Add(this.groupBox1);
           this.FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -204,7 +204,7 @@ namespace Comp
           lstExportProperty.Add("CountIn");
           lstExportProperty.Add("SummaIn");
           // List<T> is invariant, hence the copy into a List<object>.
-          if (ClassExport.Save(lstPo.Cast<object>().ToList<object>(), lstExportProperty))
+          if (ClassExport.Save(lstPo.Cast<object>().ToList(), lstExportProperty))
           {
               MessageBox.Show(ClassLoc.Str("ExportIsCompleted"), ClassLoc.Str("ExportToFile"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }

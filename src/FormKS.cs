@@ -347,7 +347,7 @@ namespace Comp
 			this.splitContainerV.Panel2.SuspendLayout();
 			this.splitContainerV.SuspendLayout();
 			((ISupportInitialize)this.grid).BeginInit();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.contextMenuTable.Items.AddRange(new ToolStripItem[]
 				{
 					this.toolContextBOMDialog,
@@ -450,20 +450,20 @@ namespace Comp
 			this.grid.CellValueChanged += this.grid_CellValueChanged;
 			this.grid.CurrentCellChanged += this.grid_CurrentCellChanged;
 			this.grid.DataError += this.grid_DataError;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new System.Drawing.Size(604, 264);
-			base.Controls.Add(this.splitContainerV);
-			base.Controls.Add(this.statusStrip1);
-			base.Controls.Add(this.toolStrip1);
-			base.Icon = (Icon)resources.GetObject("$this.Icon");
-			base.MaximizeBox = false;
-			base.MinimizeBox = false;
-			base.Name = "FormKS";
-			base.ShowInTaskbar = false;
-			base.StartPosition = FormStartPosition.CenterParent;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(604, 264);
+			this.Controls.Add(this.splitContainerV);
+			this.Controls.Add(this.statusStrip1);
+			this.Controls.Add(this.toolStrip1);
+			this.Icon = (Icon)resources.GetObject("$this.Icon");
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "FormKS";
+			this.ShowInTaskbar = false;
+			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "Состав производственных заказов";
-			base.Load += this.FormKS_Load;
+			this.Load += this.FormKS_Load;
 			this.contextMenuTable.ResumeLayout(false);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
@@ -474,8 +474,8 @@ namespace Comp
 			((ISupportInitialize)this.splitContainerV).EndInit();
 			this.splitContainerV.ResumeLayout(false);
 			((ISupportInitialize)this.grid).EndInit();
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 
 	}

@@ -318,7 +318,7 @@ namespace Comp
          ClassPrintLo RepLst = new ClassPrintLo(Config);
          // The filter is passed so the report can show the selection criteria alongside the
          // records.
-         return RepLst.Print(OnlyPreview, R, Filter, Recs.ToList<ClassRec>());  //вывод на печать
+         return RepLst.Print(OnlyPreview, R, Filter, Recs.ToList());  //вывод на печать
         }
         //--------------------------------------------------------------------------------------------
         //загрузим данные в окне

@@ -883,7 +883,7 @@ namespace Comp
 		}
 				
 		// Пустые логины и пароли всем поставщикам
-		public bool ProvidersEmpty()
+		public bool ProvidersClearLogins()
 		{
 			// SQL-команда и её привязка к открытому соединению
 			string SQLstr = "UPDATE Providers SET [Login] = '', [Password] = ''";

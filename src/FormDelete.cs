@@ -82,7 +82,7 @@ namespace Comp {
                 // Every chosen step runs; one failed step makes the whole result a failure.
                 Boolean Res = true;
                 if (cbLogin.Checked) {
-                    Res = DB.ProvidersEmpty();
+                    Res = DB.ProvidersClearLogins();
                 }
                 if (cbDoc.Checked) {
                     Res &= DB.DocsDel();

@@ -51,6 +51,7 @@ namespace Comp
             // ImageConverter returns the encoded image bytes; with no photo the result is null.
             get
             {
+                if (_Photo == null) return null;
                 ImageConverter converter = new ImageConverter();
                 return (byte[])converter.ConvertTo(_Photo, typeof(byte[]));
             }

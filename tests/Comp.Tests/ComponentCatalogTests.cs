@@ -255,6 +255,30 @@ namespace Comp.Tests
 			}
 		}
 
+		// Очистка фото на карточке и сохранение убирают фото компонента из БД
+		[Fact]
+		public void ClearedPhotoIsRemovedOnSave()
+		{
+			ClassImage img = new ClassImage();
+			img.Photo = new System.Drawing.Bitmap(4, 2);
+			Assert.True(_DB.ComponentPhotoSave(1, img.olePhoto));
+			ClassList<ClassComponent> comps = new ClassList<ClassComponent>();
+			_DB.ComponentsLoad(new ClassFilter(), comps);
+			FormComponent card = new FormComponent(_DB, comps.First(c => c.ID == 1));
+			Script(() =>
+			{
+				card.Show();
+				Ui.Get<TabControl>(card, "tabControl1").SelectedTab = Ui.Get<TabPage>(card, "tabPhoto");
+				Assert.NotNull(Ui.Get<PictureBox>(card, "picPhoto").Image);
+				Ui.Get<Button>(card, "btnPhotoClear").PerformClick();
+				Click(card, "btnSave");
+				return true;
+			});
+			byte[] saved = new byte[0];
+			Assert.True(_DB.ComponentPhotoLoad(1, ref saved));
+			Assert.Null(saved);
+		}
+
 		[Fact]
 		public void PickerGivesTheChosenComponent()
 		{

@@ -500,6 +500,7 @@ namespace Comp
                 if (!R.IsNull("UnitID")) obj.Unit.ID = (int)R["UnitID"];
                 if (!R.IsNull("Unit.Symbol")) obj.Unit.Symbol = (string)R["Unit.Symbol"];
                 if (!R.IsNull("Component.Store")) obj.PrioritySection = (int)R["Component.Store"];
+                if (!R.IsNull("Body")) obj.Body.ID = (int)R["Body"];
                 if (!R.IsNull("Body.Name")) obj.Body.Name = (string)R["Body.Name"];
                 if (!R.IsNull("Manufact.Name")) obj.ManufactName = (string)R["Manufact.Name"];
                 if (!R.IsNull("Num")) obj.Num = (int)R["Num"];

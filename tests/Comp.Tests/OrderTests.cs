@@ -93,6 +93,22 @@ namespace Comp.Tests
 			}
 		}
 
+		// Ответить диалогу сохранения файла: имя файла и OK
+		private static void SaveAs(string file)
+		{
+			Ui.Modal(f =>
+			{
+				Stack<Control> all = new Stack<Control>(new Control[] { f });
+				while (all.Count > 0)
+				{
+					Control c = all.Pop();
+					if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = file;
+					foreach (Control x in c.Controls) all.Push(x);
+				}
+				((Button)f.AcceptButton).PerformClick();
+			});
+		}
+
 		// Ведомость покупных на партию из 10 плат, только недостающее: 30 R 10k (70 на складе) и 40 R 1k;
 		// выгрузка в CSV и выбор в позиции заказа
 		[Fact]
@@ -114,17 +130,7 @@ namespace Comp.Tests
 				Ui.Get<NumericUpDown>(form, "numCount").Value = 10;
 				Ui.Get<RadioButton>(form, "rbOnly").Checked = true;
 
-				Ui.Modal(f =>
-				{
-					Stack<Control> all = new Stack<Control>(new Control[] { f });
-					while (all.Count > 0)
-					{
-						Control c = all.Pop();
-						if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = file;
-						foreach (Control x in c.Controls) all.Push(x);
-					}
-					((Button)f.AcceptButton).PerformClick();
-				});
+				SaveAs(file);
 				Ui.Get<ToolStripButton>(form, "toolExport").PerformClick();
 				string[] lines = File.ReadAllLines(file);
 				Assert.Contains(lines, l => l.StartsWith("1;R 10k;") && l.Contains(";30;"));
@@ -132,6 +138,24 @@ namespace Comp.Tests
 
 				Ui.Get<ToolStripButton>(form, "toolSelect").PerformClick();
 				Assert.Equal(new[] { 30, 40 }, form.SelectedComps.Select(x => x.PurchaseNum).ToArray());
+			}
+		}
+
+		// Ведомость до минимального запаса: 30 R 10k (минимум 100, на складе 70) с корпусом 0805 в CSV
+		[Fact]
+		public void PurchaseListToMinimumStockShowsThePackage()
+		{
+			Sql(Seed + "INSERT INTO Body (ID, Name, Pins, SMT, Description) VALUES (1, '0805', 2, 1, '');" +
+				"UPDATE Component SET Body = 1, MinQty = 100 WHERE ID = 1;");
+			Open();
+			string file = Path.Combine(_Dir, "min.csv");
+			using (FormVedPok form = new FormVedPok(_DB, FormMain.Conf))
+			{
+				form.Show();
+				Ui.Get<RadioButton>(form, "rbMinQty").Checked = true;
+				SaveAs(file);
+				Ui.Get<ToolStripButton>(form, "toolExport").PerformClick();
+				Assert.Contains(File.ReadAllLines(file), l => l.StartsWith("1;R 10k;0805;") && l.Contains(";30;"));
 			}
 		}
 

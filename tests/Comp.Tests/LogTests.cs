@@ -74,25 +74,11 @@ namespace Comp.Tests
 			return f => { seen.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; };
 		}
 
-		// Шаг окна сохранения файла: ввести имя и подтвердить
-		private static Action<Form> SaveAs(string file)
-		{
-			return f =>
-			{
-				List<Control> all = new List<Control>();
-				Action<Control> walk = null;
-				walk = c => { foreach (Control x in c.Controls) { all.Add(x); walk(x); } };
-				walk(f);
-				all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-				((Button)f.AcceptButton).PerformClick();
-			};
-		}
-
 		private string Export(Form form, params Action<Form>[] before)
 		{
 			string file = Path.Combine(_Dir, "export.csv");
 			FormMain.Conf.ExportColNames = false;
-			Ui.Modal(before.Concat(new[] { SaveAs(file), (Action<Form>)(f => f.DialogResult = DialogResult.OK) }).ToArray());
+			Ui.Modal(before.Concat(new[] { Ui.SaveAs(file), (Action<Form>)(f => f.DialogResult = DialogResult.OK) }).ToArray());
 			Click(form, "toolSave");
 			return File.ReadAllText(file).Trim();
 		}

@@ -93,22 +93,6 @@ namespace Comp.Tests
 			}
 		}
 
-		// Ответить диалогу сохранения файла: имя файла и OK
-		private static void SaveAs(string file)
-		{
-			Ui.Modal(f =>
-			{
-				Stack<Control> all = new Stack<Control>(new Control[] { f });
-				while (all.Count > 0)
-				{
-					Control c = all.Pop();
-					if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = file;
-					foreach (Control x in c.Controls) all.Push(x);
-				}
-				((Button)f.AcceptButton).PerformClick();
-			});
-		}
-
 		// Ведомость покупных на партию из 10 плат, только недостающее: 30 R 10k (70 на складе) и 40 R 1k;
 		// выгрузка в CSV и выбор в позиции заказа
 		[Fact]
@@ -130,7 +114,7 @@ namespace Comp.Tests
 				Ui.Get<NumericUpDown>(form, "numCount").Value = 10;
 				Ui.Get<RadioButton>(form, "rbOnly").Checked = true;
 
-				SaveAs(file);
+				Ui.Modal(Ui.SaveAs(file));
 				Ui.Get<ToolStripButton>(form, "toolExport").PerformClick();
 				string[] lines = File.ReadAllLines(file);
 				Assert.Contains(lines, l => l.StartsWith("1;R 10k;") && l.Contains(";30;"));
@@ -153,7 +137,7 @@ namespace Comp.Tests
 			{
 				form.Show();
 				Ui.Get<RadioButton>(form, "rbMinQty").Checked = true;
-				SaveAs(file);
+				Ui.Modal(Ui.SaveAs(file));
 				Ui.Get<ToolStripButton>(form, "toolExport").PerformClick();
 				Assert.Contains(File.ReadAllLines(file), l => l.StartsWith("1;R 10k;0805;") && l.Contains(";30;"));
 			}

@@ -38,20 +38,6 @@ namespace Comp.Tests
 			return docs;
 		}
 
-		// Шаг модального окна сохранения файла: ввести имя и подтвердить
-		private static Action<Form> SaveAs(string File)
-		{
-			return f =>
-			{
-				List<Control> all = new List<Control>();
-				Action<Control> walk = null;
-				walk = c => { foreach (Control x in c.Controls) { all.Add(x); walk(x); } };
-				walk(f);
-				all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
-				((Button)f.AcceptButton).PerformClick();
-			};
-		}
-
 		private int StockNum(int ID)
 		{
 			BindingList<ClassComponentEx> stock = new BindingList<ClassComponentEx>();
@@ -189,9 +175,9 @@ namespace Comp.Tests
 			using (FormNacl form = new FormNacl(_DB, FormMain.Conf, ClassDoc.enumKind.Output, false, null))
 			{
 				form.Show();
-				Ui.Modal(SaveAs(csv));
+				Ui.Modal(Ui.SaveAs(csv));
 				Ui.Get<ToolStripButton>(form, "toolExport").PerformClick();
-				Ui.Modal(SaveAs(xml), f => f.DialogResult = DialogResult.OK);
+				Ui.Modal(Ui.SaveAs(xml), f => f.DialogResult = DialogResult.OK);
 				Ui.Get<ToolStripButton>(form, "toolXML").PerformClick();
 			}
 			string[] lines = File.ReadAllLines(csv, Encoding.Default);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -42,6 +43,20 @@ namespace Comp.Tests
 				}
 			};
 			timer.Start();
+		}
+
+		// Шаг окна сохранения файла: ввести имя и подтвердить
+		public static Action<Form> SaveAs(string file)
+		{
+			return f =>
+			{
+				List<Control> all = new List<Control>();
+				Action<Control> walk = null;
+				walk = c => { foreach (Control x in c.Controls) { all.Add(x); walk(x); } };
+				walk(f);
+				all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+				((Button)f.AcceptButton).PerformClick();
+			};
 		}
 
 		// Ответить модальным окнам по порядку
